@@ -1,0 +1,13 @@
+namespace CloudConnectAgentApp.Common.DeviceConnection
+{
+    /// <summary>
+    /// CommonString
+    /// </summary>
+    internal class CommontString
+    {
+        public const string Https = "https://";
+        public const string Http = "http://";
+        public const string HttpsPort = ":9091";
+        public const string HttpPort = ":9090";
+    }
+}
