@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using System.Text;
-using CloudConnectAgentApp.Config;
 using CloudConnectAgentApp.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

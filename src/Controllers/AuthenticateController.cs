@@ -2,9 +2,6 @@ using CloudConnectAgentApp.Attributes;
 using CloudConnectAgentApp.Common;
 using CloudConnectAgentApp.DataAccess;
 using CloudConnectAgentApp.Models;
-using Columbus;
-using Columbus.DataAccessLayer;
-using Columbus.Infinity.Infra.Vault.Service;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.IdentityModel.Tokens;
@@ -15,7 +12,6 @@ using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
 using System.Security.Cryptography;
 using System.Text;
-using Log4NetLevel = Columbus.Log4N3t.Level;
 
 namespace CloudConnectAgentApp.Controllers
 {
@@ -694,6 +690,7 @@ namespace CloudConnectAgentApp.Controllers
             _logger.LogInformation("stepped in SuccessfulLogin method");
 
             IActionResult responseObject = Problem();
+            HttpContext.Session.SetString(user.id.ToString(), user.id.ToString());
 
             if (loginInfo.Type == MFP_login_type)
             {

@@ -1,0 +1,12 @@
+namespace CloudConnectAgentApp.Common
+{
+    /// <summary>
+    /// Kinds of Drive resources a folder listing asks for.
+    /// </summary>
+    public enum GoogleResourcekind
+    {
+        All = 0,
+        Folder = 1,
+        File = 2
+    }
+}

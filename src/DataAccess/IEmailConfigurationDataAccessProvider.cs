@@ -1,0 +1,13 @@
+using CloudConnectAgentApp.Models;
+
+namespace CloudConnectAgentApp.DataAccess
+{
+    /// <summary>
+    /// Contract of EmailConfigurationDataAccessProvider.
+    /// </summary>
+    public interface IEmailConfigurationDataAccessProvider
+    {
+        EmailConfigurationModel GetEmailConfigutation();
+        void PutEmailConfigurationRecord(EmailConfigurationModel emailConfigurationModel);
+    }
+}

@@ -1,0 +1,13 @@
+using CloudConnectAgentApp.Models;
+
+namespace CloudConnectAgentApp.DataAccess
+{
+    /// <summary>
+    /// Contract of SetupPropertyDataAccessProvider.
+    /// </summary>
+    public interface ISetupPropertyDataAccessProvider
+    {
+        SetupPropertyModel? GetSetupPropertySingleRecord();
+        void UpdatesetupPropertyRecord(SetupPropertyModel setupProperty);
+    }
+}

@@ -1,0 +1,15 @@
+using CloudConnectAgentApp.Models;
+
+namespace CloudConnectAgentApp.DataAccess
+{
+    /// <summary>
+    /// Contract of UploadStatusDataAccessProvider.
+    /// </summary>
+    public interface IUploadStatusDataAccessProvider
+    {
+        void AddUploadStatusRecord(UploadStatusModel uploadStatus);
+        void UpdateUploadStatusRecord(UploadStatusModel uploadStatus);
+        void DeleteUploadStatusRecord(Guid id);
+        UploadStatusModel GetUploadStatusRecordById(Guid id);
+    }
+}

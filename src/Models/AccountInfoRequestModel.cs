@@ -1,0 +1,22 @@
+namespace CloudConnectAgentApp.Models
+{
+    /// <summary>
+    /// Account details sent to add or update a user.
+    /// </summary>
+    public class AccountInfoRequestModel
+    {
+        public string? LoggedInUserAccountId { get; set; }
+        public string Username { get; set; } = string.Empty;
+        public string PIN { get; set; } = string.Empty;
+        public string EmailAddress { get; set; } = string.Empty;
+        public string FullName { get; set; } = string.Empty;
+        public string? Password { get; set; }
+        public Guid? AuthenticationServerId { get; set; }
+        public int Role { get; set; }
+        public bool IsPINUpdated { get; set; }
+        public bool IsPasswordUpdated { get; set; }
+        public string? SecurityQuestion { get; set; }
+        public string? SecurityAnswer { get; set; }
+        public SendEmailRequestModel? SendEmailRequest { get; set; }
+    }
+}
