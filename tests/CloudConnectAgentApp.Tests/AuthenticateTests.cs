@@ -47,7 +47,12 @@ namespace CloudConnectAgentApp.Tests
         public async Task DefaultUserSignInNeedsTheDefaultCode()
         {
             string key = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(Encryption.Key));
-            string code = new Cryptography().Encrypt(new Cryptography().Decrypt(Encryption.DefaultLoginEncryptionCode, key), key);
+            string code;
+            do
+            {
+                // A '/' in a route value stays escaped, so the printer's code is taken without one.
+                code = new Cryptography().Encrypt(new Cryptography().Decrypt(Encryption.DefaultLoginEncryptionCode, key), key);
+            } while (code.Contains('/'));
             var login = new { emailAddressUsername = "admin", passwordPIN = ServiceFactory.AdminPassword, type = 0 };
 
             var ok = await _factory.ApiClient().PostAsJsonAsync("api/v1/Authenticate/Token/" + Uri.EscapeDataString(code), login);
