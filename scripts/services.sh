@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts the servers the service talks to, on loopback, with their data in a folder of their own.
 # Source it, then call start_services <folder>; stop_services stops what it started.
+# The servers beside PostgreSQL are in services.d/, a file each.
 # Exports CCA_PG_ADMIN (a connection string of the PostgreSQL superuser), used by the tests and
 # by scripts/start.sh.
 
@@ -38,7 +39,11 @@ create_database() {
 }
 
 start_services() {
-    start_postgres "$1"
+    local starter
+    start_postgres "$1" || return 1
+    for starter in "${CCA_STARTERS[@]}"; do
+        "$starter" "$1" || return 1
+    done
 }
 
 stop_services() {
@@ -49,3 +54,11 @@ stop_services() {
 }
 
 CCA_ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+
+# Each file of services.d adds the start function of one more server to CCA_STARTERS; a start
+# function takes the state folder, starts its server in the background, adds the process id to
+# CCA_PIDS and exports the settings that point the service at it.
+CCA_STARTERS=()
+for service_file in "$CCA_ROOT"/scripts/services.d/*.sh; do
+    [ -e "$service_file" ] && source "$service_file"
+done
