@@ -1369,7 +1369,7 @@ namespace CloudConnectAgentApp.Controllers
                 string testFile = Path.Combine(folderPath, $"{Guid.NewGuid()}.tmp");
 
                 // Try to create the test file
-                using (FileStream fs = File.Create(testFile))
+                using (FileStream fs = System.IO.File.Create(testFile))
                 {
                     // Write some bytes to the file
                     byte[] bytes = { 0x0, 0x1, 0x2, 0x3 };
@@ -1377,7 +1377,7 @@ namespace CloudConnectAgentApp.Controllers
                 }
 
                 // If the file is created successfully, clean up by deleting the test file
-                File.Delete(testFile);
+                System.IO.File.Delete(testFile);
 
                 // If we reach here, it means we have writing access
                 return true;

@@ -1,9 +1,9 @@
 namespace CloudConnectAgentApp.Models
 {
     /// <summary>
-    /// The outer class only groups the nested request shapes and holds no data of its own.
+    /// Only groups the request shapes of cloud operations.
     /// </summary>
-    public class CloudRequestModel
+    namespace CloudRequestModel
     {
         public class CloudOperationCommonRequestModel
         {

@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using CloudConnectAgentApp.Models.CloudRequestModel;
 using CloudConnectAgentApp.DataAccess;
 using CloudConnectAgentApp.Models;
-using CloudConnectAgentApp.Middleware.DataProvider;
 using CloudConnectAgentApp.Middleware.CloudOperation;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;

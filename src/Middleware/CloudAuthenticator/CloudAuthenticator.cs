@@ -2,7 +2,6 @@ using CloudConnectAgentApp.Models;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using System.Web;
-using CloudConnectAgentApp.Helpers;
 
 namespace CloudConnectAgentApp.Middleware.CloudAuthenticator
 {

@@ -1,6 +1,5 @@
 using CloudConnectAgentApp.Common;
 using CloudConnectAgentApp.Middleware.Common;
-using CloudConnectAgentApp.Middleware.CloudOperation.Factory;
 using CloudConnectAgentApp.Models;
 using CloudConnectAgentApp.Models.CloudRequestModel;
 
