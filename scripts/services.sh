@@ -48,7 +48,7 @@ start_services() {
 
 stop_services() {
     local pid
-    for pid in "${CCA_PIDS[@]}"; do kill "$pid" 2>/dev/null; done
+    for pid in "${CCA_PIDS[@]}"; do kill "$pid" 2>/dev/null || true; done
     [ -n "${CCA_PG_DIR:-}" ] && runuser -u postgres -- "$CCA_PG_BIN/pg_ctl" -D "$CCA_PG_DIR/data" -m fast -w stop >/dev/null
     return 0
 }

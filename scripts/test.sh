@@ -4,6 +4,7 @@
 set -u
 # A free port of its own, so that a test run can go beside a running service.
 export CCA_PG_PORT=${CCA_PG_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
+export CCA_SMTP_PORT=${CCA_SMTP_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
 source "$(dirname "$0")/services.sh"
 state=$(mktemp -d /tmp/cca-test.XXXXXX)
 chmod 755 "$state"
