@@ -1,3 +1,4 @@
+namespace Mivolix.ExtensionServices;
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 [System.ServiceModel.ServiceContractAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", ConfigurationName="device_control")]

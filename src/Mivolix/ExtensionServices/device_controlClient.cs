@@ -6,19 +6,6 @@ namespace Mivolix.ExtensionServices {
         public device_controlClient() {
         }
         
-        public device_controlClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-
-        }
-        
-        public device_controlClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public device_controlClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
         public device_controlClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
             this.ClientCredentials.ServiceCertificate.SslCertificateAuthentication = new System.ServiceModel.Security.X509ServiceCertificateAuthentication();

@@ -1,0 +1,13 @@
+namespace Mivolix.ExtensionServices {
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="update_paper_profile_informationRequest", WrapperNamespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", IsWrapped=true)]
+    public partial class update_paper_profile_informationRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("paper_catalog_profile_information")]
+        public DeviceControlServiceReference2.PAPER_CATALOG_PROFILE_ENTRY[] update_paper_profile_informationRequest1;
+    }
+}
