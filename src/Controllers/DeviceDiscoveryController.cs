@@ -5,7 +5,6 @@ using CloudConnectAgentApp.Common;
 using CloudConnectAgentApp.DataAccess;
 using CloudConnectAgentApp.Models; 
 
-using Dasync.Collections;
 using Columbus;
 using Columbus.Models;
 using Microsoft.AspNetCore.Authorization;
@@ -141,7 +140,7 @@ namespace CloudConnectAgentApp.Controllers
                         // request before the device is formatted.
                         var (isConnectedInformation, connectionName) = await GetDeviceConnectionInformation(device.hostname);
                         var isRendalixConnectedInformation = isConnectedInformation;
-                        device.is_rendalix_connected = isRendalixConnectedInformation;
+                        device.is_kca_connected = isRendalixConnectedInformation;
                         _deviceDataAccessProvider.UpdateDeviceRecord(device);
                         discoveredDeviceModels.Add(FormatDeviceFromDB(device, isRendalixConnectedInformation, connectionName));
                     }
