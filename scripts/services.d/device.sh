@@ -10,7 +10,7 @@ CCA_TEST_CA_KEY=/etc/ssl/private/cloudconnectagent-test-ca.key
 make_test_ca() {
     [ -f "$CCA_TEST_CA" ] && [ -f "$CCA_TEST_CA_KEY" ] && return 0
     mkdir -p "$(dirname "$CCA_TEST_CA")" "$(dirname "$CCA_TEST_CA_KEY")"
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=CloudConnectAgentApp test CA" \
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=CloudConnectAgentApp test CA $(openssl rand -hex 4)" \
         -keyout "$CCA_TEST_CA_KEY" -out "$CCA_TEST_CA" 2>/dev/null || return 1
     chmod 600 "$CCA_TEST_CA_KEY"
     update-ca-certificates >/dev/null 2>&1
