@@ -60,5 +60,5 @@ CCA_ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 # CCA_PIDS and exports the settings that point the service at it.
 CCA_STARTERS=()
 for service_file in "$CCA_ROOT"/scripts/services.d/*.sh; do
-    [ -e "$service_file" ] && source "$service_file"
+    if [ -e "$service_file" ]; then source "$service_file"; fi
 done
