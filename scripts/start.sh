@@ -13,6 +13,8 @@ create_database cloudconnectagent
 # The folders Windows names in these variables (see Pathfinder).
 mkdir -p "$state/ProgramFiles" "$state/ProgramFilesX86" "$state/ProgramData"
 export ProgramFiles="$state/ProgramFiles" ProgramData="$state/ProgramData"
+# The local group of scan accounts that the installer makes (see stubs/DirectoryServices).
+mkdir -p "$state/ProgramData/LocalAccounts" && touch "$state/ProgramData/LocalAccounts/CloudConnectAgentFTPUsers.group"
 export ConnectionStrings__PostgreSqlConnection="Host=127.0.0.1;Port=$CCA_PG_PORT;Database=cloudconnectagent;Username=postgres;Password=$CCA_PG_PASSWORD"
 
 cd "$CCA_ROOT/src"

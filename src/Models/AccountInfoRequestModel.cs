@@ -6,10 +6,10 @@ namespace CloudConnectAgentApp.Models
     public class AccountInfoRequestModel
     {
         public string? LoggedInUserAccountId { get; set; }
-        public string Username { get; set; } = string.Empty;
-        public string PIN { get; set; } = string.Empty;
-        public string EmailAddress { get; set; } = string.Empty;
-        public string FullName { get; set; } = string.Empty;
+        public string? Username { get; set; }
+        public string? PIN { get; set; }
+        public string? EmailAddress { get; set; }
+        public string? FullName { get; set; }
         public string? Password { get; set; }
         public Guid? AuthenticationServerId { get; set; }
         public int Role { get; set; }

@@ -1,6 +1,9 @@
+using System.DirectoryServices;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Text.Json;
+using CloudConnectAgentApp.Common;
+using CloudConnectAgentApp.Models;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Npgsql;
@@ -22,6 +25,9 @@ namespace CloudConnectAgentApp.Tests
 
         public ServiceFactory()
         {
+            // PostgreSqlContext sets these before the service first uses Npgsql; here the tests use it first.
+            AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+            AppContext.SetSwitch("Npgsql.DisableDateTimeInfinityConversions", true);
             string admin = Environment.GetEnvironmentVariable("CCA_PG_ADMIN")
                 ?? throw new InvalidOperationException("CCA_PG_ADMIN is not set: start the services first (see README).");
             string database = "cca_test_" + Guid.NewGuid().ToString("N");
@@ -41,6 +47,8 @@ namespace CloudConnectAgentApp.Tests
             {
                 Environment.SetEnvironmentVariable(variable, Directory.CreateDirectory(Path.Combine(Root, variable)).FullName);
             }
+            // The local group of scan accounts that the installer makes.
+            new DirectoryEntry(FTPTags.WinNT + Environment.MachineName + FTPTags.Computer).Children.Add(FTPTags.FTPGroup, FTPTags.Group).CommitChanges();
         }
 
         public static string SourceRoot
@@ -90,6 +98,49 @@ namespace CloudConnectAgentApp.Tests
             JsonElement body = await response.Content.ReadFromJsonAsync<JsonElement>();
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", body.GetProperty("token").GetString());
             return client;
+        }
+
+        /// <summary>Writes the installer's setup INI with the given admin mode and returns its path.</summary>
+        public string WriteSetupIni(bool adminMode)
+        {
+            string ini = new Pathfinder().GetSetupIniPath().programFiles;
+            Directory.CreateDirectory(Path.GetDirectoryName(ini)!);
+            File.WriteAllText(ini, "[" + SetupIniConstants.InstallSettings + "]\n" + SetupIniConstants.AdminModeKey + "=" + (adminMode ? "true" : "false") + "\n");
+            return ini;
+        }
+
+        /// <summary>Adds a user through the API (a setup INI must exist for its drop folder) and returns its id.</summary>
+        public async Task<Guid> AddAccount(HttpClient admin, string username, string pin, string password = "User@12345")
+        {
+            string email = username + "@example.com";
+            var response = await admin.PostAsJsonAsync("api/v1/Accounts", new { loggedInUserAccountId = AdminId, username, pin, emailAddress = email, fullName = username, password, role = 1,
+                                                                              sendEmailRequest = new { message = "PIN " + pin, subject = "PIN", receiver = email } });
+            response.EnsureSuccessStatusCode();
+            return (await response.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("accountId").GetGuid();
+        }
+
+        /// <summary>The name of a user's local scan account and the Key=Value lines the stand-in keeps for it (null if none).</summary>
+        public (string name, Dictionary<string, string>? properties) LocalAccount(Guid userId)
+        {
+            return LocalAccount(UserFTPOperation.GetTransformedAccountId(new UserModel { id = userId }));
+        }
+
+        public (string name, Dictionary<string, string>? properties) LocalAccount(string name)
+        {
+            string file = Path.Combine(Root, "ProgramData", "LocalAccounts", name + ".user");
+            return (name, File.Exists(file) ? File.ReadAllLines(file).ToDictionary(line => line.Split('=', 2)[0], line => line.Split('=', 2)[1]) : null);
+        }
+
+        /// <summary>The message of a reply.</summary>
+        public static async Task<string?> Message(HttpResponseMessage response)
+        {
+            return (await response.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("message").GetString();
+        }
+
+        /// <summary>The drop folder of a scan account.</summary>
+        public static string DropFolder(string name)
+        {
+            return new Pathfinder().GetFTPRootPath().Item1 + name;
         }
 
         protected override void Dispose(bool disposing)

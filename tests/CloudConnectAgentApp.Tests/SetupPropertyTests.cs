@@ -36,5 +36,28 @@ namespace CloudConnectAgentApp.Tests
                 File.Delete(ini);
             }
         }
+
+        [Fact]
+        public async Task UpdateStoresTheStepAndModeComesFromTheSetupIni()
+        {
+            HttpClient client = await _factory.SignedInClient();
+
+            var updated = await client.PutAsJsonAsync("api/v1/SetupProperty/" + ServiceFactory.AdminId, new { setupAccess = "3" });
+            Assert.Equal(System.Net.HttpStatusCode.OK, updated.StatusCode);
+            Assert.Equal(3, _factory.Sql("SELECT setup_access FROM setup_property"));
+            _factory.Sql("UPDATE setup_property SET setup_access = 0");
+
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, (await client.GetAsync("api/v1/SetupProperty/Mode")).StatusCode);
+            string ini = _factory.WriteSetupIni(true);
+            try
+            {
+                JsonElement mode = await client.GetFromJsonAsync<JsonElement>("api/v1/SetupProperty/Mode");
+                Assert.True(mode.GetProperty("adminMode").GetBoolean());
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
     }
 }
