@@ -8,11 +8,12 @@ namespace CloudConnectAgentApp.Common
     public static class UserFTPOperation
     {
         /// <summary>
-        /// Windows account names are at most 20 characters, so the account is named from the user id.
+        /// Windows account names are at most 20 characters, so the account is named from the last,
+        /// random, 17 hex digits of the user id.
         /// </summary>
         public static string GetTransformedAccountId(UserModel user)
         {
-            return "cca" + user.id.ToString("N").Substring(0, 17);
+            return "cca" + user.id.ToString("N").Substring(15);
         }
     }
 }
