@@ -1,7 +1,7 @@
 namespace CloudConnectAgentApp.Common
 {
     /// <summary>
-    /// A file of a local folder.
+    /// A file of a local folder, as the printer is told of it.
     /// </summary>
     public class LocalFileInfo
     {

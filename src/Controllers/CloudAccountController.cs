@@ -1283,8 +1283,8 @@ namespace CloudConnectAgentApp.Controllers
 
         public static string NormalizeToBackslashes(string input)
         {
-            string resultPath = input.Replace("/", "\\");
-            resultPath = System.Text.RegularExpressions.Regex.Replace(resultPath, @"\\{2,}", @"\");
+            string resultPath = input.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+            resultPath = System.Text.RegularExpressions.Regex.Replace(resultPath, Regex.Escape(Path.DirectorySeparatorChar.ToString()) + "{2,}", Path.DirectorySeparatorChar.ToString());
             resultPath = Path.GetFullPath(resultPath);
 
             return resultPath;

@@ -715,7 +715,7 @@ namespace CloudConnectAgentApp.Controllers
 
             // Find the file name with hexcode and serviceaccount ID in JSON
             string filenameFound = GetFilenameByCode(requestInfo.thumbnailLink, cloudAccount.id.ToString());
-            string absolutePath = cloudAccount.email_address + "\\" + filenameFound;
+            string absolutePath = cloudAccount.email_address + Path.DirectorySeparatorChar + filenameFound;
             string result = null;
 
             // Process the Thumbnails
@@ -786,10 +786,10 @@ namespace CloudConnectAgentApp.Controllers
         private string ProcessGetLocalPDFFileThumbnail(CloudAccountModel cloudAccount, string fileName, string filecode)  // Stores a PDF thumbnail
         {
             PdfiumViewer.PdfDocument pdfDoc;
-            string filePath = cloudAccount.email_address + "\\" + fileName;
+            string filePath = cloudAccount.email_address + Path.DirectorySeparatorChar + fileName;
 
             // Path of the thumbnail
-            string thumbnailPath = GetThumbnailPath(cloudAccount.id) + "\\" + Path.GetFileNameWithoutExtension(filecode) + ".png";
+            string thumbnailPath = GetThumbnailPath(cloudAccount.id) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(filecode) + ".png";
 
             // Create PdfDocument from file.
             pdfDoc = PdfiumViewer.PdfDocument.Load(filePath);
@@ -807,7 +807,7 @@ namespace CloudConnectAgentApp.Controllers
 
         private string ProcessGetLocalImageFileThumbnail(CloudAccountModel cloudAccount, string absolutePath, string filecode, byte[] thumbnailbytes)    // Stores an Image or TIFF thumbnail
         {
-            string thumbnailPath = GetThumbnailPath(cloudAccount.id) + "\\" + Path.GetFileNameWithoutExtension(filecode) + ".png";
+            string thumbnailPath = GetThumbnailPath(cloudAccount.id) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(filecode) + ".png";
 
             if (thumbnailbytes != null)
             {
@@ -898,7 +898,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             string commonDirectory = GetFolderDirectory();
 
-            string directory = commonDirectory.Trim() + CloudProviders.Local + @"\" + serviceId + @"\" + "FilenameCodes.JSON";
+            string directory = commonDirectory.Trim() + CloudProviders.Local + Path.DirectorySeparatorChar + serviceId + Path.DirectorySeparatorChar + "FilenameCodes.JSON";
 
             return directory;
         }
@@ -907,7 +907,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             _logger.LogInformation("stepped in GetFolderPath method.");
             string directory = GetFolderDirectory();
-            directory = directory.Trim() + CloudProviders.Local + @"\" + serviceId + @"\" + ProgramDataFilesLocation.Thumbnails + @"\";
+            directory = directory.Trim() + CloudProviders.Local + Path.DirectorySeparatorChar + serviceId + Path.DirectorySeparatorChar + ProgramDataFilesLocation.Thumbnails + Path.DirectorySeparatorChar;
             return directory;
         }
 

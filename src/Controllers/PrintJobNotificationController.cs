@@ -102,7 +102,7 @@ namespace CloudConnectAgentApp.Controllers
                                 var result = localDriveOperation.GetFileByCode(fileDetails.ID, cloudAccountDetails.id.ToString());
                                 if (result.entry != null)
                                 {
-                                    var mimeType = localDriveOperation.GetFileInfo(result.sourcepath + "\\" + result.entry.filename).MimeType; ;
+                                    var mimeType = localDriveOperation.GetFileInfo(result.sourcepath + Path.DirectorySeparatorChar + result.entry.filename).MimeType; ;
                                     response = Ok(new OkPrintSelectedFileResponseModel(ResponseType.Ok, result.entry.code, mimeType));
                                 }
                                 else
@@ -637,7 +637,7 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     // open stream from selected file
                     // convert result to memory stream array
-                    using (FileStream stream = System.IO.File.Open(cloudAccount.email_address + "\\" + fileName, FileMode.Open))
+                    using (FileStream stream = System.IO.File.Open(cloudAccount.email_address + Path.DirectorySeparatorChar + fileName, FileMode.Open))
                     {
                         stream.CopyTo(memory);
                     }
