@@ -153,6 +153,24 @@ namespace CloudConnectAgentApp.Tests
             Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
         }
 
+        [Fact]
+        public async Task ScanningToAFolderMovesTheDropFolderFileInBesideAFileOfTheSameName()
+        {
+            var (client, account) = await RegisteredFolderWithPdf();
+            File.WriteAllText(Path.Combine(_folder, "Report.pdf"), "kept");
+
+            Assert.Equal(HttpStatusCode.OK, (await client.PostAsJsonAsync(account + "Folders/ScanJobStart", new { })).StatusCode);
+            string dropFolder = FTPManager.GetFTPPath() + UserFTPOperation.GetTransformedAccountId(new Models.UserModel { id = Guid.Parse(UserId) });
+            File.WriteAllText(Path.Combine(dropFolder, "scan_0001.pdf"), SmallPdf);
+            JsonElement complete = await PostForJson(client, account + "Folders/SendJobComplete", new { FileName = "Report", JobResult = "Success" });
+            JsonElement status = await client.GetFromJsonAsync<JsonElement>(account + "Folders/UploadStatus?uploadJobId=" + complete.GetProperty("upload_job_id").GetString());
+
+            Assert.Equal(ResponseMessage.FileUploadSuccessLocal, status.GetProperty("response_message").GetString());
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(_folder, "Report.pdf")));
+            Assert.Equal(SmallPdf, File.ReadAllText(Path.Combine(_folder, "Report (1).pdf")));
+            Assert.Empty(Directory.GetFiles(dropFolder));
+        }
+
         /// <summary>Signs in as a user (role 1), made once per database with parameterized SQL.</summary>
         private async Task<HttpClient> UserClient()
         {
