@@ -80,5 +80,30 @@ namespace CloudConnectAgentApp.Tests
             var missing = await client.PostAsJsonAsync("api/v1/EmailConfiguration/Test", new { emailConfigurationRequest = noUser, sendEmailRequest = mail });
             Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
         }
+
+        [Fact]
+        public async Task AddingAnAccountInAdminModeMailsItsPin()
+        {
+            HttpClient admin = await _factory.SignedInClient();
+            using (SetupIni.AdminMode())
+            {
+                await SmtpSink.Store(admin);
+                try
+                {
+                    var response = await admin.PostAsJsonAsync("api/v1/Accounts", new
+                    {
+                        loggedInUserAccountId = ServiceFactory.AdminId, username = "pinmail", pin = "246813", emailAddress = "pinmail@example.com", fullName = "Pin Mail",
+                        password = "User@12345", role = 1, sendEmailRequest = new { message = "Your PIN is 246813", subject = "PIN for pinmail", receiver = "pinmail@example.com" }
+                    });
+
+                    Assert.True((await response.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("isEmailSent").GetBoolean());
+                    Assert.Contains("Your PIN is 246813", SmtpSink.Received("PIN for pinmail"));
+                }
+                finally
+                {
+                    _factory.Sql("UPDATE email_configuration SET server_name = NULL, port = NULL");
+                }
+            }
+        }
     }
 }
