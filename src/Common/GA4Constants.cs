@@ -6,7 +6,7 @@ namespace CloudConnectAgentApp.Common
     /// </summary>
     public static class GA4Constants
     {
-        public const string ga4URL = "https://www.google-analytics.com/mp/collect";
+        public static readonly string ga4URL = Middleware.Common.GoogleAddress.Rebase("https://www.google-analytics.com/mp/collect");
         public const string measurement_id = "?measurement_id=";
         public const string api_secret = "&api_secret=";
         public const string prod_ga4_measurement_id = "jrni1yLTE9e1fzULIQjEATUhE2QkEvbj64f5hwUa72Q=";

@@ -21,7 +21,7 @@ namespace CloudConnectAgentApp.Controllers
     public class CloudProviderController : Controller
     {
         public static readonly string IconContentType = "image/png";
-        public static readonly string IconPath = @".\Content\Icons\";
+        public static readonly string IconPath = Path.Combine(".", "Content", "Icons") + Path.DirectorySeparatorChar;
         public static readonly string GoogleDriveIcon = "ico_goodle_drive_128.png";
         public static readonly string LocalIcon = "ico_local_folder.png";
 

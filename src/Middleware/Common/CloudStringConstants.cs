@@ -11,16 +11,16 @@ namespace CloudConnectAgentApp.Middleware.Common
         public static class GoogleUrl
         {
             public static readonly string DriveScope = "https://www.googleapis.com/auth/drive.file";
-            public static readonly string EmaiRetrievallUrl = "https://www.googleapis.com/drive/v3/about?";
-            public static readonly string FilesRetrievalUrl = "https://www.googleapis.com/drive/v3/files?";
+            public static readonly string EmaiRetrievallUrl = GoogleAddress.Rebase("https://www.googleapis.com/drive/v3/about?");
+            public static readonly string FilesRetrievalUrl = GoogleAddress.Rebase("https://www.googleapis.com/drive/v3/files?");
             public static readonly string AuthCodeRetrievalUrl =
-                "https://accounts.google.com/o/oauth2/v2/auth?";
-            public static readonly string TokenInfoUrl = "https://www.googleapis.com/oauth2/v3/tokeninfo?";
+                GoogleAddress.Rebase("https://accounts.google.com/o/oauth2/v2/auth?");
+            public static readonly string TokenInfoUrl = GoogleAddress.Rebase("https://www.googleapis.com/oauth2/v3/tokeninfo?");
             public static readonly string RequestTokenUrl =
-                "https://oauth2.googleapis.com/token?";
-            public static readonly string GetFileUrl = "https://www.googleapis.com/drive/v3/files/";
+                GoogleAddress.Rebase("https://oauth2.googleapis.com/token?");
+            public static readonly string GetFileUrl = GoogleAddress.Rebase("https://www.googleapis.com/drive/v3/files/");
             public static readonly string UploadUrl =
-                "https://www.googleapis.com/upload/drive/v3/files?uploadType=resumable";
+                GoogleAddress.Rebase("https://www.googleapis.com/upload/drive/v3/files?uploadType=resumable");
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace CloudConnectAgentApp.Middleware.Common
             public static readonly string ClientSecret = "&client_secret=";
             public static readonly string RedirectUri = "&redirect_uri=";
             public static readonly string Scope = "&scope=";
-            public static readonly string RefreshTokenQuery = "&refreshToken=";
+            public static readonly string RefreshTokenQuery = "&refresh_token=";
             public static readonly string Code = "&code=";
             public static readonly string Prompt = "&prompt=";
             public static readonly string TriggerOnePick = "&trigger_onepick=";
