@@ -520,7 +520,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             _logger.LogInformation("stepped in GetFolderPath method.");
             string targetPath = GetDownloadPath();
-            targetPath = targetPath.Trim() + ProgramDataFilesLocation.Downloads + cloudAccountId + "\\";
+            targetPath = targetPath.Trim() + ProgramDataFilesLocation.Downloads + cloudAccountId + Path.DirectorySeparatorChar;
             return targetPath;
         }
         public static string GetDownloadPath()

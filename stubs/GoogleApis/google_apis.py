@@ -275,8 +275,7 @@ class Handler(BaseHTTPRequestHandler):
     def handle_request(self, method):
         url = urllib.parse.urlsplit(self.path)
         self.query = {key: values[0] for key, values in urllib.parse.parse_qs(url.query, keep_blank_values=True).items()}
-        length = int(self.headers.get("Content-Length") or 0)
-        self.body = self.rfile.read(length) if length else b""
+        self.body = self.read_body()
         self.base = "http://" + (self.headers.get("Host") or "127.0.0.1")
         routes = [
             ("GET", r"/o/oauth2/v2/auth", self.authorize),
@@ -300,6 +299,19 @@ class Handler(BaseHTTPRequestHandler):
             raise drive_error(404, "notFound", "Not Found")
         except ApiError as error:
             self.send(error.status, json.dumps(error.body).encode(), "application/json")
+
+    def read_body(self):
+        if "chunked" not in (self.headers.get("Transfer-Encoding") or "").lower():
+            return self.rfile.read(int(self.headers.get("Content-Length") or 0))
+        body = b""
+        while True:
+            size = int(self.rfile.readline().split(b";")[0], 16)
+            if size == 0:
+                while self.rfile.readline() not in (b"\r\n", b"\n", b""):
+                    pass
+                return body
+            body += self.rfile.read(size)
+            self.rfile.readline()
 
     def send(self, status, body=b"", content_type="application/json", headers=()):
         self.send_response(status)

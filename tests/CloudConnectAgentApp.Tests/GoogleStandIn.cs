@@ -74,6 +74,16 @@ namespace CloudConnectAgentApp.Tests
             return client;
         }
 
+        /// <summary>Puts a file into the account's Drive with a resumable upload; returns its id.</summary>
+        public static async Task<string> Upload(HttpClient drive, string name, string mimeType, byte[] content)
+        {
+            var session = await drive.PostAsJsonAsync("upload/drive/v3/files?uploadType=resumable", new { name, mimeType });
+            var bytes = new ByteArrayContent(content);
+            bytes.Headers.ContentRange = new ContentRangeHeaderValue(0, content.Length - 1, content.Length);
+            var uploaded = await drive.PutAsync(session.Headers.Location, bytes);
+            return (await uploaded.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("id").GetString()!;
+        }
+
         public static Models.TokenModel Tokens(ServiceFactory factory, string cloudAccountId)
         {
             var id = ("id", (object)Guid.Parse(cloudAccountId));

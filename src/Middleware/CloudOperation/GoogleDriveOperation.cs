@@ -351,13 +351,13 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
 
                 if (files.Length == 1)
                 {
-                    newName = path + "\\" + filename + fileExtension;
+                    newName = path + Path.DirectorySeparatorChar + filename + fileExtension;
                 }
                 else
                 {
                     string separator = "_";
                     int start = name.LastIndexOf(separator);
-                    newName = path + "\\" + filename + name.Substring(start);
+                    newName = path + Path.DirectorySeparatorChar + filename + name.Substring(start);
                 }
 
                 // The target is checked before moving, so a filename containing path parts cannot
