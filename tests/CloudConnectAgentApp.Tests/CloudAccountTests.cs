@@ -22,12 +22,12 @@ namespace CloudConnectAgentApp.Tests
         {
             HttpClient client = await _factory.SignedInClient();
 
-            Assert.Equal(HttpStatusCode.OK, (await GoogleStandIn.SetUpProvider(client)).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await _factory.SetUpProvider(client)).StatusCode);
             string stored = (string)_factory.Sql("SELECT client_secret FROM cloud_service_providers WHERE id = @id", ("id", Guid.Parse(GoogleStandIn.ProviderId)))!;
             Assert.NotEqual("secret-1", stored);
             Assert.Equal("secret-1", new Cryptography().Decrypt(stored, Key));
 
-            Assert.Equal(HttpStatusCode.BadRequest, (await GoogleStandIn.SetUpProvider(client, clientSecret: "")).StatusCode);
+            Assert.Equal(HttpStatusCode.BadRequest, (await _factory.SetUpProvider(client, clientSecret: "")).StatusCode);
             var outsideAdminMode = await client.PutAsJsonAsync("api/v1/CloudServiceProviders/" + GoogleStandIn.ProviderId + "?accountId=" + ServiceFactory.AdminId,
                 new { clientId = "other", clientSecret = "other", redirectUrl = "other" });
             Assert.Equal(HttpStatusCode.Unauthorized, outsideAdminMode.StatusCode);
@@ -38,7 +38,7 @@ namespace CloudConnectAgentApp.Tests
         public async Task ProvidersAreListedWithTheirDetailsAndIcon()
         {
             HttpClient client = await _factory.SignedInClient();
-            (await GoogleStandIn.SetUpProvider(client)).EnsureSuccessStatusCode();
+            (await _factory.SetUpProvider(client)).EnsureSuccessStatusCode();
             string query = "?accountId=" + ServiceFactory.AdminId;
 
             JsonElement v1 = await client.GetFromJsonAsync<JsonElement>("api/v1/CloudServiceProviders" + query);
@@ -59,7 +59,7 @@ namespace CloudConnectAgentApp.Tests
         public async Task AuthorizationUrlCarriesTheStoredClientIdAndRedirectUrl()
         {
             HttpClient client = await _factory.SignedInClient();
-            (await GoogleStandIn.SetUpProvider(client)).EnsureSuccessStatusCode();
+            (await _factory.SetUpProvider(client)).EnsureSuccessStatusCode();
 
             JsonElement answer = await client.GetFromJsonAsync<JsonElement>(GoogleStandIn.Accounts + "/AuthorizationUrl?cloudProviderId=" + GoogleStandIn.ProviderId);
             string url = answer.GetProperty("authorizationUrl").GetString()!;
@@ -71,12 +71,12 @@ namespace CloudConnectAgentApp.Tests
         public async Task LinkingStoresEncryptedTokensAndCreatesTheDefaultScanFolderInDrive()
         {
             HttpClient client = await _factory.SignedInClient();
-            string cloudAccountId = await GoogleStandIn.LinkedAccount(client, "link@example.com");
+            string cloudAccountId = await _factory.LinkedAccount(client, "link@example.com");
 
             Assert.Equal("link@example.com", _factory.Sql("SELECT email_address FROM cloud_accounts WHERE id = @id", ("id", Guid.Parse(cloudAccountId))));
-            Assert.StartsWith("1//", GoogleStandIn.Tokens(_factory, cloudAccountId).RefreshToken);
+            Assert.StartsWith("1//", _factory.Tokens(cloudAccountId).RefreshToken);
             string folderId = (string)_factory.Sql("SELECT item_id FROM google_items WHERE cloud_account_id = @id AND is_default", ("id", Guid.Parse(cloudAccountId)))!;
-            JsonElement folder = await GoogleStandIn.Drive(_factory, cloudAccountId).GetFromJsonAsync<JsonElement>("drive/v3/files/" + folderId);
+            JsonElement folder = await _factory.Drive(cloudAccountId).GetFromJsonAsync<JsonElement>("drive/v3/files/" + folderId);
             Assert.Equal("Scans", folder.GetProperty("name").GetString());
             Assert.Equal(MimeType.Folder, folder.GetProperty("mimeType").GetString());
         }
@@ -85,7 +85,7 @@ namespace CloudConnectAgentApp.Tests
         public async Task LinkingIsRefusedForACodeNeverIssuedOrAnAccountAlreadyLinked()
         {
             HttpClient client = await _factory.SignedInClient();
-            await GoogleStandIn.LinkedAccount(client, "twice@example.com");
+            await _factory.LinkedAccount(client, "twice@example.com");
 
             Assert.Equal(HttpStatusCode.Unauthorized, (await GoogleStandIn.Link(client, "4/never-issued")).StatusCode);
             Assert.Equal(HttpStatusCode.Conflict, (await GoogleStandIn.Link(client, await GoogleStandIn.Code(client, "twice@example.com"))).StatusCode);
@@ -96,8 +96,8 @@ namespace CloudConnectAgentApp.Tests
         public async Task LinkedAccountsAreListedAndShownAndOneWithARevokedRefreshTokenIsInactive()
         {
             HttpClient client = await _factory.SignedInClient();
-            string active = await GoogleStandIn.LinkedAccount(client, "listed@example.com");
-            string revoked = await GoogleStandIn.LinkedAccount(client, "revoked@example.com");
+            string active = await _factory.LinkedAccount(client, "listed@example.com");
+            string revoked = await _factory.LinkedAccount(client, "revoked@example.com");
             var (token, vector) = new Cryptography().Encrypt(new TokenModel { AccessToken = "ya29.old", RefreshToken = "1//revoked", TokenExpiration = "3599" });
             _factory.Sql("UPDATE cloud_accounts SET token = @token, vector = @vector WHERE id = @id", ("token", token!), ("vector", vector!), ("id", Guid.Parse(revoked)));
 
@@ -114,13 +114,13 @@ namespace CloudConnectAgentApp.Tests
         public async Task ReconnectRenewsTheTokensOfTheAccountWithTheSignedInEmail()
         {
             HttpClient client = await _factory.SignedInClient();
-            string cloudAccountId = await GoogleStandIn.LinkedAccount(client, "again@example.com");
-            string before = GoogleStandIn.Tokens(_factory, cloudAccountId).RefreshToken!;
+            string cloudAccountId = await _factory.LinkedAccount(client, "again@example.com");
+            string before = _factory.Tokens(cloudAccountId).RefreshToken!;
 
             var renewed = await client.PutAsJsonAsync(GoogleStandIn.Accounts + "?code=" + Uri.EscapeDataString(await GoogleStandIn.Code(client, "again@example.com")) + "&cloudProviderId=" + GoogleStandIn.ProviderId,
                 new[] { "again@example.com" });
             Assert.Equal(HttpStatusCode.OK, renewed.StatusCode);
-            Assert.NotEqual(before, GoogleStandIn.Tokens(_factory, cloudAccountId).RefreshToken);
+            Assert.NotEqual(before, _factory.Tokens(cloudAccountId).RefreshToken);
 
             var otherAccount = await client.PutAsJsonAsync(GoogleStandIn.Accounts + "?code=" + Uri.EscapeDataString(await GoogleStandIn.Code(client, "stranger@example.com")) + "&cloudProviderId=" + GoogleStandIn.ProviderId,
                 new[] { "again@example.com" });
@@ -131,7 +131,7 @@ namespace CloudConnectAgentApp.Tests
         public async Task UnlinkRemovesTheAccountsAndTheirPickedItems()
         {
             HttpClient client = await _factory.SignedInClient();
-            string cloudAccountId = await GoogleStandIn.LinkedAccount(client, "unlink@example.com");
+            string cloudAccountId = await _factory.LinkedAccount(client, "unlink@example.com");
 
             var request = new HttpRequestMessage(HttpMethod.Delete, GoogleStandIn.Accounts) { Content = JsonContent.Create(new[] { cloudAccountId }) };
             Assert.Equal(HttpStatusCode.OK, (await client.SendAsync(request)).StatusCode);
@@ -144,20 +144,20 @@ namespace CloudConnectAgentApp.Tests
         public async Task TokenExpirationTrackerRefreshesOldTokensAndDeactivatesRevokedOnes()
         {
             HttpClient client = await _factory.SignedInClient();
-            string revoked = await GoogleStandIn.LinkedAccount(client, "tracked-revoked@example.com");
+            string revoked = await _factory.LinkedAccount(client, "tracked-revoked@example.com");
             var (token, vector) = new Cryptography().Encrypt(new TokenModel { AccessToken = "ya29.old", RefreshToken = "1//revoked", TokenExpiration = "3599" });
             _factory.Sql("UPDATE cloud_accounts SET token = @token, vector = @vector, modified_on = now() - interval '2 hours' WHERE id = @id",
                 ("token", token!), ("vector", vector!), ("id", Guid.Parse(revoked)));
-            await Until(() => _factory.Sql("SELECT is_token_active FROM cloud_accounts WHERE id = @id", ("id", Guid.Parse(revoked))) is false);
+            await GoogleStandIn.Until(() => _factory.Sql("SELECT is_token_active FROM cloud_accounts WHERE id = @id", ("id", Guid.Parse(revoked))) is false);
 
             // A second account is linked only now, so that the tracker meets it first with its old time.
-            string expiring = await GoogleStandIn.LinkedAccount(client, "tracked@example.com");
-            string oldAccessToken = GoogleStandIn.Tokens(_factory, expiring).AccessToken!;
+            string expiring = await _factory.LinkedAccount(client, "tracked@example.com");
+            string oldAccessToken = _factory.Tokens(expiring).AccessToken!;
             _factory.Sql("UPDATE cloud_accounts SET modified_on = now() - interval '2 hours' WHERE id = @id", ("id", Guid.Parse(expiring)));
-            await Until(() => GoogleStandIn.Tokens(_factory, expiring).AccessToken != oldAccessToken);
+            await GoogleStandIn.Until(() => _factory.Tokens(expiring).AccessToken != oldAccessToken);
 
             Assert.Equal(true, _factory.Sql("SELECT is_token_active FROM cloud_accounts WHERE id = @id", ("id", Guid.Parse(expiring))));
-            var about = await GoogleStandIn.Drive(_factory, expiring).GetFromJsonAsync<JsonElement>("drive/v3/about?fields=user");
+            var about = await _factory.Drive(expiring).GetFromJsonAsync<JsonElement>("drive/v3/about?fields=user");
             Assert.Equal("tracked@example.com", about.GetProperty("user").GetProperty("emailAddress").GetString());
         }
 
@@ -171,7 +171,7 @@ namespace CloudConnectAgentApp.Tests
             {
                 var login = await _factory.ApiClient().PostAsJsonAsync("api/v1/Authenticate/Token", new { emailAddressUsername = "admin", passwordPIN = ServiceFactory.AdminPassword, type = 1 });
                 Assert.Equal(HttpStatusCode.OK, login.StatusCode);
-                await Until(() => File.Exists(events) && File.ReadAllLines(events).Length > before);
+                await GoogleStandIn.Until(() => File.Exists(events) && File.ReadAllLines(events).Length > before);
             }
             finally
             {
@@ -182,15 +182,6 @@ namespace CloudConnectAgentApp.Tests
             JsonElement loginEvent = recorded.GetProperty("body").GetProperty("events")[0];
             Assert.Equal(GA4Constants.login_event, loginEvent.GetProperty("eventname").GetString());
             Assert.Equal(GA4Constants.authentication_category, loginEvent.GetProperty("paramter").GetProperty("category").GetString());
-        }
-
-        /// <summary>Waits for what the service does in the background (the tracker ticks once a minute).</summary>
-        private static async Task Until(Func<bool> condition)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(150); !condition(); await Task.Delay(500))
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace CloudConnectAgentApp.Tests
         public async Task PickedItemsAreStoredListedAndRemoved()
         {
             HttpClient client = await _factory.SignedInClient();
-            string folders = GoogleStandIn.Accounts + "/" + await GoogleStandIn.LinkedAccount(client, "picker@example.com") + "/Folders/";
+            string folders = GoogleStandIn.Accounts + "/" + await _factory.LinkedAccount(client, "picker@example.com") + "/Folders/";
 
             Assert.Equal(HttpStatusCode.OK, (await client.PostAsJsonAsync(folders + "print", new[] { Item("file-1", "a.pdf", MimeType.Pdf) })).StatusCode);
             Assert.Equal(HttpStatusCode.OK, (await client.PostAsJsonAsync(folders + "scan", new[] { Item("folder-1", "Invoices", MimeType.Folder) })).StatusCode);
@@ -44,7 +44,7 @@ namespace CloudConnectAgentApp.Tests
         public async Task BrowsingListsThePickedItemsOfTheRootWithSearchAndPaging()
         {
             HttpClient client = await _factory.SignedInClient();
-            string folders = GoogleStandIn.Accounts + "/" + await GoogleStandIn.LinkedAccount(client, "browser@example.com") + "/Folders";
+            string folders = GoogleStandIn.Accounts + "/" + await _factory.LinkedAccount(client, "browser@example.com") + "/Folders";
             (await client.PostAsJsonAsync(folders + "/print", new[]
             {
                 Item("f1", "Tax report 2023.pdf", MimeType.Pdf, "1700000001000"),
@@ -71,9 +71,9 @@ namespace CloudConnectAgentApp.Tests
         public async Task ThumbnailOfADriveFileComesFromItsThumbnailLink()
         {
             HttpClient client = await _factory.SignedInClient();
-            string cloudAccountId = await GoogleStandIn.LinkedAccount(client, "thumbnail@example.com");
+            string cloudAccountId = await _factory.LinkedAccount(client, "thumbnail@example.com");
             byte[] image = File.ReadAllBytes(Path.Combine(ServiceFactory.SourceRoot, "src", "Content", "Icons", "ico_goodle_drive_128.png"));
-            string fileId = await GoogleStandIn.Upload(GoogleStandIn.Drive(_factory, cloudAccountId), "photo.png", "image/png", image);
+            string fileId = await GoogleStandIn.Upload(_factory.Drive(cloudAccountId), "photo.png", "image/png", image);
 
             string requestInfo = Uri.EscapeDataString(JsonSerializer.Serialize(new { fileId, thumbnailLink = fileId }));
             var thumbnail = await client.GetAsync(GoogleStandIn.Accounts + "/" + cloudAccountId + "/Folders/Thumbnail?requestInfo=" + requestInfo);
@@ -85,14 +85,14 @@ namespace CloudConnectAgentApp.Tests
         public async Task PrintFromDriveDownloadsTheFileAndServesExactlyItsBytes()
         {
             HttpClient client = await _factory.SignedInClient();
-            string cloudAccountId = await GoogleStandIn.LinkedAccount(client, "printer@example.com");
+            string cloudAccountId = await _factory.LinkedAccount(client, "printer@example.com");
             byte[] pdf = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 a report to print");
-            string fileId = await GoogleStandIn.Upload(GoogleStandIn.Drive(_factory, cloudAccountId), "report.pdf", MimeType.Pdf, pdf);
+            string fileId = await GoogleStandIn.Upload(_factory.Drive(cloudAccountId), "report.pdf", MimeType.Pdf, pdf);
             string files = GoogleStandIn.Accounts + "/" + cloudAccountId + "/Files";
             (await client.PostAsJsonAsync(GoogleStandIn.Accounts + "/" + cloudAccountId + "/Folders/print", new[] { Item(fileId, "report.pdf", MimeType.Pdf) })).EnsureSuccessStatusCode();
             string downloaded = Path.Combine(new Pathfinder().GetProgramDataPath().Item1, "Downloads", ServiceFactory.AdminId, "report.pdf");
 
-            var served = await GoogleStandIn.InAdminMode(async () =>
+            var served = await _factory.InAdminMode(async () =>
             {
                 JsonElement answer = await (await client.PostAsJsonAsync(files, new { id = fileId })).Content.ReadFromJsonAsync<JsonElement>();
                 Assert.Equal(fileId, answer.GetProperty("id").GetString());
@@ -107,10 +107,68 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task ScanToDriveUploadsTheDroppedFileIntoTheDriveFolder()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string cloudAccountId = await _factory.LinkedAccount(client, "scanner@example.com");
+            string folderId = (string)_factory.Sql("SELECT item_id FROM google_items WHERE cloud_account_id = @id AND is_default", ("id", Guid.Parse(cloudAccountId)))!;
+            string folders = GoogleStandIn.Accounts + "/" + cloudAccountId + "/Folders/";
+            byte[] scan = System.Security.Cryptography.RandomNumberGenerator.GetBytes(1_200_000);
+            string ini = _factory.WriteSetupIni(false);
+            try
+            {
+                Assert.Equal(HttpStatusCode.OK, (await client.PostAsync(folders + "ScanJobStart", null)).StatusCode);
+                var (name, account) = _factory.LocalAccount(Guid.Parse(ServiceFactory.AdminId));
+                Assert.Equal("True", account!["Enabled"]);
+                File.WriteAllBytes(Path.Combine(ServiceFactory.DropFolder(name), "scan_001.pdf"), scan);
+
+                var complete = await client.PostAsJsonAsync(folders + "SendJobComplete", new { fileName = "Report", jobResult = "Success", folderId });
+                JsonElement started = await complete.Content.ReadFromJsonAsync<JsonElement>();
+                Assert.Equal(ResponseMessage.UploadingStarted, started.GetProperty("response_message").GetString());
+                JsonElement status = default;
+                await GoogleStandIn.Until(async () => (status = await client.GetFromJsonAsync<JsonElement>(folders + "UploadStatus?uploadJobId=" + started.GetProperty("upload_job_id").GetString()))
+                    .GetProperty("response_type").GetString() != ResponseType.Waiting);
+                Assert.Equal(ResponseMessage.FileUploadSuccess, status.GetProperty("response_message").GetString());
+                Assert.Equal("False", _factory.LocalAccount(name).properties!["Enabled"]);
+                Assert.Empty(Directory.GetFiles(ServiceFactory.DropFolder(name)));
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+
+            HttpClient drive = _factory.Drive(cloudAccountId);
+            JsonElement found = await drive.GetFromJsonAsync<JsonElement>("drive/v3/files?q=" + Uri.EscapeDataString("'" + folderId + "' in parents and name = 'Report.pdf'"));
+            Assert.Equal(scan, await drive.GetByteArrayAsync("drive/v3/files/" + found.GetProperty("files")[0].GetProperty("id").GetString() + "?alt=media"));
+        }
+
+        [Fact(Skip = "A failed scan is cleared by LocalDriveOperation.DeleteFilesFromFTP, written by the issue on local folders")]
+        public async Task FailedScanDeletesTheDroppedFile()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string folders = GoogleStandIn.Accounts + "/" + await _factory.LinkedAccount(client, "failed.scan@example.com") + "/Folders/";
+            string ini = _factory.WriteSetupIni(false);
+            try
+            {
+                (await client.PostAsync(folders + "ScanJobStart", null)).EnsureSuccessStatusCode();
+                string dropped = Path.Combine(ServiceFactory.DropFolder(_factory.LocalAccount(Guid.Parse(ServiceFactory.AdminId)).name), "scan_001.pdf");
+                File.WriteAllBytes(dropped, new byte[] { 1, 2, 3 });
+
+                var complete = await client.PostAsJsonAsync(folders + "SendJobComplete", new { fileName = "Report", jobResult = "Fail", folderId = "root" });
+                Assert.Equal(ResponseMessage.SendToFTPFailed, (await complete.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("response_message").GetString());
+                Assert.False(File.Exists(dropped));
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
+
+        [Fact]
         public async Task FoldersOfAnotherUsersCloudAccountAreRefused()
         {
             HttpClient client = await _factory.SignedInClient();
-            string cloudAccountId = await GoogleStandIn.LinkedAccount(client, "owner@example.com");
+            string cloudAccountId = await _factory.LinkedAccount(client, "owner@example.com");
             _factory.Sql("UPDATE cloud_accounts SET user_id = @other WHERE id = @id", ("other", Guid.NewGuid()), ("id", Guid.Parse(cloudAccountId)));
 
             Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync(GoogleStandIn.Accounts + "/" + cloudAccountId + "/Folders/scan")).StatusCode);

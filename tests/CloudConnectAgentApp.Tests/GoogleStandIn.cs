@@ -22,11 +22,9 @@ namespace CloudConnectAgentApp.Tests
         public static string Accounts => "api/v1/Accounts/" + ServiceFactory.AdminId + "/CloudAccounts";
 
         /// <summary>Runs an action with the setup INI in admin mode, as provider setup asks.</summary>
-        public static async Task<T> InAdminMode<T>(Func<Task<T>> action)
+        public static async Task<T> InAdminMode<T>(this ServiceFactory factory, Func<Task<T>> action)
         {
-            string ini = new Pathfinder().GetSetupIniPath().programFiles;
-            Directory.CreateDirectory(Path.GetDirectoryName(ini)!);
-            File.WriteAllText(ini, "[" + SetupIniConstants.InstallSettings + "]\n" + SetupIniConstants.AdminModeKey + "=true\n");
+            string ini = factory.WriteSetupIni(true);
             try
             {
                 return await action();
@@ -37,9 +35,9 @@ namespace CloudConnectAgentApp.Tests
             }
         }
 
-        public static Task<HttpResponseMessage> SetUpProvider(HttpClient client, string clientSecret = "secret-1")
+        public static Task<HttpResponseMessage> SetUpProvider(this ServiceFactory factory, HttpClient client, string clientSecret = "secret-1")
         {
-            return InAdminMode(() => client.PutAsJsonAsync("api/v1/CloudServiceProviders/" + ProviderId + "?accountId=" + ServiceFactory.AdminId,
+            return factory.InAdminMode(() => client.PutAsJsonAsync("api/v1/CloudServiceProviders/" + ProviderId + "?accountId=" + ServiceFactory.AdminId,
                 new { clientId = ClientId, clientSecret, redirectUrl = RedirectUrl }));
         }
 
@@ -58,19 +56,19 @@ namespace CloudConnectAgentApp.Tests
         }
 
         /// <summary>Sets up the provider and links the e-mail's Drive; returns the cloud account id.</summary>
-        public static async Task<string> LinkedAccount(HttpClient client, string email)
+        public static async Task<string> LinkedAccount(this ServiceFactory factory, HttpClient client, string email)
         {
-            (await SetUpProvider(client)).EnsureSuccessStatusCode();
+            (await factory.SetUpProvider(client)).EnsureSuccessStatusCode();
             var linked = await Link(client, await Code(client, email));
             linked.EnsureSuccessStatusCode();
             return (await linked.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("cloudAccountId").GetString()!;
         }
 
         /// <summary>A client of the stand-in's Drive carrying the account's stored access token.</summary>
-        public static HttpClient Drive(ServiceFactory factory, string cloudAccountId)
+        public static HttpClient Drive(this ServiceFactory factory, string cloudAccountId)
         {
             var client = new HttpClient { BaseAddress = new Uri(Url + "/") };
-            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Tokens(factory, cloudAccountId).AccessToken);
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", factory.Tokens(cloudAccountId).AccessToken);
             return client;
         }
 
@@ -84,7 +82,21 @@ namespace CloudConnectAgentApp.Tests
             return (await uploaded.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("id").GetString()!;
         }
 
-        public static Models.TokenModel Tokens(ServiceFactory factory, string cloudAccountId)
+        /// <summary>Waits for what the service does in the background (the token tracker ticks once a minute).</summary>
+        public static async Task Until(Func<Task<bool>> condition)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(150); !await condition(); await Task.Delay(300))
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+            }
+        }
+
+        public static Task Until(Func<bool> condition)
+        {
+            return Until(() => Task.FromResult(condition()));
+        }
+
+        public static Models.TokenModel Tokens(this ServiceFactory factory, string cloudAccountId)
         {
             var id = ("id", (object)Guid.Parse(cloudAccountId));
             return new Cryptography().DecryptToken((string)factory.Sql("SELECT token FROM cloud_accounts WHERE id = @id", id)!,
