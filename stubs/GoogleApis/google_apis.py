@@ -258,6 +258,7 @@ def create_file(user, metadata, content, upload_type=None):
 
 class Handler(BaseHTTPRequestHandler):
     server_version = "GoogleApisStandIn/1.0"
+    protocol_version = "HTTP/1.1"
 
     def log_message(self, format, *args):
         with open(path("requests.log"), "a", encoding="utf-8") as stream:
