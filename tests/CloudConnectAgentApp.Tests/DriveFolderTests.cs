@@ -114,7 +114,7 @@ namespace CloudConnectAgentApp.Tests
             string folderId = (string)_factory.Sql("SELECT item_id FROM google_items WHERE cloud_account_id = @id AND is_default", ("id", Guid.Parse(cloudAccountId)))!;
             string folders = GoogleStandIn.Accounts + "/" + cloudAccountId + "/Folders/";
             byte[] scan = System.Security.Cryptography.RandomNumberGenerator.GetBytes(1_200_000);
-            string ini = _factory.WriteSetupIni(false);
+            string ini = ServiceFactory.WriteSetupIni(false);
             try
             {
                 Assert.Equal(HttpStatusCode.OK, (await client.PostAsync(folders + "ScanJobStart", null)).StatusCode);
@@ -147,7 +147,7 @@ namespace CloudConnectAgentApp.Tests
         {
             HttpClient client = await _factory.SignedInClient();
             string folders = GoogleStandIn.Accounts + "/" + await _factory.LinkedAccount(client, "failed.scan@example.com") + "/Folders/";
-            string ini = _factory.WriteSetupIni(false);
+            string ini = ServiceFactory.WriteSetupIni(false);
             try
             {
                 (await client.PostAsync(folders + "ScanJobStart", null)).EnsureSuccessStatusCode();

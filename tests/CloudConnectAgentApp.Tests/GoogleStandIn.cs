@@ -24,7 +24,7 @@ namespace CloudConnectAgentApp.Tests
         /// <summary>Runs an action with the setup INI in admin mode, as provider setup asks.</summary>
         public static async Task<T> InAdminMode<T>(this ServiceFactory factory, Func<Task<T>> action)
         {
-            string ini = factory.WriteSetupIni(true);
+            string ini = ServiceFactory.WriteSetupIni(true);
             try
             {
                 return await action();

@@ -27,14 +27,12 @@ namespace CloudConnectAgentApp.Tests
             + "3 0 obj\n<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 100] >>\nendobj\ntrailer\n<< /Root 1 0 R >>\n%%EOF\n";
 
         private readonly ServiceFactory _factory;
-        private readonly string _ini = new Pathfinder().GetSetupIniPath().programFiles;
+        private readonly string _ini = ServiceFactory.WriteSetupIni(false);
         private readonly string _folder;
 
         public LocalFolderTests(ServiceFactory factory)
         {
             _factory = factory;
-            Directory.CreateDirectory(Path.GetDirectoryName(_ini)!);
-            File.WriteAllText(_ini, "[" + SetupIniConstants.InstallSettings + "]\n" + SetupIniConstants.AdminModeKey + "=false\n");
             _folder = Directory.CreateDirectory(Path.Combine(factory.Root, Guid.NewGuid().ToString("N"))).FullName;
         }
 

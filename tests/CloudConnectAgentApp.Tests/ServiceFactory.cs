@@ -101,7 +101,7 @@ namespace CloudConnectAgentApp.Tests
         }
 
         /// <summary>Writes the installer's setup INI with the given admin mode and returns its path.</summary>
-        public string WriteSetupIni(bool adminMode)
+        public static string WriteSetupIni(bool adminMode)
         {
             string ini = new Pathfinder().GetSetupIniPath().programFiles;
             Directory.CreateDirectory(Path.GetDirectoryName(ini)!);

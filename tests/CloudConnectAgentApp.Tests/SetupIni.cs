@@ -1,5 +1,3 @@
-using CloudConnectAgentApp.Common;
-
 namespace CloudConnectAgentApp.Tests
 {
     /// <summary>
@@ -7,14 +5,11 @@ namespace CloudConnectAgentApp.Tests
     /// </summary>
     public sealed class SetupIni : IDisposable
     {
-        private readonly string _path = new Pathfinder().GetSetupIniPath().programFiles;
+        private readonly string _path = ServiceFactory.WriteSetupIni(true);
 
         public static SetupIni AdminMode()
         {
-            var ini = new SetupIni();
-            Directory.CreateDirectory(Path.GetDirectoryName(ini._path)!);
-            File.WriteAllText(ini._path, "[" + SetupIniConstants.InstallSettings + "]\n" + SetupIniConstants.AdminModeKey + "=true\n");
-            return ini;
+            return new SetupIni();
         }
 
         public void Dispose()

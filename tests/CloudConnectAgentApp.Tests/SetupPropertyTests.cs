@@ -18,13 +18,11 @@ namespace CloudConnectAgentApp.Tests
         public async Task SetupPropertyReadsAdminModeFromTheSetupIni()
         {
             HttpClient client = await _factory.SignedInClient();
-            string ini = new Pathfinder().GetSetupIniPath().programFiles;
 
             JsonElement withoutIni = await client.GetFromJsonAsync<JsonElement>("api/v1/SetupProperty");
             Assert.False(withoutIni.GetProperty("setupProperty").GetProperty("adminMode").GetBoolean());
 
-            Directory.CreateDirectory(Path.GetDirectoryName(ini)!);
-            File.WriteAllText(ini, "[" + SetupIniConstants.InstallSettings + "]\n" + SetupIniConstants.AdminModeKey + "=true\n");
+            string ini = ServiceFactory.WriteSetupIni(true);
             try
             {
                 JsonElement withIni = await client.GetFromJsonAsync<JsonElement>("api/v1/SetupProperty");
@@ -48,7 +46,7 @@ namespace CloudConnectAgentApp.Tests
             _factory.Sql("UPDATE setup_property SET setup_access = 0");
 
             Assert.Equal(System.Net.HttpStatusCode.NotFound, (await client.GetAsync("api/v1/SetupProperty/Mode")).StatusCode);
-            string ini = _factory.WriteSetupIni(true);
+            string ini = ServiceFactory.WriteSetupIni(true);
             try
             {
                 JsonElement mode = await client.GetFromJsonAsync<JsonElement>("api/v1/SetupProperty/Mode");

@@ -18,7 +18,7 @@ namespace CloudConnectAgentApp.Tests
         public SignInRuleTests(ServiceFactory factory)
         {
             _factory = factory;
-            _ini = factory.WriteSetupIni(true);
+            _ini = ServiceFactory.WriteSetupIni(true);
         }
 
         public void Dispose()
@@ -49,7 +49,7 @@ namespace CloudConnectAgentApp.Tests
             Assert.Equal((HttpStatusCode)423, locked.StatusCode);
             Assert.Equal("[" + SetupIniConstants.AdminModeKey + "]" + ResponseMessage.AccountLocked, await ServiceFactory.Message(locked));
 
-            _factory.WriteSetupIni(false);
+            ServiceFactory.WriteSetupIni(false);
             var stillLocked = await SignIn("lena", "User@12345");
             Assert.Equal((HttpStatusCode)423, stillLocked.StatusCode);
             Assert.Equal(ResponseMessage.AccountLocked, await ServiceFactory.Message(stillLocked));

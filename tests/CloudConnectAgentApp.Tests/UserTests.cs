@@ -17,7 +17,7 @@ namespace CloudConnectAgentApp.Tests
         public UserTests(ServiceFactory factory)
         {
             _factory = factory;
-            _ini = factory.WriteSetupIni(true);
+            _ini = ServiceFactory.WriteSetupIni(true);
         }
 
         public void Dispose()
