@@ -154,7 +154,7 @@ namespace CloudConnectAgentApp.Controllers
                             response = await ProcessConnectionForAddedDevice(accountId, hostname);
                         }
                     }
-                    else if (discovereddevices.Any(hostname.Contains))
+                    else if (discovereddevices.Any(deviceHostnameInList => string.Equals(deviceHostnameInList, hostname, StringComparison.OrdinalIgnoreCase)))
                     {
                         response = Conflict(new { type = ResponseType.DuplicateEntry, message = ResponseMessage.DeviceDuplicateListResponse, hostname = hostname });
                     }
@@ -190,7 +190,7 @@ namespace CloudConnectAgentApp.Controllers
                 CLOUD_ACCESS_ACCOUNT_ENTRY pre_checked_connection = await new DeviceControlClient(hostname, _logger, _dataAccessUtil, _userDataAccessProvider).GetCloudInterfaceInformation(serverHostname);
                 GetDeviceIdentificationInformationResponse pre_checked_deviceInfoResponse = await new DeviceInformationClient(hostname, _logger).GetDeviceIdentificationInformation();
 
-                if (pre_checked_connection.cloud_agent_name != null)
+                if (pre_checked_connection?.cloud_agent_name != null)
                 {
                     if (pre_checked_connection.cloud_agent_host_name == serverHostname || pre_checked_connection.cloud_agent_host_name == iPAddress)
                     {
@@ -202,7 +202,10 @@ namespace CloudConnectAgentApp.Controllers
                     ManullayAddedDeviceModel requestedDevice = new ManullayAddedDeviceModel();
                     CheckForHostnameIfIPAddress(hostname, requestedDevice);
                     GetServiceInformationResponse serviceInformation = await new DeviceControlClient(hostname, _logger, _dataAccessUtil, _userDataAccessProvider).GetServiceInformation();
-                    SaveNonManuallyAddedDeviceToDB(accountId, requestedDevice, serviceInformation, pre_checked_deviceInfoResponse, hostname);
+                    if (_deviceDataAccessProvider.GetDeviceRecordByName(pre_checked_deviceInfoResponse.Information?.UniqueInformation?.HostName ?? hostname) == null)
+                    {
+                        SaveNonManuallyAddedDeviceToDB(accountId, requestedDevice, serviceInformation, pre_checked_deviceInfoResponse, hostname);
+                    }
                     response = Ok(new { type = ResponseType.Ok, message = "SUCCESS".ToLower(), connectionName = connectionName });
                     return response;
                 }
@@ -335,7 +338,7 @@ namespace CloudConnectAgentApp.Controllers
 
         private static void DetermineDeviceGroup(ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse)
         {
-            if (GetServiceInformationResponse.ModelName != null)
+            if (!string.IsNullOrEmpty(GetServiceInformationResponse.ModelName))
             {
                 requestedDevice.modelname = GetServiceInformationResponse.ModelName;
                 string modelName = requestedDevice.modelname;
@@ -486,9 +489,9 @@ namespace CloudConnectAgentApp.Controllers
         private static string GetDeviceTypeKM(string deviceModelName)
         {
             string deviceType = string.Empty;
-            if (deviceModelName.Contains(' '))
+            if (deviceModelName.Trim().Contains(' '))
             {
-                string modelSuffix = deviceModelName.Split(' ')[1];
+                string modelSuffix = deviceModelName.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
                 deviceType = modelSuffix[0] == 'P' ? Printer : MFP;
             }
             return deviceType;
@@ -501,9 +504,9 @@ namespace CloudConnectAgentApp.Controllers
             {
                 deviceType = Printer;
             }
-            else if (deviceModelName.Contains(' '))
+            else if (deviceModelName.Trim().Contains(' '))
             {
-                string modelSuffix = deviceModelName.Split(' ')[1];
+                string modelSuffix = deviceModelName.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
                 deviceType = modelSuffix[0] == 'P' ? Printer : MFP;
             }
             return deviceType;

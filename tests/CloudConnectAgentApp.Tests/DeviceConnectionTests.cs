@@ -1,5 +1,7 @@
+using System.Diagnostics;
 using System.Net;
 using System.Net.Http.Json;
+using System.Net.Sockets;
 using System.Text.Json;
 using CloudConnectAgentApp.Common;
 using CloudConnectAgentApp.Common.DeviceConnection;
@@ -25,6 +27,32 @@ namespace CloudConnectAgentApp.Tests
         {
             return Environment.GetEnvironmentVariable("CCA_DEVICE_" + name)
                 ?? throw new InvalidOperationException("CCA_DEVICE_" + name + " is not set: start the services first (see README).");
+        }
+
+        /// <summary>
+        /// Starts one more stand-in printer (http only) on a loopback address where nothing listens
+        /// yet, and returns it with its address once it listens.
+        /// </summary>
+        public static (Process process, string address) StartPrinter(string modelName)
+        {
+            string address = Enumerable.Range(100, 150).Select(last => "127.0.0." + last).First(candidate => !Listens(candidate));
+            Process process = Process.Start("/usr/bin/python3", new[] { Path.Combine(ServiceFactory.SourceRoot, "stubs", "Device", "device.py"),
+                "--address", address, "--model-name", modelName, "--host-name", "printer-" + address.Replace('.', '-') });
+            SpinWait.SpinUntil(() => Listens(address), TimeSpan.FromSeconds(10));
+            return (process, address);
+        }
+
+        private static bool Listens(string address)
+        {
+            try
+            {
+                using var connection = new TcpClient(address, 9090);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         public static Task<HttpResponseMessage> Connect(HttpClient client, string hostname, string name, string furigana)
@@ -53,6 +81,36 @@ namespace CloudConnectAgentApp.Tests
 
             var silent = await Connect(client, "http://127.0.0.254", "Agent PC", "AgentPC");
             Assert.Equal(HttpStatusCode.MethodNotAllowed, silent.StatusCode);
+        }
+
+        [Fact]
+        public async Task ConnectingAgainAddsNoSecondRecordOfThePrinter()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string hostname = "http://" + Printer("ADDRESS");
+            await Connect(client, hostname, "Agent PC", "AgentPC");
+            object? records = _factory.Sql("SELECT count(*) FROM devices WHERE hostname = @h", ("h", Printer("HOST_NAME")));
+
+            var again = await Connect(client, hostname, "Agent PC", "AgentPC");
+            Assert.Equal(HttpStatusCode.OK, again.StatusCode);
+            Assert.Equal(records, _factory.Sql("SELECT count(*) FROM devices WHERE hostname = @h", ("h", Printer("HOST_NAME"))));
+        }
+
+        [Fact]
+        public async Task ConnectSavesAPrinterThatGivesNoModelName()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            var (printer, address) = StartPrinter("");
+            try
+            {
+                var connected = await Connect(client, "http://" + address, "Agent PC", "AgentPC");
+                Assert.Equal(HttpStatusCode.OK, connected.StatusCode);
+                Assert.Equal(1L, _factory.Sql("SELECT count(*) FROM devices WHERE hostname = @h", ("h", "printer-" + address.Replace('.', '-'))));
+            }
+            finally
+            {
+                printer.Kill();
+            }
         }
 
         [Fact]
@@ -101,6 +159,18 @@ namespace CloudConnectAgentApp.Tests
             Assert.Equal(1L, _factory.Sql("SELECT count(*) FROM devices WHERE hostname = @h", ("h", name)));
 
             var duplicate = await client.PostAsJsonAsync(url, new[] { name });
+            Assert.Equal(HttpStatusCode.Conflict, duplicate.StatusCode);
+        }
+
+        [Fact]
+        public async Task AddingAPrinterByNameConflictsOnlyWithThatNameInTheList()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string url = "api/v1/DeviceConnection/SetDeviceInformation?accountId=" + ServiceFactory.AdminId + "&hostname=";
+
+            var unknown = await client.PostAsJsonAsync(url + "no-such-printer.invalid", new[] { "printer", "" });
+            Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
+            var duplicate = await client.PostAsJsonAsync(url + Printer("HOST_NAME"), new[] { Printer("HOST_NAME").ToUpper() });
             Assert.Equal(HttpStatusCode.Conflict, duplicate.StatusCode);
         }
     }

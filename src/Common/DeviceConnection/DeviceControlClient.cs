@@ -209,6 +209,11 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
                 setCloudInterfaceInfomationResult = AppEnum.DeviceControlCommunicationResult.CONNECTION_ERROR.ToString();
             }
 
+            if (!string.IsNullOrEmpty(setCloudInterfaceInfomationResult))
+            {
+                response.result = setCloudInterfaceInfomationResult;
+            }
+
             _logger.LogInformation("response: " + response.result);
 
             return response;
@@ -287,18 +292,23 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
 
             if (create_Cloud_Access_Account_Information_EnumerationResult.result == AppEnum.DeviceControlConnectionResult.SUCCESS.ToString())
             {
-                response = await GetCloudAccessAccountInformationList(hostname, create_Cloud_Access_Account_Information_EnumerationResult);
-
-                var destroy_Cloud_Access_Account_Information_EnumerationRequest = new destroy_cloud_access_account_information_enumerationRequest();
-                var destroy_Cloud_Access_Account_Information_EnumerationResult = new destroy_cloud_access_account_information_enumerationResponse();
-
-                destroy_Cloud_Access_Account_Information_EnumerationRequest.enumeration = create_Cloud_Access_Account_Information_EnumerationResult.enumeration;
-
-                destroy_Cloud_Access_Account_Information_EnumerationResult = await Task.Run(() =>
+                try
                 {
-                    return InitializeClient().destroy_cloud_access_account_information_enumeration(destroy_Cloud_Access_Account_Information_EnumerationRequest);
-                });
-                _logger.LogInformation(destroy_Cloud_Access_Account_Information_EnumerationResult.result);
+                    response = await GetCloudAccessAccountInformationList(hostname, create_Cloud_Access_Account_Information_EnumerationResult);
+                }
+                finally
+                {
+                    var destroy_Cloud_Access_Account_Information_EnumerationRequest = new destroy_cloud_access_account_information_enumerationRequest();
+                    var destroy_Cloud_Access_Account_Information_EnumerationResult = new destroy_cloud_access_account_information_enumerationResponse();
+
+                    destroy_Cloud_Access_Account_Information_EnumerationRequest.enumeration = create_Cloud_Access_Account_Information_EnumerationResult.enumeration;
+
+                    destroy_Cloud_Access_Account_Information_EnumerationResult = await Task.Run(() =>
+                    {
+                        return InitializeClient().destroy_cloud_access_account_information_enumeration(destroy_Cloud_Access_Account_Information_EnumerationRequest);
+                    });
+                    _logger.LogInformation(destroy_Cloud_Access_Account_Information_EnumerationResult.result);
+                }
             }
 
             return response;
@@ -343,6 +353,11 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
                     {
                         break;
                     }
+                }
+
+                if (get_Cloud_Access_Account_Information_ListResult?.result != AppEnum.DeviceControlConnectionResult.SUCCESS.ToString())
+                {
+                    return response;
                 }
             }
 
