@@ -168,7 +168,7 @@ namespace CloudConnectAgentApp.Controllers
 
             try
             {
-                Ping p = new Ping();
+                using Ping p = new Ping();
                 PingReply reply = p.Send(hostname);
                 pingResult = reply.Status.ToString();
             }
@@ -200,7 +200,7 @@ namespace CloudConnectAgentApp.Controllers
                 if (FilterDeviceDiscovery.kmDevices.Any(prefix => device.ModelName.StartsWith(prefix)) == true && exists == null)
                 {
                     devicebrand = JALROVIK;
-                    devicetype = ProcessDeviceInfo(discoveredDeviceInfo, devicetype, devicebrand, device);
+                    devicetype = ProcessDeviceInfo(discoveredDeviceInfo, string.Empty, devicebrand, device);
                 }
 
             }
@@ -244,9 +244,9 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     continue;
                 }
-                // devicetype is carried from one device to the next, so a model that matches no
-                // type rule inherits the type of the previously processed device.
-                devicetype = ProcessDeviceInfo(discoveredDeviceInfo, devicetype, devicebrand, device);
+                // Each device's type starts empty, so a model that matches no type rule gets no
+                // type rather than that of the previously processed device.
+                devicetype = ProcessDeviceInfo(discoveredDeviceInfo, string.Empty, devicebrand, device);
             }
             return Ok(new
             {
@@ -286,10 +286,10 @@ namespace CloudConnectAgentApp.Controllers
         {
             // Type comes from the second space-separated token. For "TASKalfa P4000", "P4000"
             // starts with 'P' and gives Printer, any other leading character gives MFP, and a name
-            // without a space keeps the incoming type.
-            if (device.ModelName.Contains(' '))
+            // without a space between words keeps the incoming type.
+            if (device.ModelName.Trim().Contains(' '))
             {
-                string modelCode = device.ModelName.Split(' ')[1];
+                string modelCode = device.ModelName.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
                 devicetype = modelCode[0] == PrinterPrefix ?
                             Printer :
                             MFP;
@@ -306,9 +306,9 @@ namespace CloudConnectAgentApp.Controllers
             {
                 devicetype = Printer;
             }
-            else if (device.ModelName.Contains(' '))
+            else if (device.ModelName.Trim().Contains(' '))
             {
-                string modelCode = device.ModelName.Split(' ')[1];
+                string modelCode = device.ModelName.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
                 devicetype = modelCode[0] == PrinterPrefix ?
                             Printer :
                             MFP;

@@ -1,7 +1,10 @@
+using System.Diagnostics;
 using System.Net;
 using System.Net.Http.Json;
+using System.Net.Sockets;
 using System.Text.Json;
 using CloudConnectAgentApp.Common;
+using Columbus;
 
 namespace CloudConnectAgentApp.Tests
 {
@@ -41,6 +44,41 @@ namespace CloudConnectAgentApp.Tests
             }
             finally
             {
+                File.Delete(ini);
+            }
+        }
+
+        [Fact]
+        public async Task DiscoveryTakesTheTypeFromTheWordAfterTwoSpaces()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string folder = _factory.Root;
+            int port;
+            using (var free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                port = ((IPEndPoint)free.Client.LocalEndPoint!).Port;
+            }
+            File.WriteAllText(Path.Combine(folder, "snmpd.conf"), $"agentAddress udp:127.0.0.1:{port}\nrocommunity public 127.0.0.0/8\nsysDescr KM-T300  P300\nsysName spaced-printer\n");
+            var start = new ProcessStartInfo("/usr/sbin/snmpd", new[] { "-f", "-C", "-c", Path.Combine(folder, "snmpd.conf"), "-Lf", Path.Combine(folder, "snmpd.log") });
+            start.Environment["SNMP_PERSISTENT_DIR"] = folder;
+            string? targets = Environment.GetEnvironmentVariable("COLUMBUS_SNMP_TARGETS");
+            Environment.SetEnvironmentVariable("COLUMBUS_SNMP_TARGETS", "127.0.0.1:" + port);
+            string ini = ServiceFactory.WriteSetupIni(false);
+            using Process agent = Process.Start(start)!;
+            try
+            {
+                for (int tries = 0; tries < 50 && !await new DeviceDiscoverer().GetNetworkDevices(new SNMPSettings(), CancellationToken.None).AnyAsync(); tries++)
+                {
+                    await Task.Delay(100);
+                }
+                JsonElement body = await client.GetFromJsonAsync<JsonElement>("api/v1/DeviceDiscovery");
+                JsonElement printer = body.GetProperty("devices").EnumerateArray().Single(device => device.GetProperty("hostName").GetString() == "spaced-printer");
+                Assert.Equal("Printer", printer.GetProperty("deviceType").GetString());
+            }
+            finally
+            {
+                agent.Kill();
+                Environment.SetEnvironmentVariable("COLUMBUS_SNMP_TARGETS", targets);
                 File.Delete(ini);
             }
         }
