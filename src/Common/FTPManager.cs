@@ -89,9 +89,8 @@ namespace CloudConnectAgentApp.Common
                         isUserRenamed = true;
                     }
                 }
-                else
+                else if (UpdateFTPFolder(currentUsername, newUsername))
                 {
-                    UpdateFTPFolder(currentUsername, newUsername);
                     ftpUserDirectory.Rename(newUsername);
                     isUserRenamed = true;
                 }
@@ -181,8 +180,7 @@ namespace CloudConnectAgentApp.Common
             string newDirName = ftpPath + newUsername;
             try
             {
-                System.IO.Directory.Delete(currentDirName);    
-                System.IO.Directory.CreateDirectory(newDirName); 
+                System.IO.Directory.Move(currentDirName, newDirName);
             }
             catch (Exception)
             {
@@ -196,7 +194,7 @@ namespace CloudConnectAgentApp.Common
             string dirName = GetFTPPath() + username;
             try
             {
-                System.IO.Directory.Delete(dirName);
+                System.IO.Directory.Delete(dirName, true);
             }
             catch (Exception)
             {

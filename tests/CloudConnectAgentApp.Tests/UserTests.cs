@@ -161,6 +161,20 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public void RenamingALocalAccountMovesItsDropFolderWithTheScansInIt()
+        {
+            FTPManager.CreateFTPUser("rita", "Old@12345");
+            FTPManager.CreateFTPFolder("rita");
+            File.WriteAllText(Path.Combine(ServiceFactory.DropFolder("rita"), "scan_001.pdf"), "scan");
+
+            Assert.True(FTPManager.UpdateFTPUsername("rita", "ritaw"));
+            Assert.Null(_factory.LocalAccount("rita").properties);
+            Assert.NotNull(_factory.LocalAccount("ritaw").properties);
+            Assert.False(Directory.Exists(ServiceFactory.DropFolder("rita")));
+            Assert.Equal("scan", File.ReadAllText(Path.Combine(ServiceFactory.DropFolder("ritaw"), "scan_001.pdf")));
+        }
+
+        [Fact]
         public async Task DeleteAccountsRemovesThemWithLocalAccountsAndFolders()
         {
             HttpClient client = await _factory.SignedInClient();
@@ -169,6 +183,21 @@ namespace CloudConnectAgentApp.Tests
 
             var byUser = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "api/v1/Accounts/" + id) { Content = JsonContent.Create(new[] { id.ToString() }) });
             Assert.Equal(HttpStatusCode.Unauthorized, byUser.StatusCode);
+
+            var deleted = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "api/v1/Accounts/" + ServiceFactory.AdminId) { Content = JsonContent.Create(new[] { id.ToString() }) });
+            Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
+            Assert.Equal(false, _factory.Sql("SELECT is_active FROM users WHERE id = @id", ("id", id)));
+            Assert.Null(_factory.LocalAccount(name).properties);
+            Assert.False(Directory.Exists(ServiceFactory.DropFolder(name)));
+        }
+
+        [Fact]
+        public async Task DeleteAccountsRemovesAnAccountWhoseDropFolderHoldsAScan()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            Guid id = await _factory.AddAccount(client, "dora", "173205");
+            string name = _factory.LocalAccount(id).name;
+            File.WriteAllText(Path.Combine(ServiceFactory.DropFolder(name), "scan_001.pdf"), "scan");
 
             var deleted = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "api/v1/Accounts/" + ServiceFactory.AdminId) { Content = JsonContent.Create(new[] { id.ToString() }) });
             Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
