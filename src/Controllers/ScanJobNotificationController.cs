@@ -284,7 +284,7 @@ namespace CloudConnectAgentApp.Controllers
 
                 if (!FTPManager.IsFTPUserExists(UserFTPOperation.GetTransformedAccountId(user)))
                 {
-                    SetupFTPAccount(user);
+                    return SetupFTPAccount(user);
                 }
 
                 return true;
@@ -408,7 +408,7 @@ namespace CloudConnectAgentApp.Controllers
             }
             else
             {
-                cloudHttpResponse = localDriveOperation.ProcessLocalResponse(StatusCodes.Status400BadRequest.ToString(), ResponseMessage.NotFound);
+                cloudHttpResponse = localDriveOperation.ProcessLocalResponse(StatusCodes.Status404NotFound.ToString(), ResponseMessage.NotFound);
             }
 
             return (cloudHttpResponse, sendJobResponse);
@@ -477,8 +477,8 @@ namespace CloudConnectAgentApp.Controllers
 
             ObjectResult resultObj = Problem();
 
-            UserModel user = this._userDataAccessProvider!.GetUserSingleRecordById(new Guid(accountId));
-            CloudAccountModel cloudAccount = this._cloudAccountDataAccessProvider!.GetCloudAccountSingleRecordById(new Guid(cloudAccountId));
+            UserModel user = Guid.TryParse(accountId, out Guid userId) ? this._userDataAccessProvider!.GetUserSingleRecordById(userId) : null;
+            CloudAccountModel cloudAccount = Guid.TryParse(cloudAccountId, out Guid cloudId) ? this._cloudAccountDataAccessProvider!.GetCloudAccountSingleRecordById(cloudId) : null;
             if (user != null && cloudAccount != null)
             {
                 if (cloudAccount.user_id.Equals(user.id) && user.is_active && cloudAccount.is_active)

@@ -169,6 +169,17 @@ namespace CloudConnectAgentApp.Tests
             Assert.Empty(Directory.GetFiles(dropFolder));
         }
 
+        [Fact]
+        public async Task ScanningToAFolderWithNothingInTheDropFolderIsNotFound()
+        {
+            var (client, account) = await RegisteredFolderWithPdf();
+
+            Assert.Equal(HttpStatusCode.OK, (await client.PostAsJsonAsync(account + "Folders/ScanJobStart", new { })).StatusCode);
+            var complete = await client.PostAsJsonAsync(account + "Folders/SendJobComplete", new { FileName = "Report", JobResult = "Success" });
+
+            Assert.Equal(HttpStatusCode.NotFound, complete.StatusCode);
+        }
+
         /// <summary>Signs in as a user (role 1), made once per database with parameterized SQL.</summary>
         private async Task<HttpClient> UserClient()
         {
