@@ -25,7 +25,7 @@ namespace CloudConnectAgentApp.Common
         public async Task GA4Event(string eventname, string category, string status)
         {
             Pathfinder pathFinder = new Pathfinder();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
 
             Tuple<string, string> setupIniPath = pathFinder.GetSetupIniPath();
 
@@ -41,7 +41,7 @@ namespace CloudConnectAgentApp.Common
             var content = new { client_id, events = new[] { events } };
             var json = new StringContent(JsonConvert.SerializeObject(content), Encoding.UTF8, "application/json");
 
-            HttpResponseMessage response = await client.PostAsync(ga4url, json);
+            using HttpResponseMessage response = await client.PostAsync(ga4url, json);
 
 
 

@@ -189,10 +189,14 @@ namespace CloudConnectAgentApp.Controllers
                     response = ProcessGetfile(accountId, cloudAccountId, fileName);
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                DeleteDownloadedFileFromCloud(new Guid(cloudAccountId), fileName);
-                DeleteCreatedFolderPerUser(new Guid(accountId));
+                _logger.LogError("Exception caught in process: {0}", e.Message);
+                if (Guid.TryParse(accountId, out Guid userId))
+                {
+                    DeleteDownloadedFileFromCloud(userId, fileName);
+                    DeleteCreatedFolderPerUser(userId);
+                }
             }
 
 
