@@ -504,7 +504,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             ObjectResult response = Problem();
             string url = GetAuthorizationUrlPerCloud();
-            if (url == null)
+            if (string.IsNullOrEmpty(url))
             {
                 response = _errorResponse.IncompleteResponse();
             }
@@ -836,7 +836,7 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     status = ResponseType.Ok,
                     linkedServices = userAccounts.Where(a => a.IsActive).ToList(),
-                    linkedServiceCount = userAccounts.Count
+                    linkedServiceCount = userAccounts.Count(a => a.IsActive)
                 });
             }
 
@@ -931,7 +931,7 @@ namespace CloudConnectAgentApp.Controllers
                         {
                             status = ResponseType.Ok,
                             linkedServices = linkedCloudObjects2.Where(p => p.IsActive).ToList(),
-                            linkedServiceCount = linkedCloudObjects2.Count
+                            linkedServiceCount = linkedCloudObjects2.Count(p => p.IsActive)
                         });
                     }
                 }
@@ -1230,7 +1230,7 @@ namespace CloudConnectAgentApp.Controllers
             ObjectResult response;
             List<CloudAccountModel> allCloudAccountModel = _cloudAccountDataAccessProvider.GetAllCloudAccountRecords();
 
-            if (allCloudAccountModel.Any(finder => finder.email_address == localRequestInfo.folderPath.ToLower() && finder.is_token_active))
+            if (allCloudAccountModel.Any(finder => string.Equals(finder.email_address, NormalizeToBackslashes(localRequestInfo.folderPath), StringComparison.OrdinalIgnoreCase) && finder.is_token_active))
             {
                 response = _errorResponse.DuplicateDirectoryEntryResponse();
             }
@@ -1238,7 +1238,7 @@ namespace CloudConnectAgentApp.Controllers
             {
                 response = _errorResponse.DuplicateCustomDirectoryEntryResponse();
             }
-            else if (allCloudAccountModel.Any(found => found.email_address == localRequestInfo.folderPath.ToLower() && found.is_token_active == false && found.is_active))
+            else if (allCloudAccountModel.Any(found => string.Equals(found.email_address, NormalizeToBackslashes(localRequestInfo.folderPath), StringComparison.OrdinalIgnoreCase) && found.is_token_active == false && found.is_active))
             {
                 response = _errorResponse.DuplicateDirectoryEntryResponse();
             }
@@ -1304,7 +1304,7 @@ namespace CloudConnectAgentApp.Controllers
 
         static bool IsInRootFolderPath(string folderPath)
         {
-            string[] parts = folderPath.Split(Path.DirectorySeparatorChar);
+            string[] parts = folderPath.TrimEnd(Path.DirectorySeparatorChar).Split(Path.DirectorySeparatorChar);
             int directoryCount = parts.Length;
 
             if (directoryCount == 1)

@@ -722,7 +722,7 @@ namespace CloudConnectAgentApp.Controllers
             if (filenameFound != "")
             {
                 //MAtch the Filetype
-                string fileExtension = Path.GetExtension(filenameFound);
+                string fileExtension = Path.GetExtension(filenameFound).ToLower();
 
                 // Make sure the thumbnail folder exists
                 CreateFolderForThumbnail(GetThumbnailPath(cloudAccount.id));
@@ -794,13 +794,18 @@ namespace CloudConnectAgentApp.Controllers
             // Create PdfDocument from file.
             pdfDoc = PdfiumViewer.PdfDocument.Load(filePath);
 
-            // Get size of first page.
-            var sizef = pdfDoc.PageSizes[0];
+            try
+            {
+                // Get size of first page.
+                var sizef = pdfDoc.PageSizes[0];
 
-            Image image = pdfDoc.Render(0, sizef.Width, sizef.Height, true);
-            image.Save(thumbnailPath, System.Drawing.Imaging.ImageFormat.Png);
-
-            pdfDoc.Dispose();
+                using Image image = pdfDoc.Render(0, sizef.Width, sizef.Height, true);
+                image.Save(thumbnailPath, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            finally
+            {
+                pdfDoc.Dispose();
+            }
 
             return thumbnailPath;
         }
@@ -837,7 +842,7 @@ namespace CloudConnectAgentApp.Controllers
                 int newWidth = (int)(originalWidth * scaleFactor);
                 int newHeight = (int)(originalHeight * scaleFactor);
 
-                Image resizedImage = original.GetThumbnailImage(newWidth, newHeight, () => false, IntPtr.Zero);
+                using Image resizedImage = original.GetThumbnailImage(newWidth, newHeight, () => false, IntPtr.Zero);
 
                 resizedImage.Save(thumbnailAbsolutePath);
 
@@ -857,10 +862,9 @@ namespace CloudConnectAgentApp.Controllers
 
         private static Image ByteArrayToImage(byte[] byteArray)    // Byte Array to Image 
         {
-            using (var ms = new MemoryStream(byteArray))
-            {
-                return Image.FromStream(ms);
-            }
+            // The stream stays open: GDI+ reads the image from it for as long as the image lives.
+            var ms = new MemoryStream(byteArray);
+            return Image.FromStream(ms);
         }
 
         private static byte[] ImageToByteArray(Image image)  // Image to Byte Array 

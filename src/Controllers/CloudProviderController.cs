@@ -83,8 +83,9 @@ namespace CloudConnectAgentApp.Controllers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.LogError("Exception caught in process: {0}", ex.Message);
             }
             string result = System.Text.Json.JsonSerializer.Serialize(apiResult);
             _logger.LogInformation(result);
@@ -138,8 +139,9 @@ namespace CloudConnectAgentApp.Controllers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.LogError("Exception caught in process: {0}", ex.Message);
             }
             ApiVersion2 = false;
             string result = System.Text.Json.JsonSerializer.Serialize(apiResult);
@@ -192,8 +194,9 @@ namespace CloudConnectAgentApp.Controllers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.LogError("Exception caught in process: {0}", ex.Message);
             }
             string result = System.Text.Json.JsonSerializer.Serialize(apiResult);
             _logger.LogInformation(result);
@@ -244,8 +247,9 @@ namespace CloudConnectAgentApp.Controllers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.LogError("Exception caught in process: {0}", ex.Message);
             }
             string result = "StatusCode: " + apiResult?.StatusCode;
             _logger.LogInformation(result);
@@ -296,8 +300,9 @@ namespace CloudConnectAgentApp.Controllers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.LogError("Exception caught in process: {0}", ex.Message);
             }
             string result = System.Text.Json.JsonSerializer.Serialize(apiResult);
             _logger.LogInformation(result);
@@ -371,6 +376,7 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     using MemoryStream? ms = new MemoryStream();
                     image.Save(ms, image.RawFormat);
+                    image.Dispose();
                     var img = ms.ToArray();
                     if (img.Length > 0)
                     {

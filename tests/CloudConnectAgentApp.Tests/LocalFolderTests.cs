@@ -136,6 +136,19 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task ThumbnailOfAnImageWithAnUppercaseExtensionIsMade()
+        {
+            var (client, account) = await RegisteredFolderWithPdf();
+            using (var image = new Bitmap(40, 30))
+            {
+                image.Save(Path.Combine(_folder, "PIC.JPG"), ImageFormat.Jpeg);
+            }
+            JsonElement picture = (await ListFiles(client, account)).Single(file => file.GetProperty("name").GetString() == "PIC.JPG");
+
+            Assert.Equal(new Size(40, 30), await Thumbnail(client, account, picture.GetProperty("id").GetString()!));
+        }
+
+        [Fact]
         public async Task PrintingFromAFolderGivesTheCodeAndMimeTypeThenTheFileBytes()
         {
             var (client, account) = await RegisteredFolderWithPdf();
