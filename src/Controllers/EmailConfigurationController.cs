@@ -8,6 +8,7 @@ using Microsoft.Extensions.Logging;
 using System;
 using System.Data;
 using System.Net;
+using System.Security.Claims;
 using System.Text;
 
 
@@ -109,7 +110,11 @@ namespace CloudConnectAgentApp.Controllers
             IActionResult outPut = Problem();
             var emailService = new CloudConnectAgentApp.Common.EmailService();
 
-            if (emailService.IsRequestBodyContainingEmptyParameters(testEmailRequestModel.emailConfigurationRequest))
+            if (_userDataAccessProvider.GetUserByUsername(User.FindFirstValue(ClaimTypes.NameIdentifier))?.role != 0)
+            {
+                outPut = _errorResponse.UnAuthorizedResponse(ResponseMessage.UnAuthorized);
+            }
+            else if (emailService.IsRequestBodyContainingEmptyParameters(testEmailRequestModel.emailConfigurationRequest))
             {
                 outPut = _errorResponse.ParametersMissing();
             }
@@ -129,7 +134,7 @@ namespace CloudConnectAgentApp.Controllers
 
             if (isValidAccount != null)
             {
-                if (isValidAccount.role == 0)
+                if (isValidAccount.role == 0 && isValidAccount.username == User.FindFirstValue(ClaimTypes.NameIdentifier))
                 {
                     responseCode = (int)HttpStatusCode.OK;
                 }
@@ -185,7 +190,11 @@ namespace CloudConnectAgentApp.Controllers
 
             var emailData = _emailConfigurationDataAccessProvider.GetEmailConfigutation();
 
-            if (emailData != null)
+            if (!string.IsNullOrEmpty(requestModel.port) && !int.TryParse(requestModel.port, out _))
+            {
+                outPut = _errorResponse.InvalidRequestParameters();
+            }
+            else if (emailData != null)
             {
                 var result = UpdateEmailConfigurationData(emailData, requestModel, accountId);
                 outPut = Ok(new { Response = ResponseType.Ok, Data = result });

@@ -9,6 +9,7 @@ using System.IdentityModel.Tokens.Jwt;
 using System.Net.NetworkInformation;
 using System.Net.WebSockets;
 using System.Runtime.Versioning;
+using System.Security.Claims;
 using System.Text;
 using System.Text.Json;
 
@@ -49,9 +50,9 @@ namespace CloudConnectAgentApp.Controllers
 
             var loggedInUser = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
 
-            if (loggedInUser != null)
+            if (loggedInUser != null && loggedInUser.username == User.FindFirstValue(ClaimTypes.NameIdentifier))
             {
-                if(type == 1)
+                if(type == 1 && loggedInUser.is_active)
                 {
                     results = DoGetProxyServerSettingsEnvironment();
                 }
@@ -92,7 +93,7 @@ namespace CloudConnectAgentApp.Controllers
 
             var loggedInUser = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
 
-            if (loggedInUser != null)
+            if (loggedInUser != null && loggedInUser.username == User.FindFirstValue(ClaimTypes.NameIdentifier))
             {
                 results = DoUpdateProxyServerSettigns(proxyServerId, proxyServerinfo, loggedInUser);
             }
@@ -141,9 +142,13 @@ namespace CloudConnectAgentApp.Controllers
             {
                 results = Ok(new { type = ResponseType.Ok, data = FormatProxyServerResponse(entry) });
             }
-            else
+            else if (proxyServer != null)
             {
                 results = Ok(new { type = ResponseType.Ok, data = FormatProxyServerResponse(proxyServer) });
+            }
+            else
+            {
+                results = _errorResponse.NotFoundResponse(ResponseType.NotFound, ResponseMessage.NotFound);
             }
             return results;
         }
@@ -203,12 +208,12 @@ namespace CloudConnectAgentApp.Controllers
 
             var userRecord = _proxyServerAccessProvider.GetProxyServerRecord();
 
-            returnInfo.id = userRecord.id;
+            returnInfo.id = userRecord?.id ?? Guid.Empty;
             returnInfo.server = proxyServer.ProxyAddress;
             returnInfo.port = proxyServer.Port;
-            returnInfo.username = userRecord.username;
+            returnInfo.username = userRecord?.username;
             returnInfo.password = new Cryptography().Decrypt(
-                                                                    userRecord.password,
+                                                                    userRecord?.password,
                                                                     Encoding.Unicode.GetString(Convert.FromBase64String(Encryption.Key))
                                                                 );
 

@@ -39,6 +39,26 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task AnotherUserCanNotReadChangeOrTestTheSettingsWithTheAdministratorsId()
+        {
+            HttpClient admin = await _factory.SignedInClient();
+            using (SetupIni.AdminMode())
+            {
+                await _factory.AddAccount(admin, "mailmember", "975310");
+            }
+            HttpClient member = await _factory.SignedInClient("mailmember", "User@12345");
+            string url = "api/v1/EmailConfiguration/" + ServiceFactory.AdminId;
+            string subject = "Member test " + Guid.NewGuid();
+            var mail = new { message = "SMTP works", subject, receiver = "someone@localhost", textDir = "ltr" };
+
+            Assert.Equal(HttpStatusCode.Unauthorized, (await member.GetAsync(url)).StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, (await member.PutAsJsonAsync(url, SmtpSink.Settings(SmtpSink.Port))).StatusCode);
+            var test = await member.PostAsJsonAsync("api/v1/EmailConfiguration/Test", new { emailConfigurationRequest = SmtpSink.Settings(SmtpSink.Port), sendEmailRequest = mail });
+            Assert.Equal(HttpStatusCode.Unauthorized, test.StatusCode);
+            Assert.Null(SmtpSink.Received(subject));
+        }
+
+        [Fact]
         public async Task StoredPasswordIsEncryptedAndKeptUnlessUpdated()
         {
             HttpClient client = await _factory.SignedInClient();
