@@ -79,9 +79,15 @@ namespace CloudConnectAgentApp.Controllers
             string _serializedData = JsonSerializer.Serialize(authServer);
             _logger.LogInformation($"Stepped in SaveAuthenticationServer method.");
             ObjectResult response = Problem();
-            // new Guid throws FormatException for a malformed authServerID or accountID. That
-            // happens before any validation, so no response from this method is produced.
-            response = ProcessAuthenticationServerUpdate(new Guid(authServerID), new Guid(accountID), authServer);
+            // A malformed authServerID or accountID is refused before any validation.
+            if (Guid.TryParse(authServerID, out Guid serverGuid) && Guid.TryParse(accountID, out Guid accountGuid))
+            {
+                response = ProcessAuthenticationServerUpdate(serverGuid, accountGuid, authServer);
+            }
+            else
+            {
+                response = _errorResponse.BadRequestResponse();
+            }
             _logger.LogInformation($"Stepped out SaveAuthenticationServer method.");
 
             string _stringResult = JsonSerializer.Serialize(response);
@@ -347,7 +353,7 @@ namespace CloudConnectAgentApp.Controllers
             // fails.
             if (PingHost(authServerInput.DomainName) && PingHost(authServerInput.ServerHost))
             {
-                TcpClient tcp = new TcpClient();
+                using TcpClient tcp = new TcpClient();
                 try
                 {
                     // This is a blocking connect on the request thread, and it has no timeout of
@@ -495,7 +501,7 @@ namespace CloudConnectAgentApp.Controllers
                 // A null ServerPort becomes 0, as in ValidateConnection. The TCP connect has
                 // already been attempted on that same value.
                 var address = new LdapDirectoryIdentifier(authServerInput.ServerHost, authServerInput.ServerPort ?? default(int));
-                var connection = new LdapConnection(address);
+                using var connection = new LdapConnection(address);
                 var sessionOptions = connection.SessionOptions;
                 // The Security text is compared exactly and with case. Any value other than
                 // "SSL/TLS" or "STARTTLS", including an empty one, falls through to an anonymous
@@ -543,7 +549,7 @@ namespace CloudConnectAgentApp.Controllers
                         connection.Bind();
                         logger.LogInformation($"STARTTLS for encryption is enabled");
                         // TLS is stopped only after a successful bind. If Bind throws, the
-                        // exception skips this line and Dispose.
+                        // exception skips this line, and the using disposes the connection.
                         sessionOptions.StopTransportLayerSecurity();
                         connection.Dispose();
                     }

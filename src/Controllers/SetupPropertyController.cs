@@ -90,7 +90,7 @@ namespace CloudConnectAgentApp.Controllers
             _logger.LogInformation("setupRequestMode: " + requestModel);
             IActionResult setupPropertysResponse = this.Problem();
 
-            if (!(string.IsNullOrEmpty(accountId) || string.IsNullOrEmpty(setupRequestModel.setupAccess)))
+            if (Guid.TryParse(accountId, out _) && int.TryParse(setupRequestModel.setupAccess, out _))
             {
                 setupPropertysResponse = UpdateSetupPropertyAction(accountId, setupRequestModel.setupAccess);
             }
