@@ -143,6 +143,29 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task ScanToDriveWithoutItsDropFolderEndsAsNotFound()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string folders = GoogleStandIn.Accounts + "/" + await _factory.LinkedAccount(client, "no.drop.folder@example.com") + "/Folders/";
+            string ini = ServiceFactory.WriteSetupIni(false);
+            try
+            {
+                (await client.PostAsync(folders + "ScanJobStart", null)).EnsureSuccessStatusCode();
+                Directory.Delete(ServiceFactory.DropFolder(_factory.LocalAccount(Guid.Parse(ServiceFactory.AdminId)).name), true);
+
+                var complete = await client.PostAsJsonAsync(folders + "SendJobComplete", new { fileName = "Report", jobResult = "Success", folderId = "root" });
+                string uploadJobId = (await complete.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("upload_job_id").GetString()!;
+                HttpResponseMessage status = null!;
+                await GoogleStandIn.Until(async () => (status = await client.GetAsync(folders + "UploadStatus?uploadJobId=" + uploadJobId)).StatusCode != HttpStatusCode.OK);
+                Assert.Equal(HttpStatusCode.NotFound, status.StatusCode);
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
+
+        [Fact]
         public async Task FailedScanDeletesTheDroppedFile()
         {
             HttpClient client = await _factory.SignedInClient();

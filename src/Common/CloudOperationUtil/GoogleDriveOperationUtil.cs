@@ -184,7 +184,8 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
 
             GoogleItem googleFolder = null;
             dynamic response = JObject.Parse(await new GoogleDriveOperation(cloudDetail, _serviceProvider, _logger).GetAllAvailableGoogleFolders());
-            foreach (var value in response.files)
+            // A failed listing has no files array and counts as no folder found.
+            foreach (var value in response.files ?? new JArray())
             {
                 if (defaultScanFoldername.Equals(value.name.Value))
                 {
@@ -354,10 +355,17 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
 
             if (IsResponseOk(getFolderHttpResponse))
             {
-                FolderContentResponseModel response = await ProcessGetFolderContent(cloudDetail, FormatCloudRequest(requestInfo.Prop1, requestInfo.Kind, requestInfo.SearchKey, (string)getFolderHttpResponse.nextPageToken, requestInfo.Limit));
+                string pageToken = (string)getFolderHttpResponse.nextPageToken;
+                FolderContentResponseModel response = await ProcessGetFolderContent(cloudDetail, FormatCloudRequest(requestInfo.Prop1, requestInfo.Kind, requestInfo.SearchKey, pageToken, requestInfo.Limit));
                 if (response.Status.Equals(ResponseType.Ok))
                 {
                     formattedResponse = response;
+                    // No token comes back when Offset reaches past the last item; without one the
+                    // request above reads the first page, so the page is empty instead.
+                    if (pageToken == null)
+                    {
+                        formattedResponse.Files = new List<FolderDataModel>();
+                    }
                 }
                 else
                 {

@@ -27,8 +27,9 @@ namespace CloudConnectAgentApp.Middleware.CloudAuthenticator
             _serviceProvider = serviceProvider;
 
             // Proxy settings are read once, when the authenticator is built. Every request this
-            // instance makes uses that snapshot, even if the record changes later.
-            var serviceScope = serviceProvider.CreateScope();
+            // instance makes uses that snapshot, even if the record changes later. The scope is
+            // released once they are read.
+            using var serviceScope = serviceProvider.CreateScope();
             _proxyServerAccessProvider = serviceScope.ServiceProvider.GetRequiredService<IProxyServerDataAccessProvider>();
             _proxyServerSettings = _proxyServerAccessProvider.GetProxyServerRecord();
 

@@ -25,6 +25,10 @@ public class TokenExpirationTracker : IHostedService
     private IServiceProvider _serviceProvider;
     private ICloudAccountDataAccessProvider _cloudServiceDataAccessProvider;
     private IDataAccessUtil _dataAccessUtil;
+    /// <summary>
+    /// Held while a tick runs, so a tick that comes before the previous one has finished is skipped.
+    /// </summary>
+    private readonly SemaphoreSlim _tickRunning = new SemaphoreSlim(1, 1);
 
     public TokenExpirationTracker(ILogger<TokenExpirationTracker> log, IServiceProvider serviceProvider)
     {
@@ -56,12 +60,30 @@ public class TokenExpirationTracker : IHostedService
     private Task TimerStart()
     {
         // Interval is 60,000 ms; with AutoReset each tick fires again regardless of whether the
-        // previous async handler has finished.
+        // previous async handler has finished, so the handler skips a tick while one still runs.
         _timer = new System.Timers.Timer(TimeSpan.FromMinutes(1).TotalMilliseconds);
         _timer.AutoReset = true;
         // The async lambda makes this an async void handler, so exceptions thrown during a refresh
-        // are not observed by the timer.
-        _timer.Elapsed += async (a, b) => { await HandleExpiringToken(); };
+        // are caught and logged here; the timer would not observe them.
+        _timer.Elapsed += async (a, b) =>
+        {
+            if (!_tickRunning.Wait(0))
+            {
+                return;
+            }
+            try
+            {
+                await HandleExpiringToken();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("Token refresh failed: " + ex.Message);
+            }
+            finally
+            {
+                _tickRunning.Release();
+            }
+        };
         _timer.Start();
         return Task.CompletedTask;
     }
@@ -140,9 +162,17 @@ public class TokenExpirationTracker : IHostedService
             _logger.LogInformation("Unable to refresh token. Reason: " + _cloudResponse?.Error.Message + ". Updating status only.");
         }
 
-        // The status is read immediately after scheduling, so it reflects whether the update task
-        // has finished at this instant, not the outcome of the update.
+        // The update is awaited, so the status is its outcome; a failed update is logged and
+        // reported as Faulted.
         var x = Task.Run(() => _cloudServiceDataAccessProvider.UpdateCloudAccountRecord(accountToUpdate));
+        try
+        {
+            await x;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError("Updating the cloud account failed: " + ex.Message);
+        }
         return x.Status;
     }
 
@@ -163,10 +193,12 @@ public class TokenExpirationTracker : IHostedService
                         switch (cloudCredential.Provider)
                         {
                             case "GoogleDrive":
-                                // The filter runs over all active-token accounts, not only the
-                                // current one, and reassigns the list each time a GoogleDrive
-                                // account is met.
-                                expiringAccounts = cloudAccounts.ToList().FindAll(expired => DateTime.Now.Subtract(expired.modified_on).TotalMinutes >= _googleTokenLimit);
+                                // Only the current GoogleDrive account is checked against the
+                                // limit and added to the list.
+                                if (DateTime.Now.Subtract(account.modified_on).TotalMinutes >= _googleTokenLimit)
+                                {
+                                    expiringAccounts.Add(account);
+                                }
                                 break;
                         }
                     }

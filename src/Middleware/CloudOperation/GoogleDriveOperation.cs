@@ -246,10 +246,12 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
         /// <summary>
         /// Every file in the user's drop folder is renamed, and then uploaded one after another.
         /// Only the response of the last file is written to the status record, so an earlier
-        /// failure is hidden if a later file succeeds. The drop folder is emptied afterwards
-        /// whether the upload succeeded or threw.
+        /// failure is hidden if a later file succeeds. A failure to find or send the files is
+        /// written to the status record as well. The drop folder is emptied afterwards whether the
+        /// upload succeeded or threw; as the returned task is not awaited, a failure to empty it
+        /// cannot end the process.
         /// </summary>
-        private async void ProcessUpload(UserModel user, string filename, string uploadStatusId, CloudAccountModel cloudAccount)
+        private async Task ProcessUpload(UserModel user, string filename, string uploadStatusId, CloudAccountModel cloudAccount)
         {
             CloudHttpResponseModel responseInfo = new CloudHttpResponseModel();
 
@@ -257,8 +259,7 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
             {
                 var (response, files) = GetFileFromFTPFolder(UserFTPOperation.GetTransformedAccountId(user), filename);
 
-                // When no files are found, the NotFound response is built but the status record is
-                // not updated. It stays "waiting".
+                // When no files are found, the NotFound response is written to the status record.
                 if (files != null && files.Count > 0)
                 {
                     foreach (string file in files)
@@ -276,10 +277,14 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
                 else
                 {
                     responseInfo = this.ProcessHttpResponse(((int)System.Net.HttpStatusCode.NotFound).ToString(), response);
+                    this.UpdateUploadStatus(user, _uploadStatusAccessProvider.GetUploadStatusRecordById(new Guid(uploadStatusId)), responseInfo);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.LogError("Exception caught in process: {0}", ex.Message);
+                this.UpdateUploadStatus(user, _uploadStatusAccessProvider.GetUploadStatusRecordById(new Guid(uploadStatusId)),
+                                        this.ProcessHttpResponse(((int)System.Net.HttpStatusCode.InternalServerError).ToString(), ex.Message));
                 // Cleanup runs here on failure. It also runs again below for every path, including
                 // after an exception.
                 DeleteFilesFromFTP(filename, UserFTPOperation.GetTransformedAccountId(user));
@@ -357,7 +362,8 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
                 {
                     string separator = "_";
                     int start = name.LastIndexOf(separator);
-                    newName = path + Path.DirectorySeparatorChar + filename + name.Substring(start);
+                    // A name without "_" is kept whole after the separator.
+                    newName = path + Path.DirectorySeparatorChar + filename + (start < 0 ? separator + name : name.Substring(start));
                 }
 
                 // The target is checked before moving, so a filename containing path parts cannot
@@ -466,9 +472,8 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
                     chunkSize = new byte[totalFileSize];
                 }
 
-                // The offset is cast to int here. Positions beyond int.MaxValue cannot be
-                // expressed by this read.
-                byte[] chunk = this.ReadFileByChunk(path, (int)offset, chunkSize.Length);
+                // The offset stays a long, so positions beyond int.MaxValue can be read.
+                byte[] chunk = this.ReadFileByChunk(path, offset, chunkSize.Length);
 
                 uploadFileResponse = await new CloudRequestUtil(_proxyServerSettings, _logger).SendUploadByChunkRequest(
                                                                            chunk, uploadUrl, _cloudOperationRequest.AccessToken,
@@ -498,12 +503,12 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
         /// full or end of file is reached. At end of file, the unread tail of the buffer stays
         /// zero-filled.
         /// </summary>
-        private byte[] ReadFileByChunk(string path, int offset, int chunkSize)
+        private byte[] ReadFileByChunk(string path, long position, int chunkSize)
         {
             using (FileStream FS = System.IO.File.OpenRead(path))
             {
-                FS.Position = offset;
-                offset = 0;
+                FS.Position = position;
+                int offset = 0;
 
                 byte[] chunk = new byte[chunkSize];
                 int numBytesRead = 0;

@@ -284,8 +284,8 @@ namespace CloudConnectAgentApp.Middleware.Common
                 // carry the token.
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, uri);
                 var metadata = CreateFileMetadata(cloudAccount, defaultScanFoldername);
-                // StringContent with no media type goes out as text/plain.
-                request.Content = new StringContent(metadata);
+                // The metadata goes out as JSON, so the server reads the name, type and sharing.
+                request.Content = new StringContent(metadata, Encoding.UTF8, CloudStringConstants.GoogleUploadHeaders.MediaType);
 
                 response = await httpClient.SendAsync(request);
             }
