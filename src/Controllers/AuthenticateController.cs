@@ -708,7 +708,7 @@ namespace CloudConnectAgentApp.Controllers
                 responseObject = Ok(new
                 {
                     ResponseType = ResponseType.Ok,
-                    Token = GenerateJSONWebToken(user.username, user.password),
+                    Token = GenerateJSONWebToken(user.username, user.id.ToString()),
                     TokenType = "Bearer",
                     ExpirationDate = _bearerExpirationValue,
                     LoginResponseModel = GetLoggedInAccountInfo(user),
@@ -722,7 +722,7 @@ namespace CloudConnectAgentApp.Controllers
                 responseObject = Ok(new
                 {
                     ResponseType = ResponseType.Ok,
-                    Token = GenerateJSONWebToken(user.username, user.password),
+                    Token = GenerateJSONWebToken(user.username, user.id.ToString()),
                     TokenType = "Bearer",
                     ExpirationDate = _bearerExpirationValue,
                     LoginResponseModel = GetLoggedInAccountInfo(user),
@@ -753,9 +753,9 @@ namespace CloudConnectAgentApp.Controllers
         /// To Generate Jsob Web Token
         /// </summary>
         /// <param name="username"></param>
-        /// <param name="password"></param>
+        /// <param name="accountId"></param>
         /// <returns>JWT</returns>
-        private string GenerateJSONWebToken(string username, string password)
+        private string GenerateJSONWebToken(string username, string accountId)
         {
             _logger.LogInformation("stepped in GenerateJSONWebToken method.");
 
@@ -770,7 +770,7 @@ namespace CloudConnectAgentApp.Controllers
                     {
                         new Claim("Id", Guid.NewGuid().ToString()),
                         new Claim(JwtRegisteredClaimNames.Sub, username),
-                        new Claim("unique_name", password),
+                        new Claim("unique_name", accountId),
                         new Claim(JwtRegisteredClaimNames.Jti, Guid.NewGuid().ToString())
                     }
                 ),
@@ -1210,12 +1210,13 @@ namespace CloudConnectAgentApp.Controllers
             {
                 if (userAccount.is_active)
                 {
-                    string message = request.SendEmailRequest.Message;
-                    request.SendEmailRequest.Message = message.Replace("%1", userAccount.full_name);
+                    string message = request.SendEmailRequest.Message.Replace("%1", userAccount.full_name);
+                    string code = RemoveSpecialCharacters(Convert.ToBase64String(RandomNumberGenerator.GetBytes(32)));
+                    request.SendEmailRequest.Message = string.IsNullOrEmpty(request.EncryptedCode) ? message : message.Replace(request.EncryptedCode, code);
 
                     if (SendEmail(request.SendEmailRequest, emailConfigurationModel))
                     {
-                        response = StoreRequest(userAccount, request.EncryptedCode);
+                        response = StoreRequest(userAccount, code);
                     }
                     else
                     {
@@ -1316,7 +1317,7 @@ namespace CloudConnectAgentApp.Controllers
             user.modified_by = user.id;
             user.modified_on = DateTime.Now;
             _userDataAccessProvider.UpdateUserRecord(user);
-            response = Ok(new { ResponseType = ResponseType.Ok, Response = user.password_reset_link });
+            response = Ok(new { ResponseType = ResponseType.Ok, Response = user.id });
 
             return (ObjectResult)response;
         }
@@ -1386,9 +1387,13 @@ namespace CloudConnectAgentApp.Controllers
 
             UserModel userModel = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
 
-            if (userModel != null)
+            if (userModel != null && (User.Identity?.Name == userModel.id.ToString() || IsRequestValid(userModel.id.ToString())))
             {
                 response = ResetPassword(password, userModel);
+            }
+            else if (userModel != null)
+            {
+                response = _errorResponses.UnAuthorizedResponse(ResponseMessage.UnAuthorized);
             }
             else
             {
@@ -1409,11 +1414,11 @@ namespace CloudConnectAgentApp.Controllers
 
             if (_dataAccessUtil.IsAppAdminMode())
             {
-                userModel = _userDataAccessProvider.GetUserSingleRecordByPasswordResetLink(encryptedCode);
+                userModel = IsRequestValid(encryptedCode) ? _userDataAccessProvider.GetUserSingleRecordByPasswordResetLink(encryptedCode) : null;
             }
             else
             {
-                userModel = _userDataAccessProvider.GetUserSingleRecordById(new Guid(encryptedCode));
+                userModel = IsRequestValid(encryptedCode) ? _userDataAccessProvider.GetUserSingleRecordById(new Guid(encryptedCode)) : null;
             }
 
             return userModel;
@@ -1524,7 +1529,7 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     ResponseType = ResponseType.Ok,
                     SecurityQuestion = userModel.security_question,
-                    SecurityAnswer = userModel.security_answer
+                    SecurityAnswer = userModel.security_answer == null ? null : ConstantString.asteriskValue
                 });
             }
             else
@@ -1583,15 +1588,17 @@ namespace CloudConnectAgentApp.Controllers
 
             if (hashedSecurityAnswer == user.security_answer)
             {
+                StoreRequest(user, user.id.ToString());
                 response = Ok(new { ResponseType = ResponseType.Ok, ResponseMessage = ResponseMessage.SecurityQuestionAnswerValid });
             }
             else
             {
                 response = _errorResponses.IncorrectPasswordOrPinResponse();
+                ObjectResult countedResponse = CountFailedAnswerAttempts(user);
 
                 if (accessLevel == SecurityAnswerValidationAccessLevel.strict_validation)
                 {
-                    return CountFailedAnswerAttempts(user);
+                    return countedResponse;
                 }
             }
 

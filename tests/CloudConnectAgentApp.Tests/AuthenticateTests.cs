@@ -1,3 +1,4 @@
+using System.IdentityModel.Tokens.Jwt;
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
@@ -41,6 +42,16 @@ namespace CloudConnectAgentApp.Tests
             JsonElement body = await wrong.Content.ReadFromJsonAsync<JsonElement>();
             Assert.Equal(ResponseMessage.IncorrectPasswordOrPIN, body.GetProperty("message").GetString());
             _factory.Sql("UPDATE users SET failed_login_count = 0, first_failed_login_on = NULL WHERE username = 'admin'");
+        }
+
+        [Fact]
+        public async Task TokenCarriesNoPasswordHash()
+        {
+            var signIn = await _factory.ApiClient().PostAsJsonAsync("api/v1/Authenticate/Token", new { emailAddressUsername = "admin", passwordPIN = ServiceFactory.AdminPassword, type = 0 });
+            string token = (await signIn.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("token").GetString()!;
+
+            string hash = (string)_factory.Sql("SELECT password FROM users WHERE username = 'admin'")!;
+            Assert.DoesNotContain(new JwtSecurityTokenHandler().ReadJwtToken(token).Claims, claim => claim.Value == hash);
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace CloudConnectAgentApp.Tests
         {
             HttpClient client = _factory.ApiClient();
             string subject = "Reset " + Guid.NewGuid();
-            var request = new { encryptedCode = Code, sendEmailRequest = new { message = "Dear %1, open the link", subject, receiver = "admin@localhost" } };
+            var request = new { encryptedCode = Code, sendEmailRequest = new { message = "Dear %1, open the link reset/" + Code, subject, receiver = "admin@localhost" } };
 
             JsonElement outside = await (await client.PutAsJsonAsync("api/v1/Authenticate/ResetPassword", request)).Content.ReadFromJsonAsync<JsonElement>();
             Assert.Equal(ServiceFactory.AdminId, outside.GetProperty("response").GetString());
@@ -36,9 +36,11 @@ namespace CloudConnectAgentApp.Tests
 
                     await SmtpSink.Store(await _factory.SignedInClient());
                     var sent = await client.PutAsJsonAsync("api/v1/Authenticate/ResetPassword", request);
-                    Assert.Equal(Code, (await sent.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("response").GetString());
-                    Assert.Contains("Dear Administrator, open the link", SmtpSink.Received(subject));
-                    Assert.Equal(Code, _factory.Sql("SELECT password_reset_link FROM users WHERE username = 'admin'"));
+                    // The service makes the code of the link and mails it in place of the one requested.
+                    string stored = (string)_factory.Sql("SELECT password_reset_link FROM users WHERE username = 'admin'")!;
+                    Assert.NotEqual(Code, stored);
+                    Assert.DoesNotContain(stored, await sent.Content.ReadAsStringAsync());
+                    Assert.Contains("Dear Administrator, open the link reset/" + stored, SmtpSink.Received(subject));
                 }
                 finally
                 {
@@ -68,6 +70,25 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task ExpiredLinkSetsNoPassword()
+        {
+            using (SetupIni.AdminMode())
+            {
+                try
+                {
+                    StoreLink(DateTime.Now.AddMinutes(-31));
+                    var expired = await _factory.ApiClient().PutAsJsonAsync("api/v1/Authenticate/ResetPassword/" + Code, "New@12345");
+                    Assert.Equal(HttpStatusCode.BadRequest, expired.StatusCode);
+                }
+                finally
+                {
+                    _factory.Sql("UPDATE users SET password_reset_link = NULL, password_reset_link_validity = NULL WHERE username = 'admin'");
+                }
+            }
+            await _factory.SignedInClient();
+        }
+
+        [Fact]
         public async Task LinkSetsTheNewPasswordOnceAndTheSamePasswordIsRefused()
         {
             HttpClient client = _factory.ApiClient();
@@ -78,7 +99,7 @@ namespace CloudConnectAgentApp.Tests
                 {
                     StoreLink(DateTime.Now);
                     Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync("api/v1/Authenticate/ResetPassword/" + Code, "New@12345")).StatusCode);
-                    await _factory.SignedInClient("admin", "New@12345");
+                    client = await _factory.SignedInClient("admin", "New@12345");
                     Assert.Equal(HttpStatusCode.BadRequest, (await client.PutAsJsonAsync("api/v1/Authenticate/ResetPassword/" + Code, "Other@12345")).StatusCode);
 
                     var same = await client.PutAsync(initialize + Uri.EscapeDataString("New@12345"), null);
@@ -93,6 +114,32 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task ResetWithoutAdminModeNeedsTheRightSecurityAnswerFirst()
+        {
+            HttpClient client = _factory.ApiClient();
+            string reset = "api/v1/Authenticate/ResetPassword/" + ServiceFactory.AdminId;
+            string initialize = "api/v1/Authenticate/ResetPassword/InitializeResetPassword?accountId=" + ServiceFactory.AdminId + "&password=";
+            object password = _factory.Sql("SELECT password FROM users WHERE username = 'admin'")!;
+            byte[] salt = (byte[])_factory.Sql("SELECT salt FROM users WHERE username = 'admin'")!;
+            _factory.Sql("UPDATE users SET security_question = 'First pet?', security_answer = @answer WHERE username = 'admin'", ("answer", HashGenerator.HashText("rex", salt)));
+            try
+            {
+                Assert.Equal(HttpStatusCode.BadRequest, (await client.PutAsJsonAsync(reset, "New@12345")).StatusCode);
+                Assert.Equal(HttpStatusCode.Unauthorized, (await client.PutAsync(initialize + Uri.EscapeDataString("New@12345"), null)).StatusCode);
+
+                await client.PostAsync("api/v1/Authenticate/SecurityQuestions/ValidateAnswers/" + ServiceFactory.AdminId + "?securityAnswer=rex&accessLevel=" +
+                                       SecurityAnswerValidationAccessLevel.strict_validation, null);
+                Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync(reset, "New@12345")).StatusCode);
+                await _factory.SignedInClient("admin", "New@12345");
+            }
+            finally
+            {
+                _factory.Sql("UPDATE users SET password = @password, security_question = NULL, security_answer = NULL, password_reset_link = NULL, " +
+                             "password_reset_link_validity = NULL WHERE username = 'admin'", ("password", password));
+            }
+        }
+
+        [Fact]
         public async Task SecurityAnswerIsCheckedAndWrongStrictAnswersLockTheAccount()
         {
             HttpClient client = _factory.ApiClient();
@@ -103,11 +150,13 @@ namespace CloudConnectAgentApp.Tests
             {
                 JsonElement question = await client.GetFromJsonAsync<JsonElement>("api/v1/Authenticate/SecurityQuestions/" + ServiceFactory.AdminId);
                 Assert.Equal("First pet?", question.GetProperty("securityQuestion").GetString());
+                Assert.NotEqual(HashGenerator.HashText("rex", salt), question.GetProperty("securityAnswer").GetString());
                 var right = await client.PostAsync(validate + "Rex&accessLevel=" + SecurityAnswerValidationAccessLevel.strict_validation, null);
                 Assert.Equal(ResponseMessage.SecurityQuestionAnswerValid, (await right.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("responseMessage").GetString());
 
                 Assert.Equal(HttpStatusCode.Unauthorized, (await client.PostAsync(validate + "cat&accessLevel=0", null)).StatusCode);
-                Assert.Equal(0, _factory.Sql("SELECT failed_answer_count FROM users WHERE username = 'admin'"));
+                Assert.Equal(1, _factory.Sql("SELECT failed_answer_count FROM users WHERE username = 'admin'"));
+                _factory.Sql("UPDATE users SET failed_answer_count = 0 WHERE username = 'admin'");
 
                 var statuses = new List<HttpStatusCode>();
                 for (int attempt = 0; attempt < 5; attempt++)
@@ -120,7 +169,7 @@ namespace CloudConnectAgentApp.Tests
             finally
             {
                 _factory.Sql("UPDATE users SET security_question = NULL, security_answer = NULL, failed_answer_count = 0, first_failed_answer_on = NULL, " +
-                             "is_lock = false, locked_on = NULL WHERE username = 'admin'");
+                             "is_lock = false, locked_on = NULL, password_reset_link = NULL, password_reset_link_validity = NULL WHERE username = 'admin'");
             }
         }
 
