@@ -31,7 +31,7 @@ namespace CloudConnectAgentApp.Common
         }
         public static byte[] GenerateSalt()
         {
-            return RandomNumberGenerator.GetBytes(Iterations);
+            return RandomNumberGenerator.GetBytes(64);
         }
     }
 }

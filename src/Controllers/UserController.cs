@@ -140,8 +140,8 @@ namespace CloudConnectAgentApp.Controllers
         }
 
         [Authorize]
-        [HttpGet("Accounts/{accountId}/Password")]
-        public IActionResult ComparePassword(string accountId, [Required] string password)
+        [HttpPost("Accounts/{accountId}/Password")]
+        public IActionResult ComparePassword(string accountId, [FromBody] string password)
         {
             IActionResult result = Problem();
             UserModel userInfo = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
@@ -177,6 +177,10 @@ namespace CloudConnectAgentApp.Controllers
             {
                 _logger.LogError("Conflict with authentication server and password values.");
                 result = _errorResponse.BadRequestResponse();
+            }
+            else if (!IsAdminOrOwnAccount(accountId, accountInfo))
+            {
+                result = _errorResponse.ActionNotAllowedResponse();
             }
             else
             {
@@ -222,7 +226,7 @@ namespace CloudConnectAgentApp.Controllers
             UserModel loggedInUser = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
             if (loggedInUser != null)
             {
-                if (loggedInUser.role == (int)RoleType.Admin)
+                if (loggedInUser.role == (int)RoleType.Admin && User.Identity?.Name == loggedInUser.id.ToString())
                 {
                     result = ProcessUnlockAccount(accountToUnlock.LockedAccountId, loggedInUser);
                 }
@@ -410,7 +414,7 @@ namespace CloudConnectAgentApp.Controllers
         private List<OkGetUsersResponseModel> SetupUsersModelResponse(List<UserModel> users)
         {
             return users.Select(user => new OkGetUsersResponseModel { Id = user.id, AuthenticationServer = user.authentication_server_id,
-                EmailAddress = user.email_address, FullName = user.full_name, Password = user.password, Role = user.role, Username = user.username, Pin = user.pin, IsLocked = user.is_lock }).ToList();
+                EmailAddress = user.email_address, FullName = user.full_name, Password = ConstantString.asteriskValue, Role = user.role, Username = user.username, Pin = ConstantString.asteriskValue, IsLocked = user.is_lock }).ToList();
         }
 
         private ObjectResult ProcessGetAccount(string accountId)
@@ -439,11 +443,11 @@ namespace CloudConnectAgentApp.Controllers
             user.Role = currentUserParam.role;
             user.AuthenticationServer = currentUserParam.authentication_server_id;
             user.Id = currentUserParam.id;
-            user.Password = currentUserParam.password;
-            user.PIN = currentUserParam.pin;
+            user.Password = ConstantString.asteriskValue;
+            user.PIN = ConstantString.asteriskValue;
             user.IsLocked = currentUserParam.is_lock;
             user.SecurityQuestion = currentUserParam.security_question;
-            user.SecurityAnswer = currentUserParam.security_answer;
+            user.SecurityAnswer = currentUserParam.security_answer == null ? null : ConstantString.asteriskValue;
             return user;
         }
 
@@ -649,7 +653,7 @@ namespace CloudConnectAgentApp.Controllers
         private ObjectResult ProcessDeleteAccount(List<string> accountIdsToDelete, UserModel loggedInUser)
         {
             ObjectResult result = Problem();
-            if (loggedInUser.is_active && loggedInUser.role == (int)RoleType.Admin)
+            if (loggedInUser.is_active && loggedInUser.role == (int)RoleType.Admin && User.Identity?.Name == loggedInUser.id.ToString())
             {
                 if (accountIdsToDelete.Count == 0)
                 {
@@ -767,6 +771,14 @@ namespace CloudConnectAgentApp.Controllers
             _userDataAccessProvider.UpdateUserRecord(userToUnlock);
         }
 
+        private bool IsAdminOrOwnAccount(string accountId, AccountInfoRequestModel accountInfo)
+        {
+            // The signed-in caller (the token's account) updates any account as an admin, else only its own and keeps its role.
+            UserModel loggedInUser = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountInfo.LoggedInUserAccountId));
+            return loggedInUser != null && User.Identity?.Name == loggedInUser.id.ToString() &&
+                (loggedInUser.role == (int)RoleType.Admin || (loggedInUser.id == new Guid(accountId) && loggedInUser.role == accountInfo.Role));
+        }
+
         private bool isNewUsernameValid(UserModel user, string newusername)
         {
             string hashedNewUsername = HashGenerator.HashText(newusername.ToLower(),user.salt);
@@ -780,7 +792,7 @@ namespace CloudConnectAgentApp.Controllers
         private bool isNewUsernameAndSecurityQuestionValid(UserModel user, AccountInfoRequestModel accountInfo)
         {
             string hashedNewUsername = HashGenerator.HashText(accountInfo.Username.ToLower(), user.salt);
-            string hashedSecurityAnswer = HashGenerator.HashText(accountInfo.SecurityAnswer.ToLower(), user.salt);
+            string hashedSecurityAnswer = HashGenerator.HashText((accountInfo.SecurityAnswer ?? string.Empty).ToLower(), user.salt);
             if (hashedSecurityAnswer == hashedNewUsername)
             {
                 return true;

@@ -45,14 +45,13 @@ namespace CloudConnectAgentApp.DataAccess
         {
             try
             {
-                // Any query failure yields null, the same as no match, so callers cannot tell the
-                // two apart.
+                // A query failure is passed on to the caller; only no match yields null.
                 var user = _context.users.Where(user => user.id == id).FirstOrDefault();
                 return user;
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
         public UserModel GetUserSingleRecordByEmailAddressUsername(string emailAddressUsername)

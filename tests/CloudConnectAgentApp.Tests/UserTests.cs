@@ -40,6 +40,7 @@ namespace CloudConnectAgentApp.Tests
             Assert.Equal(HttpStatusCode.OK, added.StatusCode);
             Guid id = (await added.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("accountId").GetGuid();
             Assert.Equal("ursula", _factory.Sql("SELECT username FROM users WHERE id = @id", ("id", id)));
+            Assert.Equal(64, _factory.Sql("SELECT octet_length(salt) FROM users WHERE id = @id", ("id", id)));
             var (name, account) = _factory.LocalAccount(id);
             Assert.StartsWith(FTPTags.PasswordPrefix, account!["Password"]);
             Assert.Equal("False", account["Enabled"]);
@@ -111,6 +112,21 @@ namespace CloudConnectAgentApp.Tests
         }
 
         [Fact]
+        public async Task AccountsAreShownWithoutTheirHashes()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            string list = await client.GetStringAsync("api/v1/Accounts/" + ServiceFactory.AdminId);
+            string account = await client.GetStringAsync("api/v1/Account/" + ServiceFactory.AdminId);
+
+            foreach (string column in new[] { "password", "pin" })
+            {
+                string hash = (string)_factory.Sql("SELECT " + column + " FROM users WHERE username = 'admin'")!;
+                Assert.DoesNotContain(hash, list);
+                Assert.DoesNotContain(hash, account);
+            }
+        }
+
+        [Fact]
         public async Task NewPINIsSixDigitsThatNoUserHas()
         {
             HttpClient client = await _factory.SignedInClient();
@@ -127,11 +143,12 @@ namespace CloudConnectAgentApp.Tests
         public async Task ComparePasswordTellsRightFromWrong()
         {
             HttpClient client = await _factory.SignedInClient();
-            string url = "api/v1/Accounts/" + ServiceFactory.AdminId + "/Password?password=";
+            string url = "api/v1/Accounts/" + ServiceFactory.AdminId + "/Password";
 
-            JsonElement right = await client.GetFromJsonAsync<JsonElement>(url + Uri.EscapeDataString(ServiceFactory.AdminPassword));
+            // The password travels in the body, not in the address.
+            JsonElement right = await (await client.PostAsJsonAsync(url, ServiceFactory.AdminPassword)).Content.ReadFromJsonAsync<JsonElement>();
             Assert.True(right.GetProperty("success").GetBoolean());
-            JsonElement wrong = await client.GetFromJsonAsync<JsonElement>(url + "Wrong@12345");
+            JsonElement wrong = await (await client.PostAsJsonAsync(url, "Wrong@12345")).Content.ReadFromJsonAsync<JsonElement>();
             Assert.Equal(ResponseMessage.IncorrectPasswordOrPIN, wrong.GetProperty("message").GetString());
         }
 
@@ -158,6 +175,40 @@ namespace CloudConnectAgentApp.Tests
             var taken = await client.PutAsJsonAsync("api/v1/Accounts/" + id, Update("admin"));
             Assert.Equal(HttpStatusCode.Conflict, taken.StatusCode);
             Assert.Equal(ResponseMessage.UsernameExists, await ServiceFactory.Message(taken));
+        }
+
+        [Fact]
+        public async Task UpdateWithoutAdminModeTakesARequestWithoutSecurityAnswer()
+        {
+            Guid id = await _factory.AddAccount(await _factory.SignedInClient(), "sybil", "161803");
+            HttpClient client = await _factory.SignedInClient("sybil", "User@12345");
+            ServiceFactory.WriteSetupIni(false);
+
+            var updated = await client.PutAsJsonAsync("api/v1/Accounts/" + id, new { loggedInUserAccountId = id.ToString(), username = "sybil", pin = "161803",
+                                                                                   emailAddress = "sybil@example.com", fullName = "Sybil S", password = "User@12345", role = 1 });
+            Assert.Equal(HttpStatusCode.OK, updated.StatusCode);
+        }
+
+        [Fact]
+        public async Task AUserActsOnlyOnItsOwnAccountWhateverTheRouteOrBodyNames()
+        {
+            HttpClient admin = await _factory.SignedInClient();
+            Guid other = await _factory.AddAccount(admin, "ida", "112358");
+            Guid id = await _factory.AddAccount(admin, "otto", "132134");
+            HttpClient client = await _factory.SignedInClient("otto", "User@12345");
+            object Update(string loggedIn, int role) => new { loggedInUserAccountId = loggedIn, username = "otto", pin = "132134", emailAddress = "otto@example.com",
+                                                             fullName = "Otto", password = "User@12345", role };
+
+            Assert.Equal(HttpStatusCode.Unauthorized, (await client.PutAsJsonAsync("api/v1/Accounts/" + id, Update(id.ToString(), 0))).StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, (await client.PutAsJsonAsync("api/v1/Accounts/" + id, Update(ServiceFactory.AdminId, 0))).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync("api/v1/Accounts/" + id, Update(id.ToString(), 1))).StatusCode);
+            Assert.Equal(1, _factory.Sql("SELECT role FROM users WHERE id = @id", ("id", id)));
+
+            var unlock = await client.PutAsJsonAsync("api/v1/Accounts/" + ServiceFactory.AdminId + "/Unlock", new { lockedAccountId = other.ToString() });
+            Assert.Equal(HttpStatusCode.Unauthorized, unlock.StatusCode);
+            var delete = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "api/v1/Accounts/" + ServiceFactory.AdminId) { Content = JsonContent.Create(new[] { other.ToString() }) });
+            Assert.Equal(HttpStatusCode.Unauthorized, delete.StatusCode);
+            Assert.Equal(true, _factory.Sql("SELECT is_active FROM users WHERE id = @id", ("id", other)));
         }
 
         [Fact]
