@@ -275,7 +275,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             UserModel userToAdd;
             byte[] salt = HashGenerator.GenerateSalt();
-            string hashedPassword = HashGenerator.HashText(userInfo.Password, salt);
+            string hashedPassword = HashGenerator.HashText(userInfo.Password ?? string.Empty, salt);
             string hashedPIN = HashGenerator.HashText(userInfo.PIN, salt);
 
             userToAdd = new UserModel();
@@ -399,7 +399,7 @@ namespace CloudConnectAgentApp.Controllers
         private ObjectResult GetAccounts(UserModel user)
         {
             ObjectResult result = Problem();
-            if(user.role == (int)RoleType.Admin)
+            if(user.role == (int)RoleType.Admin && User.Identity?.Name == user.id.ToString())
             {
                 List<UserModel> users = _userDataAccessProvider.GetUserRecords();
                 result = Ok(new ResponseModelResultWithTotal<string, List<OkGetUsersResponseModel>,int>(ResponseType.Ok, SetupUsersModelResponse(users), users.Count));
@@ -615,7 +615,7 @@ namespace CloudConnectAgentApp.Controllers
             if (!string.IsNullOrEmpty(accountInfo.AuthenticationServerId.ToString()))
             {
                 userToUpdate.is_first_time_login = false;
-                userToUpdate.password = HashGenerator.HashText(accountInfo.Password, userToUpdate.salt);
+                userToUpdate.password = HashGenerator.HashText(accountInfo.Password ?? string.Empty, userToUpdate.salt);
                 userToUpdate.is_admin_resetted = false;
             }
             else if (accountInfo.IsPasswordUpdated && accountInfo.LoggedInUserAccountId != accountID)

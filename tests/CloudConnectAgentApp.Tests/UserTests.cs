@@ -209,6 +209,20 @@ namespace CloudConnectAgentApp.Tests
             var delete = await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, "api/v1/Accounts/" + ServiceFactory.AdminId) { Content = JsonContent.Create(new[] { other.ToString() }) });
             Assert.Equal(HttpStatusCode.Unauthorized, delete.StatusCode);
             Assert.Equal(true, _factory.Sql("SELECT is_active FROM users WHERE id = @id", ("id", other)));
+            Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("api/v1/Accounts/" + ServiceFactory.AdminId)).StatusCode);
+        }
+
+        [Fact]
+        public async Task AccountOfTheAuthenticationServerIsAddedAndUpdatedWithoutPassword()
+        {
+            HttpClient client = await _factory.SignedInClient();
+            object Account(string fullName) => new { loggedInUserAccountId = ServiceFactory.AdminId, username = "lars", pin = "577215", emailAddress = "lars@example.com", fullName,
+                                                     authenticationServerId = "60000000-0000-0000-0000-000000000001", role = 1, sendEmailRequest = new { message = "PIN", subject = "PIN", receiver = "lars@example.com" } };
+
+            var added = await client.PostAsJsonAsync("api/v1/Accounts", Account("Lars"));
+            Assert.Equal(HttpStatusCode.OK, added.StatusCode);
+            Guid id = (await added.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("accountId").GetGuid();
+            Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync("api/v1/Accounts/" + id, Account("Lars L"))).StatusCode);
         }
 
         [Fact]
