@@ -132,7 +132,6 @@ namespace CloudConnectAgentApp.Common
             try
             {
                 byte[] toEncryptedArray = Convert.FromBase64String(encryptedText);
-                byte[] encryptedAndIV = new byte[toEncryptedArray.Length];
 
                 using (Aes aesAlg = Aes.Create())
                 {
@@ -140,7 +139,7 @@ namespace CloudConnectAgentApp.Common
                     byte[] iv = new byte[aesAlg.IV.Length];
                     // The ciphertext length is the total length minus the IV. For example, 32
                     // bytes of input leave 16.
-                    byte[] encryptedBytes = new byte[encryptedAndIV.Length - iv.Length];
+                    byte[] encryptedBytes = new byte[toEncryptedArray.Length - iv.Length];
 
                     // Copy the Vector
                     Array.ConstrainedCopy(toEncryptedArray, 0, iv, 0, iv.Length);
@@ -188,13 +187,12 @@ namespace CloudConnectAgentApp.Common
             }
 
             byte[] toEncryptedArray = Convert.FromBase64String(encryptedText);
-            byte[] encryptedAndIV = new byte[toEncryptedArray.Length];
 
             using (Aes aesAlg = Aes.Create())
             {
                 aesAlg.Key = ProcessAesKey512(key);
                 byte[] iv = new byte[aesAlg.IV.Length];
-                byte[] encryptedBytes = new byte[encryptedAndIV.Length - iv.Length];
+                byte[] encryptedBytes = new byte[toEncryptedArray.Length - iv.Length];
 
                 // Copy the Vector
                 Array.ConstrainedCopy(toEncryptedArray, 0, iv, 0, iv.Length);
