@@ -15,13 +15,13 @@ namespace CloudConnectAgentApp.Common
 {
     public class EmailService
     {
-        public int SendEmail(SendEmailRequestModel sendEmailInfo, EmailConfigurationRequestModel emailConfirgurationModel)
+        public int SendEmail(SendEmailRequestModel sendEmailInfo, EmailConfigurationRequestModel emailConfigurationModel)
         {
-            int resultStatus = 400;
+            int resultStatus = StatusCodes.Status400BadRequest;
 
-            if (IsRequestValid(sendEmailInfo) && IsRequestBodyContainingEmptyParameters(emailConfirgurationModel) == false)
+            if (IsRequestValid(sendEmailInfo) && IsRequestBodyContainingEmptyParameters(emailConfigurationModel) == false)
             {
-                resultStatus = ProcessSendEmail(sendEmailInfo, emailConfirgurationModel);
+                resultStatus = ProcessSendEmail(sendEmailInfo, emailConfigurationModel);
             }
 
             return resultStatus;
@@ -71,14 +71,14 @@ namespace CloudConnectAgentApp.Common
 
         private bool AreEmailAddressValid(string sender, string receiver)
         {
-            bool AreEmailAddressValid = false;
+            bool areValid = false;
 
             if (IsEmailFormatValid(sender) && IsEmailFormatValid(receiver))
             {
-                AreEmailAddressValid = true;
+                areValid = true;
             }
 
-            return AreEmailAddressValid;
+            return areValid;
         }
 
         private bool AreRequestInfoValid(SendEmailRequestModel emailModel)
@@ -113,7 +113,7 @@ namespace CloudConnectAgentApp.Common
 
         private int ProcessSendEmail(SendEmailRequestModel sendEmailInfo, EmailConfigurationRequestModel emailConfigurationModel)
         {
-            int httpStatus = 200;
+            int httpStatus = StatusCodes.Status200OK;
 
             try
             {
@@ -122,11 +122,11 @@ namespace CloudConnectAgentApp.Common
             }
             catch (IOException)
             {
-                httpStatus = 401;
+                httpStatus = StatusCodes.Status401Unauthorized;
             }
             catch (Exception)
             {
-                httpStatus = 500;
+                httpStatus = StatusCodes.Status500InternalServerError;
             }
 
             return httpStatus;

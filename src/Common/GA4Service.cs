@@ -42,10 +42,6 @@ namespace CloudConnectAgentApp.Common
             var json = new StringContent(JsonConvert.SerializeObject(content), Encoding.UTF8, "application/json");
 
             using HttpResponseMessage response = await client.PostAsync(ga4url, json);
-
-
-
-
         }
     }
 }
