@@ -1,10 +1,10 @@
 using CloudConnectAgentApp.Common;
+using CloudConnectAgentApp.Common.LDAPService;
 using CloudConnectAgentApp.DataAccess;
 using CloudConnectAgentApp.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using std = CloudConnectAgentApp.Common;
 using System.ComponentModel.DataAnnotations;
 using System.DirectoryServices.Protocols;
 using System.Net.NetworkInformation;
@@ -76,7 +76,6 @@ namespace CloudConnectAgentApp.Controllers
         [ProducesResponseType(401, Type = typeof(GenericApiResponseModel))]
         public ActionResult SaveAuthenticationServer([Required] string authServerID, [Required] string accountID, [FromBody] AuthenticationServerRequestModel authServer)
         {
-            string _serializedData = JsonSerializer.Serialize(authServer);
             _logger.LogInformation($"Stepped in SaveAuthenticationServer method.");
             ObjectResult response = Problem();
             // A malformed authServerID or accountID is refused before any validation.
@@ -90,8 +89,8 @@ namespace CloudConnectAgentApp.Controllers
             }
             _logger.LogInformation($"Stepped out SaveAuthenticationServer method.");
 
-            string _stringResult = JsonSerializer.Serialize(response);
-            _logger.LogInformation(_stringResult);
+            string responseJson = JsonSerializer.Serialize(response);
+            _logger.LogInformation(responseJson);
             return response;
         }
 
@@ -107,7 +106,6 @@ namespace CloudConnectAgentApp.Controllers
         [ProducesResponseType(401, Type = typeof(GenericApiResponseModel))]
         public async Task<IActionResult> TestAuthServerConnection(AuthenticationServerRequestModel authServer)
         {
-            string _serializedsData = JsonSerializer.Serialize(authServer);
             _logger.LogInformation($"Stepped in TestAuthServerConnection method.");
             ObjectResult response = Problem();
             // An entirely empty request bypasses the required-field and address checks and goes
@@ -115,8 +113,7 @@ namespace CloudConnectAgentApp.Controllers
             // host:port must match the address pattern.
             if (ContainsAllEmpty(authServer) || (!ContainsEmptyRequired(authServer) && IsServerAddressValid(authServer)))
             {
-                var _response = await ProcessServerValidation(authServer);
-                response = _response;
+                response = await ProcessServerValidation(authServer);
             }
             else
             {
@@ -125,8 +122,8 @@ namespace CloudConnectAgentApp.Controllers
             }
 
             _logger.LogInformation($"Stepped out TestAuthServerConnection method.");
-            string _stringResult = JsonSerializer.Serialize(response);
-            _logger.LogInformation(_stringResult);
+            string responseJson = JsonSerializer.Serialize(response);
+            _logger.LogInformation(responseJson);
             return response;
         }
 
@@ -171,8 +168,8 @@ namespace CloudConnectAgentApp.Controllers
             // an invalid-parameters response, not a bad-request response.
             if (ContainsAllEmpty(authServer) || (!ContainsEmptyRequired(authServer) && IsServerAddressValid(authServer)))
             {
-                var _setVal = formatAuthServerRequest(authServerID, accountID, authServer);
-                response = RegisterNewAuthenticationServer(_setVal);
+                var updatedAuthServer = formatAuthServerRequest(authServerID, accountID, authServer);
+                response = RegisterNewAuthenticationServer(updatedAuthServer);
             }
             else
             {
@@ -511,7 +508,7 @@ namespace CloudConnectAgentApp.Controllers
                     // SSL/TLS mode encrypts from the first byte on the given port, so the port
                     // must be one that expects TLS immediately. Unlike STARTTLS, it has no
                     // plain-text upgrade step.
-                    sessionOptions.ProtocolVersion = 3;
+                    sessionOptions.ProtocolVersion = LDAPClient.LdapVersion;
                     sessionOptions.SecureSocketLayer = true;
 
                     sessionOptions.VerifyServerCertificate += IsServerCertificateValid;
@@ -539,7 +536,7 @@ namespace CloudConnectAgentApp.Controllers
                     try
                     {
                         connection.AuthType = AuthType.Basic;
-                        sessionOptions.ProtocolVersion = 3;
+                        sessionOptions.ProtocolVersion = LDAPClient.LdapVersion;
                         sessionOptions.VerifyServerCertificate += IsServerCertificateValid;
                         // The TLS upgrade has to happen before Bind. Basic authentication sends
                         // credentials as they are, so binding first would send them over the

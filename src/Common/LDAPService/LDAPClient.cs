@@ -9,7 +9,7 @@ namespace CloudConnectAgentApp.Common.LDAPService
     /// </summary>
     public class LDAPClient
     {
-        private const int LdapVersion = 3;
+        public const int LdapVersion = 3;
 
         /// <summary>
         /// Makes a client for the user's sign-in. Nothing is kept: isUserValid is given the same
