@@ -50,13 +50,13 @@ namespace CloudConnectAgentApp.Controllers
             _logger.LogInformation($"accountId: {accountId}");
 
             IActionResult output = Problem();
-            int ifValid = isAccountValid(accountId);
+            int accountStatus = isAccountValid(accountId);
 
-            if (ifValid == (int)HttpStatusCode.OK)
+            if (accountStatus == (int)HttpStatusCode.OK)
             {
                 output = ProcessGetEmailConfiguration(accountId);
             }
-            else if (ifValid == (int)HttpStatusCode.Unauthorized)
+            else if (accountStatus == (int)HttpStatusCode.Unauthorized)
             {
                 output = _errorResponse.UnAuthorizedResponse(ResponseMessage.UnAuthorized);
             }
@@ -79,15 +79,14 @@ namespace CloudConnectAgentApp.Controllers
             _logger.LogInformation("Stepped in UpdateEmailConfiguration method.");
 
             IActionResult outPut = Problem();
-            var emailService = new CloudConnectAgentApp.Common.EmailService();
 
-            int ifValid = isAccountValid(accountId);
+            int accountStatus = isAccountValid(accountId);
 
-            if (ifValid == (int)HttpStatusCode.OK)
+            if (accountStatus == (int)HttpStatusCode.OK)
             {
                 outPut = ProcessUpdateEmailConfiguration(requestModel, accountId);
             }
-            else if (ifValid == (int)HttpStatusCode.Unauthorized)
+            else if (accountStatus == (int)HttpStatusCode.Unauthorized)
             {
                 outPut = _errorResponse.UnAuthorizedResponse(ResponseMessage.UnAuthorized);
             }
@@ -110,7 +109,7 @@ namespace CloudConnectAgentApp.Controllers
             IActionResult outPut = Problem();
             var emailService = new CloudConnectAgentApp.Common.EmailService();
 
-            if (_userDataAccessProvider.GetUserByUsername(User.FindFirstValue(ClaimTypes.NameIdentifier))?.role != 0)
+            if (_userDataAccessProvider.GetUserByUsername(User.FindFirstValue(ClaimTypes.NameIdentifier))?.role != (int)RoleType.Admin)
             {
                 outPut = _errorResponse.UnAuthorizedResponse(ResponseMessage.UnAuthorized);
             }
@@ -129,12 +128,12 @@ namespace CloudConnectAgentApp.Controllers
         private int isAccountValid(string accountId)
         {
             var accountGUID = new Guid(accountId);
-            var isValidAccount = _userDataAccessProvider.GetUserSingleRecordById(accountGUID);
+            var account = _userDataAccessProvider.GetUserSingleRecordById(accountGUID);
             int responseCode = (int)HttpStatusCode.Unauthorized;
 
-            if (isValidAccount != null)
+            if (account != null)
             {
-                if (isValidAccount.role == 0 && isValidAccount.username == User.FindFirstValue(ClaimTypes.NameIdentifier))
+                if (account.role == (int)RoleType.Admin && account.username == User.FindFirstValue(ClaimTypes.NameIdentifier))
                 {
                     responseCode = (int)HttpStatusCode.OK;
                 }
@@ -222,8 +221,6 @@ namespace CloudConnectAgentApp.Controllers
             emailData.security = requestData.security;
             emailData.modified_by = new Guid(accountId);
             emailData.modified_on = DateTime.Now;
-
-            var decryptPassword = new Cryptography().Decrypt(emailData.password, Encoding.Unicode.GetString(Convert.FromBase64String(Encryption.Key)));
 
             _emailConfigurationDataAccessProvider.PutEmailConfigurationRecord(emailData);
 
