@@ -38,7 +38,7 @@ namespace CloudConnectAgentApp.Controllers
 
             // The lookup runs before the parameter check; TryParse fails on null or empty input,
             // so no query is made for those.
-            var getUserByAccountId = Guid.TryParse(accountId, out var parsedAccountId)
+            var user = Guid.TryParse(accountId, out var parsedAccountId)
                 ? _userDataAccessProvider.GetUserSingleRecordById(accountId: parsedAccountId)
                 : null;
 
@@ -49,14 +49,14 @@ namespace CloudConnectAgentApp.Controllers
                 _logger.LogInformation("Missing Parameters");
                 result = _errorResponse.ParametersMissing();
             }
-            else if (getUserByAccountId == null)
+            else if (user == null)
             {
                 _logger.LogInformation("User not found");
                 result = _errorResponse.NotFoundResponse(ResponseType.NotFound, ResponseMessage.NotFound);
             }
             else
             {
-                result = ProceedGetDataCollectionInformation(permission, getUserByAccountId);
+                result = ProceedGetDataCollectionInformation(permission, user);
             }
 
             return result;

@@ -95,7 +95,7 @@ namespace CloudConnectAgentApp.Controllers
 
             if (loggedInUser != null && loggedInUser.username == User.FindFirstValue(ClaimTypes.NameIdentifier))
             {
-                results = DoUpdateProxyServerSettigns(proxyServerId, proxyServerinfo, loggedInUser);
+                results = DoUpdateProxyServerSettings(proxyServerId, proxyServerinfo, loggedInUser);
             }
             else
             {
@@ -153,7 +153,7 @@ namespace CloudConnectAgentApp.Controllers
             return results;
         }
 
-        private ObjectResult DoUpdateProxyServerSettigns(string proxyServerId, ProxyServerRequestModel proxyServerinfo, UserModel loggedInUser)
+        private ObjectResult DoUpdateProxyServerSettings(string proxyServerId, ProxyServerRequestModel proxyServerinfo, UserModel loggedInUser)
         {
             ObjectResult results = Problem();
 
@@ -206,14 +206,14 @@ namespace CloudConnectAgentApp.Controllers
         {
             ProxyServerResponseModel returnInfo = new ProxyServerResponseModel();
 
-            var userRecord = _proxyServerAccessProvider.GetProxyServerRecord();
+            var storedProxyServer = _proxyServerAccessProvider.GetProxyServerRecord();
 
-            returnInfo.id = userRecord?.id ?? Guid.Empty;
+            returnInfo.id = storedProxyServer?.id ?? Guid.Empty;
             returnInfo.server = proxyServer.ProxyAddress;
             returnInfo.port = proxyServer.Port;
-            returnInfo.username = userRecord?.username;
+            returnInfo.username = storedProxyServer?.username;
             returnInfo.password = new Cryptography().Decrypt(
-                                                                    userRecord?.password,
+                                                                    storedProxyServer?.password,
                                                                     Encoding.Unicode.GetString(Convert.FromBase64String(Encryption.Key))
                                                                 );
 

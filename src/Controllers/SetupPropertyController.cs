@@ -85,22 +85,22 @@ namespace CloudConnectAgentApp.Controllers
         [ProducesResponseType(400, Type = typeof(GenericApiResponseModel))]
         public IActionResult UpdateSetupPropertyController([Required] string accountId, [FromBody] SetupPropertyRequestModel setupRequestModel)
         {
-            string requestModel = System.Text.Json.JsonSerializer.Serialize(setupRequestModel);
+            string requestJson = System.Text.Json.JsonSerializer.Serialize(setupRequestModel);
             _logger.LogInformation("Stepped in UpdateSetupPropertyController method.");
-            _logger.LogInformation("setupRequestMode: " + requestModel);
-            IActionResult setupPropertysResponse = this.Problem();
+            _logger.LogInformation("setupRequestMode: " + requestJson);
+            IActionResult setupPropertyResponse = this.Problem();
 
             if (Guid.TryParse(accountId, out _) && int.TryParse(setupRequestModel.setupAccess, out _))
             {
-                setupPropertysResponse = UpdateSetupPropertyAction(accountId, setupRequestModel.setupAccess);
+                setupPropertyResponse = UpdateSetupPropertyAction(accountId, setupRequestModel.setupAccess);
             }
             else
             {
-                setupPropertysResponse = _errorResponse.InvalidRequestParameters();
+                setupPropertyResponse = _errorResponse.InvalidRequestParameters();
             }
-            var response = System.Text.Json.JsonSerializer.Serialize(setupPropertysResponse);
+            var response = System.Text.Json.JsonSerializer.Serialize(setupPropertyResponse);
             _logger.LogInformation(response);
-            return setupPropertysResponse;
+            return setupPropertyResponse;
         }
 
         [Authorize]
@@ -181,13 +181,13 @@ namespace CloudConnectAgentApp.Controllers
             return googlePicker;
         }
 
-        private SetupPropertyResponseModel FormatSetupPropertyModelToResponse(SetupPropertyModel setupProperty, bool result)
+        private SetupPropertyResponseModel FormatSetupPropertyModelToResponse(SetupPropertyModel setupProperty, bool isInProxyEnvironment)
         {
             SetupPropertyResponseModel responseModel = new SetupPropertyResponseModel();
             responseModel.ID = setupProperty.id;
             responseModel.SetupAccess = setupProperty.setup_access;
             responseModel.AdminMode = _dataAccessUtil.IsAppAdminMode();
-            responseModel.IsInProxyEnvironment = result;
+            responseModel.IsInProxyEnvironment = isInProxyEnvironment;
             responseModel.googlePicker = GetGooglePickerData();
             return responseModel;
         }
