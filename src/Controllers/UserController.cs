@@ -549,13 +549,13 @@ namespace CloudConnectAgentApp.Controllers
                 }
                 else
                 { 
-                    bool isNewUsernameNameValid = isNewUsernameValid(user, accountInfo.Username);
-                    bool isNewSameAsSecurityQuestion = isNewUsernameAndSecurityQuestionValid(user, accountInfo);
+                    bool isNewUsernameSameAsAnswer = isNewUsernameSameAsSecurityAnswer(user, accountInfo.Username);
+                    bool isNewAnswerSameAsUsername = isNewSecurityAnswerSameAsNewUsername(user, accountInfo);
 
-                    if (isNewUsernameNameValid)
+                    if (isNewUsernameSameAsAnswer)
                     { 
                         result = _errorResponse.BadRequestResponse();
-                    } else if (isNewSameAsSecurityQuestion)
+                    } else if (isNewAnswerSameAsUsername)
                     { 
                         result = _errorResponse.BadRequestResponse();
                     } else if (usernameExists && emailAddressExists)
@@ -779,7 +779,7 @@ namespace CloudConnectAgentApp.Controllers
                 (loggedInUser.role == (int)RoleType.Admin || (loggedInUser.id == new Guid(accountId) && loggedInUser.role == accountInfo.Role));
         }
 
-        private bool isNewUsernameValid(UserModel user, string newusername)
+        private bool isNewUsernameSameAsSecurityAnswer(UserModel user, string newusername)
         {
             string hashedNewUsername = HashGenerator.HashText(newusername.ToLower(),user.salt);
             if (hashedNewUsername == user.security_answer)
@@ -789,7 +789,7 @@ namespace CloudConnectAgentApp.Controllers
             return false;
         }
 
-        private bool isNewUsernameAndSecurityQuestionValid(UserModel user, AccountInfoRequestModel accountInfo)
+        private bool isNewSecurityAnswerSameAsNewUsername(UserModel user, AccountInfoRequestModel accountInfo)
         {
             string hashedNewUsername = HashGenerator.HashText(accountInfo.Username.ToLower(), user.salt);
             string hashedSecurityAnswer = HashGenerator.HashText((accountInfo.SecurityAnswer ?? string.Empty).ToLower(), user.salt);
