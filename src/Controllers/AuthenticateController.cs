@@ -380,10 +380,10 @@ namespace CloudConnectAgentApp.Controllers
             if (!string.IsNullOrEmpty(code))
             {
                 string key = Encoding.Unicode.GetString(Convert.FromBase64String(Encryption.Key));
-                string decrypedCode = new Cryptography().Decrypt(code, key);
+                string decryptedCode = new Cryptography().Decrypt(code, key);
                 string defaultLogin = new Cryptography().Decrypt(Encryption.DefaultLoginEncryptionCode, key);
 
-                if (decrypedCode.Equals(defaultLogin))
+                if (decryptedCode.Equals(defaultLogin))
                 {
                     response = ValidateLoginInfoRequest(loginInfo);
                 }
@@ -1027,7 +1027,7 @@ namespace CloudConnectAgentApp.Controllers
             IActionResult response = user.is_lock ? _errorResponses.AccountLockedResponse(_dataAccessUtil.IsAppAdminMode()) : _errorResponses.IncorrectPasswordOrPinResponse();
             DateTime minutesPlus = user.first_failed_answer_on.GetValueOrDefault().AddMinutes(_minutesIntervalToLockAccount);
 
-            if (!user.is_lock && user.failed_answer_count >= _allowedFailedLoginAttemps && minutesPlus >= DateTime.Now)
+            if (!user.is_lock && user.failed_answer_count >= _allowedFailedAnswerAttemps && minutesPlus >= DateTime.Now)
             {
                 LockAccount(user);
                 response = _errorResponses.AccountLockedResponse(_dataAccessUtil.IsAppAdminMode());
