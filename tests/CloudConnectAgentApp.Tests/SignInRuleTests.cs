@@ -46,12 +46,12 @@ namespace CloudConnectAgentApp.Tests
                 Assert.Equal(HttpStatusCode.Unauthorized, (await SignIn("lena", "Wrong@12345")).StatusCode);
             }
             var locked = await SignIn("lena", "Wrong@12345");
-            Assert.Equal((HttpStatusCode)423, locked.StatusCode);
+            Assert.Equal(HttpStatusCode.Locked, locked.StatusCode);
             Assert.Equal("[" + SetupIniConstants.AdminModeKey + "]" + ResponseMessage.AccountLocked, await ServiceFactory.Message(locked));
 
             ServiceFactory.WriteSetupIni(false);
             var stillLocked = await SignIn("lena", "User@12345");
-            Assert.Equal((HttpStatusCode)423, stillLocked.StatusCode);
+            Assert.Equal(HttpStatusCode.Locked, stillLocked.StatusCode);
             Assert.Equal(ResponseMessage.AccountLocked, await ServiceFactory.Message(stillLocked));
 
             var unlock = await admin.PutAsJsonAsync("api/v1/Accounts/" + ServiceFactory.AdminId + "/Unlock", new { lockedAccountId = id.ToString() });
@@ -68,9 +68,9 @@ namespace CloudConnectAgentApp.Tests
             try
             {
                 var locked = await SignIn(null, "000001", 1);
-                Assert.Equal((HttpStatusCode)423, locked.StatusCode);
+                Assert.Equal(HttpStatusCode.Locked, locked.StatusCode);
                 Assert.Equal(ResponseMessage.SystemLocked, await ServiceFactory.Message(locked));
-                Assert.Equal((HttpStatusCode)423, (await SignIn("admin", ServiceFactory.AdminPassword)).StatusCode);
+                Assert.Equal(HttpStatusCode.Locked, (await SignIn("admin", ServiceFactory.AdminPassword)).StatusCode);
             }
             finally
             {
