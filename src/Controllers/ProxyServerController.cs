@@ -66,9 +66,9 @@ namespace CloudConnectAgentApp.Controllers
                 results = _errorResponse.NotFoundResponse(ResponseType.NotFound, ResponseMessage.NotFound);
             }
 
-            var returnJson = "StatusCode: " + results?.StatusCode;
+            var statusCodeText = "StatusCode: " + results?.StatusCode;
 
-            _logger.LogInformation(returnJson);
+            _logger.LogInformation(statusCodeText);
 
             return results;
         }
