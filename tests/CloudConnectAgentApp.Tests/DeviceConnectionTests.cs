@@ -5,8 +5,8 @@ using System.Net.Sockets;
 using System.Text.Json;
 using CloudConnectAgentApp.Common;
 using CloudConnectAgentApp.Common.DeviceConnection;
-using CloudConnectAgentApp.GetCloudAccessOps;
 using Microsoft.Extensions.Logging.Abstractions;
+using Mivolix.ExtensionServices;
 
 namespace CloudConnectAgentApp.Tests
 {

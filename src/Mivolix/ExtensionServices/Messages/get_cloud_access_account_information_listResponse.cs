@@ -11,6 +11,6 @@ namespace Mivolix.ExtensionServices {
         public string result;
         
         [System.Xml.Serialization.XmlElementAttribute("cloud_access_account_information", Order=1)]
-        public CloudConnectAgentApp.GetCloudAccessOps.CLOUD_ACCESS_ACCOUNT_ENTRY[] cloud_access_account_information;
+        public CLOUD_ACCESS_ACCOUNT_ENTRY[] cloud_access_account_information;
     }
 }

@@ -8,6 +8,6 @@ namespace Mivolix.ExtensionServices {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute("cloud_access_account_information")]
-        public CloudConnectAgentApp.GetCloudAccessOps.CLOUD_ACCESS_ACCOUNT_ENTRY[] update_cloud_access_account_informationRequest1;
+        public CLOUD_ACCESS_ACCOUNT_ENTRY[] update_cloud_access_account_informationRequest1;
     }
 }

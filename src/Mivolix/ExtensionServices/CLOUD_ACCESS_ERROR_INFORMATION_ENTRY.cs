@@ -1,4 +1,4 @@
-namespace CloudConnectAgentApp.GetCloudAccessOps {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
     
     
