@@ -11,6 +11,6 @@ namespace Mivolix.ExtensionServices {
         public string result;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public CloudConnectAgentApp.SetCloudAccessOps.CLOUD_INTERFACE_ENTRY cloud_interface_information;
+        public CLOUD_INTERFACE_ENTRY cloud_interface_information;
     }
 }

@@ -8,6 +8,6 @@ namespace Mivolix.ExtensionServices {
     public partial class set_cloud_interface_informationRequest {
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public CloudConnectAgentApp.SetCloudAccessOps.CLOUD_INTERFACE_ENTRY cloud_interface_information;
+        public CLOUD_INTERFACE_ENTRY cloud_interface_information;
     }
 }

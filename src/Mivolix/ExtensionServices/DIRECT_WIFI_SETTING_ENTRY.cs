@@ -1,4 +1,4 @@
-namespace CloudConnectAgentApp.SetCloudAccessOps {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
     
     

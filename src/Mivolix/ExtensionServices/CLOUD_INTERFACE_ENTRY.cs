@@ -1,4 +1,4 @@
-namespace CloudConnectAgentApp.SetCloudAccessOps {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
     
     
@@ -23,7 +23,7 @@ namespace CloudConnectAgentApp.SetCloudAccessOps {
 
         private string cloud_agent_http_certificate_validation_modeField;
 
-        private CloudConnectAgentApp.SetCloudAccessOps.SERVER_CERTIFICATE_VALIDATION_SETTING_ENTRY certificate_validation_settingField;
+        private SERVER_CERTIFICATE_VALIDATION_SETTING_ENTRY certificate_validation_settingField;
 
         private string cloud_agent_access_rights_relay_pointField;
         
@@ -98,7 +98,7 @@ namespace CloudConnectAgentApp.SetCloudAccessOps {
         }
 
         [System.Xml.Serialization.XmlElementAttribute(Order=6)]
-        public CloudConnectAgentApp.SetCloudAccessOps.SERVER_CERTIFICATE_VALIDATION_SETTING_ENTRY certificate_validation_setting {
+        public SERVER_CERTIFICATE_VALIDATION_SETTING_ENTRY certificate_validation_setting {
             get {
                 return this.certificate_validation_settingField;
             }
