@@ -8,6 +8,6 @@ namespace Mivolix.ExtensionServices {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute("media_profile_information")]
-        public CloudConnectAgentApp.CapabilityOps.MEDIA_PROFILE_ENTRY[] import_media_profile_informationRequest1;
+        public MEDIA_PROFILE_ENTRY[] import_media_profile_informationRequest1;
     }
 }

@@ -1,4 +1,4 @@
-namespace CloudConnectAgentApp.CapabilityOps {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
     
     
