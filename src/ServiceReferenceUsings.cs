@@ -2,4 +2,3 @@
 // namespaces that the service reference was generated into.
 global using Mivolix.ExtensionServices;
 global using CloudConnectAgentApp.PrintShopAdminServer;
-global using DeviceControlServiceReference2;

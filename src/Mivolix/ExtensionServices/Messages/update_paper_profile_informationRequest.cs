@@ -8,6 +8,6 @@ namespace Mivolix.ExtensionServices {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute("paper_catalog_profile_information")]
-        public DeviceControlServiceReference2.PAPER_CATALOG_PROFILE_ENTRY[] update_paper_profile_informationRequest1;
+        public PAPER_CATALOG_PROFILE_ENTRY[] update_paper_profile_informationRequest1;
     }
 }

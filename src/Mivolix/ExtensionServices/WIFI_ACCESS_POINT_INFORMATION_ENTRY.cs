@@ -1,4 +1,4 @@
-namespace DeviceControlServiceReference2 {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
 
 
@@ -7,125 +7,125 @@ namespace DeviceControlServiceReference2 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.kyoceramita.com/ws/km-wsdl/information/device_control")]
-    public partial class DATE_TIME_ENTRY {
+    public partial class WIFI_ACCESS_POINT_INFORMATION_ENTRY {
         
-        private int secondField;
+        private string ssidField;
         
-        private int minuteField;
+        private string securityField;
         
-        private int hourField;
+        private string bssidField;
         
-        private int dayField;
+        private string frequencyField;
         
-        private int monthField;
+        private int channelField;
         
-        private int yearField;
+        private int rssiField;
         
-        private int wdayField;
+        private string wep_key_indexField;
         
-        private int ydayField;
+        private string wep_keyField;
         
-        private int is_dstField;
+        private string pre_shared_keyField;
         
-        private int time_zoneField;
+        private EAP_SECURITY_ENTRY eap_securityField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public int second {
+        public string ssid {
             get {
-                return this.secondField;
+                return this.ssidField;
             }
             set {
-                this.secondField = value;
+                this.ssidField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public int minute {
+        public string security {
             get {
-                return this.minuteField;
+                return this.securityField;
             }
             set {
-                this.minuteField = value;
+                this.securityField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public int hour {
+        public string bssid {
             get {
-                return this.hourField;
+                return this.bssidField;
             }
             set {
-                this.hourField = value;
+                this.bssidField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public int day {
+        public string frequency {
             get {
-                return this.dayField;
+                return this.frequencyField;
             }
             set {
-                this.dayField = value;
+                this.frequencyField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=4)]
-        public int month {
+        public int channel {
             get {
-                return this.monthField;
+                return this.channelField;
             }
             set {
-                this.monthField = value;
+                this.channelField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=5)]
-        public int year {
+        public int rssi {
             get {
-                return this.yearField;
+                return this.rssiField;
             }
             set {
-                this.yearField = value;
+                this.rssiField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=6)]
-        public int wday {
+        public string wep_key_index {
             get {
-                return this.wdayField;
+                return this.wep_key_indexField;
             }
             set {
-                this.wdayField = value;
+                this.wep_key_indexField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=7)]
-        public int yday {
+        public string wep_key {
             get {
-                return this.ydayField;
+                return this.wep_keyField;
             }
             set {
-                this.ydayField = value;
+                this.wep_keyField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=8)]
-        public int is_dst {
+        public string pre_shared_key {
             get {
-                return this.is_dstField;
+                return this.pre_shared_keyField;
             }
             set {
-                this.is_dstField = value;
+                this.pre_shared_keyField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=9)]
-        public int time_zone {
+        public EAP_SECURITY_ENTRY eap_security {
             get {
-                return this.time_zoneField;
+                return this.eap_securityField;
             }
             set {
-                this.time_zoneField = value;
+                this.eap_securityField = value;
             }
         }
     }

@@ -1,4 +1,4 @@
-namespace DeviceControlServiceReference2 {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
 
 
@@ -7,125 +7,125 @@ namespace DeviceControlServiceReference2 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.kyoceramita.com/ws/km-wsdl/information/device_control")]
-    public partial class WIFI_ACCESS_POINT_INFORMATION_ENTRY {
+    public partial class DATE_TIME_ENTRY {
         
-        private string ssidField;
+        private int secondField;
         
-        private string securityField;
+        private int minuteField;
         
-        private string bssidField;
+        private int hourField;
         
-        private string frequencyField;
+        private int dayField;
         
-        private int channelField;
+        private int monthField;
         
-        private int rssiField;
+        private int yearField;
         
-        private string wep_key_indexField;
+        private int wdayField;
         
-        private string wep_keyField;
+        private int ydayField;
         
-        private string pre_shared_keyField;
+        private int is_dstField;
         
-        private EAP_SECURITY_ENTRY eap_securityField;
+        private int time_zoneField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public string ssid {
+        public int second {
             get {
-                return this.ssidField;
+                return this.secondField;
             }
             set {
-                this.ssidField = value;
+                this.secondField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public string security {
+        public int minute {
             get {
-                return this.securityField;
+                return this.minuteField;
             }
             set {
-                this.securityField = value;
+                this.minuteField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public string bssid {
+        public int hour {
             get {
-                return this.bssidField;
+                return this.hourField;
             }
             set {
-                this.bssidField = value;
+                this.hourField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public string frequency {
+        public int day {
             get {
-                return this.frequencyField;
+                return this.dayField;
             }
             set {
-                this.frequencyField = value;
+                this.dayField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=4)]
-        public int channel {
+        public int month {
             get {
-                return this.channelField;
+                return this.monthField;
             }
             set {
-                this.channelField = value;
+                this.monthField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=5)]
-        public int rssi {
+        public int year {
             get {
-                return this.rssiField;
+                return this.yearField;
             }
             set {
-                this.rssiField = value;
+                this.yearField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=6)]
-        public string wep_key_index {
+        public int wday {
             get {
-                return this.wep_key_indexField;
+                return this.wdayField;
             }
             set {
-                this.wep_key_indexField = value;
+                this.wdayField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=7)]
-        public string wep_key {
+        public int yday {
             get {
-                return this.wep_keyField;
+                return this.ydayField;
             }
             set {
-                this.wep_keyField = value;
+                this.ydayField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=8)]
-        public string pre_shared_key {
+        public int is_dst {
             get {
-                return this.pre_shared_keyField;
+                return this.is_dstField;
             }
             set {
-                this.pre_shared_keyField = value;
+                this.is_dstField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=9)]
-        public EAP_SECURITY_ENTRY eap_security {
+        public int time_zone {
             get {
-                return this.eap_securityField;
+                return this.time_zoneField;
             }
             set {
-                this.eap_securityField = value;
+                this.time_zoneField = value;
             }
         }
     }

@@ -1,4 +1,4 @@
-namespace DeviceControlServiceReference2 {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
 
 
