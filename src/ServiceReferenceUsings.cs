@@ -1,4 +1,3 @@
-// The generated device_control client and its data types name each other unqualified across the
-// namespaces that the service reference was generated into.
+// The generated device_control client, its messages and data types are in Mivolix.ExtensionServices;
+// the code that talks to the printer names them unqualified.
 global using Mivolix.ExtensionServices;
-global using CloudConnectAgentApp.PrintShopAdminServer;

@@ -8,6 +8,6 @@ namespace Mivolix.ExtensionServices {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.cydalio.com/ws/km-wsdl/information/device_control", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute("size_profile_information")]
-        public CloudConnectAgentApp.PrintShopAdminServer.SIZE_PROFILE_ENTRY[] update_size_profile_informationRequest1;
+        public SIZE_PROFILE_ENTRY[] update_size_profile_informationRequest1;
     }
 }

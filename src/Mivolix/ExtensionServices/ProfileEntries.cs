@@ -1,4 +1,4 @@
-namespace CloudConnectAgentApp.PrintShopAdminServer {
+namespace Mivolix.ExtensionServices {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [System.SerializableAttribute()]
