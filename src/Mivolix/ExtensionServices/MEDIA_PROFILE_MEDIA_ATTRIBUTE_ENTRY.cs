@@ -1,71 +1,71 @@
-namespace DeviceControlServiceReference2 {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
-
-
+    
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.kyoceramita.com/ws/km-wsdl/information/device_control")]
-    public partial class PAPER_CATALOG_PROFILE_ENTRY {
+    public class MEDIA_PROFILE_MEDIA_ATTRIBUTE_ENTRY {
         
-        private string idField;
+        private string nameField;
         
-        private string stateField;
+        private string paper_sizeField;
         
-        private string typeField;
+        private string grain_directionField;
         
-        private PAPER_CATALOG_PROFILE_ATTRIBUTE_ENTRY attributeField;
+        private string product_idField;
         
-        private PAPER_CATALOG_PROFILE_ENGINE_ATTRIBUTE_ENTRY engine_attributeField;
+        private string feed_directionField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public string id {
+        public string name {
             get {
-                return this.idField;
+                return this.nameField;
             }
             set {
-                this.idField = value;
+                this.nameField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public string state {
+        public string paper_size {
             get {
-                return this.stateField;
+                return this.paper_sizeField;
             }
             set {
-                this.stateField = value;
+                this.paper_sizeField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public string type {
+        public string grain_direction {
             get {
-                return this.typeField;
+                return this.grain_directionField;
             }
             set {
-                this.typeField = value;
+                this.grain_directionField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public PAPER_CATALOG_PROFILE_ATTRIBUTE_ENTRY attribute {
+        public string product_id {
             get {
-                return this.attributeField;
+                return this.product_idField;
             }
             set {
-                this.attributeField = value;
+                this.product_idField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=4)]
-        public PAPER_CATALOG_PROFILE_ENGINE_ATTRIBUTE_ENTRY engine_attribute {
+        public string feed_direction {
             get {
-                return this.engine_attributeField;
+                return this.feed_directionField;
             }
             set {
-                this.engine_attributeField = value;
+                this.feed_directionField = value;
             }
         }
     }

@@ -1,71 +1,71 @@
-namespace CloudConnectAgentApp.CapabilityOps {
+namespace Mivolix.ExtensionServices {
     using System.Xml.Serialization;
-    
-    
+
+
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.kyoceramita.com/ws/km-wsdl/information/device_control")]
-    public class MEDIA_PROFILE_MEDIA_ATTRIBUTE_ENTRY {
+    public partial class PAPER_CATALOG_PROFILE_ENTRY {
         
-        private string nameField;
+        private string idField;
         
-        private string paper_sizeField;
+        private string stateField;
         
-        private string grain_directionField;
+        private string typeField;
         
-        private string product_idField;
+        private PAPER_CATALOG_PROFILE_ATTRIBUTE_ENTRY attributeField;
         
-        private string feed_directionField;
+        private PAPER_CATALOG_PROFILE_ENGINE_ATTRIBUTE_ENTRY engine_attributeField;
         
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public string name {
+        public string id {
             get {
-                return this.nameField;
+                return this.idField;
             }
             set {
-                this.nameField = value;
+                this.idField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public string paper_size {
+        public string state {
             get {
-                return this.paper_sizeField;
+                return this.stateField;
             }
             set {
-                this.paper_sizeField = value;
+                this.stateField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public string grain_direction {
+        public string type {
             get {
-                return this.grain_directionField;
+                return this.typeField;
             }
             set {
-                this.grain_directionField = value;
+                this.typeField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public string product_id {
+        public PAPER_CATALOG_PROFILE_ATTRIBUTE_ENTRY attribute {
             get {
-                return this.product_idField;
+                return this.attributeField;
             }
             set {
-                this.product_idField = value;
+                this.attributeField = value;
             }
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=4)]
-        public string feed_direction {
+        public PAPER_CATALOG_PROFILE_ENGINE_ATTRIBUTE_ENTRY engine_attribute {
             get {
-                return this.feed_directionField;
+                return this.engine_attributeField;
             }
             set {
-                this.feed_directionField = value;
+                this.engine_attributeField = value;
             }
         }
     }
