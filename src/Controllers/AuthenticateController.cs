@@ -1156,7 +1156,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             IActionResult response = Problem();
 
-            EmailConfigurationModel emailConfiguration = _emailConfigurationDataAccessProvider.GetEmailConfigutation();
+            EmailConfigurationModel emailConfiguration = _emailConfigurationDataAccessProvider.GetEmailConfiguration();
 
             if (string.IsNullOrEmpty(emailConfiguration.server_name) || string.IsNullOrEmpty(emailConfiguration.port.ToString()))
             {

@@ -152,7 +152,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             IActionResult outPut = Problem();
 
-            var record = _emailConfigurationDataAccessProvider.GetEmailConfigutation();
+            var record = _emailConfigurationDataAccessProvider.GetEmailConfiguration();
 
             if (record != null)
             {
@@ -188,7 +188,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             IActionResult outPut;
 
-            var emailData = _emailConfigurationDataAccessProvider.GetEmailConfigutation();
+            var emailData = _emailConfigurationDataAccessProvider.GetEmailConfiguration();
 
             if (!string.IsNullOrEmpty(requestModel.port) && !int.TryParse(requestModel.port, out _))
             {

@@ -140,7 +140,7 @@ namespace CloudConnectAgentApp.Controllers
                 return setupPropertyResponse;
             }
             SetupPropertyModel updatedModel = FormatSetupPropertyFromRequest(accountId, setupAccess, setupProperty);
-            _setupPropertyDataAccessProvider.UpdatesetupPropertyRecord(updatedModel);
+            _setupPropertyDataAccessProvider.UpdateSetupPropertyRecord(updatedModel);
             setupPropertyResponse = Ok(new { status = ResponseType.Ok, message = ResponseMessage.UpdateSetupPropertySucess });
             return setupPropertyResponse;
         }
@@ -167,7 +167,7 @@ namespace CloudConnectAgentApp.Controllers
             if (setupProperty.setup_access == _proxySettingStepNumber && !proxyResult.IsEnabled)
             {
                 setupProperty.setup_access = _printerConnectionStepNumber;
-                _setupPropertyDataAccessProvider.UpdatesetupPropertyRecord(setupProperty);
+                _setupPropertyDataAccessProvider.UpdateSetupPropertyRecord(setupProperty);
             }
             setupPropertyResponse = Ok(new { status = ResponseType.Ok, setupProperty = FormatSetupPropertyModelToResponse(setupProperty, proxyResult.IsEnabled) });
             return setupPropertyResponse;

@@ -371,7 +371,7 @@ namespace CloudConnectAgentApp.Controllers
         private bool SendPinToEmail(SendEmailRequestModel emailDetails)
         {
             EmailService service = new EmailService();
-            EmailConfigurationModel emailConfig = _emailConfigurationDataAccessProvider.GetEmailConfigutation();
+            EmailConfigurationModel emailConfig = _emailConfigurationDataAccessProvider.GetEmailConfiguration();
             EmailConfigurationRequestModel request = service.ConvertModelToRequestModel(emailConfig);
             bool isPinSent = false;
             if (!service.IsRequestBodyContainingEmptyParameters(request) && service.SendEmail(emailDetails, request) == StatusCodes.Status200OK)

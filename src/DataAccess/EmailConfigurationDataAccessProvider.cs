@@ -13,7 +13,7 @@ public class EmailConfigurationDataAccessProvider : IEmailConfigurationDataAcces
     /// <summary>
     /// Returns the first configuration row or null when none exists; a single row is expected.
     /// </summary>
-    public EmailConfigurationModel GetEmailConfigutation()
+    public EmailConfigurationModel GetEmailConfiguration()
     {
         return _context.email_configuration.FirstOrDefault();
     }

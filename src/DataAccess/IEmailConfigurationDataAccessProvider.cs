@@ -7,7 +7,7 @@ namespace CloudConnectAgentApp.DataAccess
     /// </summary>
     public interface IEmailConfigurationDataAccessProvider
     {
-        EmailConfigurationModel GetEmailConfigutation();
+        EmailConfigurationModel GetEmailConfiguration();
         void PutEmailConfigurationRecord(EmailConfigurationModel emailConfigurationModel);
     }
 }

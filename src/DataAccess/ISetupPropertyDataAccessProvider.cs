@@ -8,6 +8,6 @@ namespace CloudConnectAgentApp.DataAccess
     public interface ISetupPropertyDataAccessProvider
     {
         SetupPropertyModel? GetSetupPropertySingleRecord();
-        void UpdatesetupPropertyRecord(SetupPropertyModel setupProperty);
+        void UpdateSetupPropertyRecord(SetupPropertyModel setupProperty);
     }
 }

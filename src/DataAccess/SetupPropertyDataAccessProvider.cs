@@ -14,7 +14,7 @@ namespace CloudConnectAgentApp.DataAccess
             _context = context;
         }
 
-        public void UpdatesetupPropertyRecord(SetupPropertyModel setupProperty)
+        public void UpdateSetupPropertyRecord(SetupPropertyModel setupProperty)
         {
             _context.setup_property.Update(setupProperty);
             _context.SaveChanges();
