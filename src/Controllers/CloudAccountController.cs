@@ -779,7 +779,7 @@ namespace CloudConnectAgentApp.Controllers
 
             await UpdateCloudTokenBasedOnRefreshTokenStatus(loggedInUser);
 
-            var linkedCloudObjects = new List<LinkedCloudAccountModelResposneForClient>();
+            var linkedCloudObjects = new List<LinkedCloudAccountModelResponseForClient>();
             var userAccounts = new List<LinkedCloudAccountModel>();
             List<CloudAccountModel> cloudAccounts = _cloudAccountDataAccessProvider.GetCloudAccountRecords(loggedInUser.id);
 
@@ -880,7 +880,7 @@ namespace CloudConnectAgentApp.Controllers
             {
                 await UpdateCloudTokenBasedOnRefreshTokenStatus(loggedInUser, cloudServiceProvider);
 
-                var linkedCloudObjects = new List<LinkedCloudAccountModelResposneForClient>();
+                var linkedCloudObjects = new List<LinkedCloudAccountModelResponseForClient>();
                 var linkedCloudObjects2 = new List<LinkedCloudAccountModel>();
                 List<CloudAccountModel> cloudAccounts = _cloudAccountDataAccessProvider.GetCloudAccountRecords(loggedInUser.id, cloudServiceProvider.id);
 
@@ -977,9 +977,9 @@ namespace CloudConnectAgentApp.Controllers
             }
         }
 
-        private LinkedCloudAccountModelResposneForClient SetupLinkedCloudAccountResponseForClient(CloudAccountModel linkedCloudAccount, string cloudProvider)
+        private LinkedCloudAccountModelResponseForClient SetupLinkedCloudAccountResponseForClient(CloudAccountModel linkedCloudAccount, string cloudProvider)
         {
-            LinkedCloudAccountModelResposneForClient linkedCloudAccountModel = new LinkedCloudAccountModelResposneForClient();
+            LinkedCloudAccountModelResponseForClient linkedCloudAccountModel = new LinkedCloudAccountModelResponseForClient();
             linkedCloudAccountModel.CloudAccountId = linkedCloudAccount.id.ToString();
             linkedCloudAccountModel.Name = linkedCloudAccount.full_name ?? string.Empty;
             if (linkedCloudAccount.email_address != null)
@@ -1005,9 +1005,9 @@ namespace CloudConnectAgentApp.Controllers
             return linkedCloudAccountModel;
         }
 
-        private LinkedCloudAccountModelResposneForClient SetupRegisteredLocalDirectoryResponseForClient(CloudAccountModel linkedCloudAccount)
+        private LinkedCloudAccountModelResponseForClient SetupRegisteredLocalDirectoryResponseForClient(CloudAccountModel linkedCloudAccount)
         {
-            LinkedCloudAccountModelResposneForClient linkedCloudAccountModel = new LinkedCloudAccountModelResposneForClient()
+            LinkedCloudAccountModelResponseForClient linkedCloudAccountModel = new LinkedCloudAccountModelResponseForClient()
             {
                 CloudAccountId = linkedCloudAccount.id.ToString(),
                 Name = linkedCloudAccount.full_name ?? string.Empty,
@@ -1262,7 +1262,7 @@ namespace CloudConnectAgentApp.Controllers
                     Guid localId = localCloudServiceModel.id;
                     CloudAccountModel localCloudAccount = SetupLocalDirectoryToAdd(accountId, localId, localRequestInfo);
                     _cloudAccountDataAccessProvider.AddCloudAccountRecord(localCloudAccount);
-                    LinkedCloudAccountModelResposneForClient clientResponse = SetupRegisteredLocalDirectoryResponseForClient(localCloudAccount);
+                    LinkedCloudAccountModelResponseForClient clientResponse = SetupRegisteredLocalDirectoryResponseForClient(localCloudAccount);
                     response = Ok(new
                     {
                         status = ResponseType.Ok,

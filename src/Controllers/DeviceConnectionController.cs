@@ -199,7 +199,7 @@ namespace CloudConnectAgentApp.Controllers
                             connectionName = pre_checked_connection.cloud_agent_name;
                         }
                     }
-                    ManullayAddedDeviceModel requestedDevice = new ManullayAddedDeviceModel();
+                    ManuallyAddedDeviceModel requestedDevice = new ManuallyAddedDeviceModel();
                     CheckForHostnameIfIPAddress(hostname, requestedDevice);
                     GetServiceInformationResponse serviceInformation = await new DeviceControlClient(hostname, _logger, _dataAccessUtil, _userDataAccessProvider).GetServiceInformation();
                     if (_deviceDataAccessProvider.GetDeviceRecordByName(pre_checked_deviceInfoResponse.Information?.UniqueInformation?.HostName ?? hostname) == null)
@@ -218,7 +218,7 @@ namespace CloudConnectAgentApp.Controllers
                 else if (res == "SUCCESS")
                 {
                     CLOUD_ACCESS_ACCOUNT_ENTRY connection = await new DeviceControlClient(hostname, _logger, _dataAccessUtil, _userDataAccessProvider).GetCloudInterfaceInformation(serverHostname);
-                    ManullayAddedDeviceModel requestedDevice = _deviceDataAccessProvider.GetDeviceRecordByName(hostname);
+                    ManuallyAddedDeviceModel requestedDevice = _deviceDataAccessProvider.GetDeviceRecordByName(hostname);
                     GetDeviceIdentificationInformationResponse deviceInfoResponse = await new DeviceInformationClient(hostname, _logger).GetDeviceIdentificationInformation();
                     if (connection != null)
                     {
@@ -235,7 +235,7 @@ namespace CloudConnectAgentApp.Controllers
                         }
                         else
                         {
-                            ManullayAddedDeviceModel newDevice = new ManullayAddedDeviceModel();
+                            ManuallyAddedDeviceModel newDevice = new ManuallyAddedDeviceModel();
                             CheckForHostnameIfIPAddress(hostname, newDevice);
                             GetServiceInformationResponse serviceInformation = await new DeviceControlClient(hostname, _logger, _dataAccessUtil, _userDataAccessProvider).GetServiceInformation();
                             SaveNonManuallyAddedDeviceToDB(accountId, newDevice, serviceInformation, deviceInfoResponse, hostname);
@@ -271,7 +271,7 @@ namespace CloudConnectAgentApp.Controllers
             return response;
         }
 
-        private void UpdateManuallyAddedDevice(ManullayAddedDeviceModel manuallyAddedDeviceModel, string accountId, GetDeviceIdentificationInformationResponse deviceInfoResponse, string hostname)
+        private void UpdateManuallyAddedDevice(ManuallyAddedDeviceModel manuallyAddedDeviceModel, string accountId, GetDeviceIdentificationInformationResponse deviceInfoResponse, string hostname)
         {
             if (manuallyAddedDeviceModel == null)
             {
@@ -282,12 +282,12 @@ namespace CloudConnectAgentApp.Controllers
             _deviceDataAccessProvider.UpdateDeviceRecord(manuallyAddedDeviceModel);
         }
 
-        private void SaveNonManuallyAddedDeviceToDB(string accountId, ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse, GetDeviceIdentificationInformationResponse deviceInfoResponse, string hostname)
+        private void SaveNonManuallyAddedDeviceToDB(string accountId, ManuallyAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse, GetDeviceIdentificationInformationResponse deviceInfoResponse, string hostname)
         {
             if (GetServiceInformationResponse.Result == "SUCCESS")
             {
                 DetermineDeviceGroup(requestedDevice, GetServiceInformationResponse);
-                ManullayAddedDeviceModel deviceToAdd = FormatDeviceToAdd(requestedDevice, accountId);
+                ManuallyAddedDeviceModel deviceToAdd = FormatDeviceToAdd(requestedDevice, accountId);
                 deviceToAdd.hostname = deviceInfoResponse.Information?.UniqueInformation?.HostName ?? hostname;
                 deviceToAdd.is_kca_connected = true;
                 _deviceDataAccessProvider.AddDeviceRecord(deviceToAdd);
@@ -299,7 +299,7 @@ namespace CloudConnectAgentApp.Controllers
             ObjectResult response = Problem();
             string serverHostname = Dns.GetHostName();
             string serverIpAddress = Dns.GetHostEntry(serverHostname).AddressList[0].ToString();
-            ManullayAddedDeviceModel requestedDevice = new ManullayAddedDeviceModel();
+            ManuallyAddedDeviceModel requestedDevice = new ManuallyAddedDeviceModel();
             CheckForHostnameIfIPAddress(hostname, requestedDevice);
             try
             {
@@ -336,7 +336,7 @@ namespace CloudConnectAgentApp.Controllers
             return response;
         }
 
-        private static void DetermineDeviceGroup(ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse)
+        private static void DetermineDeviceGroup(ManuallyAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse)
         {
             if (!string.IsNullOrEmpty(GetServiceInformationResponse.ModelName))
             {
@@ -369,10 +369,10 @@ namespace CloudConnectAgentApp.Controllers
             }
         }
 
-        private ObjectResult ProcessAddDeviceToDB(string accountId, ObjectResult response, ManullayAddedDeviceModel requestedDevice)
+        private ObjectResult ProcessAddDeviceToDB(string accountId, ObjectResult response, ManuallyAddedDeviceModel requestedDevice)
         {
-            List<ManullayAddedDeviceModel> deviceRecords = _deviceDataAccessProvider.GetDeviceRecords();
-            ManullayAddedDeviceModel existingDevice = deviceRecords.FirstOrDefault(d => d.hostname == requestedDevice.hostname);
+            List<ManuallyAddedDeviceModel> deviceRecords = _deviceDataAccessProvider.GetDeviceRecords();
+            ManuallyAddedDeviceModel existingDevice = deviceRecords.FirstOrDefault(d => d.hostname == requestedDevice.hostname);
             if (existingDevice != null)
             {
                 Tuple<bool, string> connectionInfo = Task.Run(() => GetDeviceConnectionInformationAsync(existingDevice.hostname)).Result;
@@ -383,7 +383,7 @@ namespace CloudConnectAgentApp.Controllers
             }
             else
             {
-                ManullayAddedDeviceModel deviceToAdd = FormatDeviceToAdd(requestedDevice, accountId);
+                ManuallyAddedDeviceModel deviceToAdd = FormatDeviceToAdd(requestedDevice, accountId);
                 Tuple<bool, string> connectionInfo = Task.Run(() => GetDeviceConnectionInformationAsync(deviceToAdd.hostname)).Result;
                 bool isConnected = connectionInfo.Item1;
                 string connectionName = connectionInfo.Item2;
@@ -395,7 +395,7 @@ namespace CloudConnectAgentApp.Controllers
             return response;
         }
 
-        private void CheckForHostnameIfIPAddress(string hostname, ManullayAddedDeviceModel requestedDevice)
+        private void CheckForHostnameIfIPAddress(string hostname, ManuallyAddedDeviceModel requestedDevice)
         {
             if (IsIpAddress(hostname))
             {
@@ -426,9 +426,9 @@ namespace CloudConnectAgentApp.Controllers
             }
         }
 
-        private static ManullayAddedDeviceModel FormatDeviceToAdd(ManullayAddedDeviceModel requestedDevice, string accountId)
+        private static ManuallyAddedDeviceModel FormatDeviceToAdd(ManuallyAddedDeviceModel requestedDevice, string accountId)
         {
-            return new ManullayAddedDeviceModel
+            return new ManuallyAddedDeviceModel
             {
                 modelname = requestedDevice.modelname,
                 hostname = requestedDevice.hostname,
@@ -440,7 +440,7 @@ namespace CloudConnectAgentApp.Controllers
             };
         }
 
-        private static DiscoveredDeviceModel FormatDeviceResponse(ManullayAddedDeviceModel requestedDevice, bool isconnected, string connectionname)
+        private static DiscoveredDeviceModel FormatDeviceResponse(ManuallyAddedDeviceModel requestedDevice, bool isconnected, string connectionname)
         {
             return new DiscoveredDeviceModel
             {

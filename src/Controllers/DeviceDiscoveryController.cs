@@ -355,7 +355,7 @@ namespace CloudConnectAgentApp.Controllers
             };
         }
 
-        private static DiscoveredDeviceModel FormatDeviceFromDB(ManullayAddedDeviceModel device, bool isconnected, string connectionName)
+        private static DiscoveredDeviceModel FormatDeviceFromDB(ManuallyAddedDeviceModel device, bool isconnected, string connectionName)
         {
             return new DiscoveredDeviceModel()
             {

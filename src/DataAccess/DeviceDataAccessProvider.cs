@@ -15,13 +15,13 @@ public class DeviceDataAccessProvider : IDeviceDataAccessProvider
     /// <summary>
     /// Adds and saves immediately; no check is made for an existing hostname.
     /// </summary>
-    public void AddDeviceRecord(ManullayAddedDeviceModel device)
+    public void AddDeviceRecord(ManuallyAddedDeviceModel device)
     {
         _context.devices.Add(device);
         _context.SaveChanges();
     }
 
-    public void UpdateDeviceRecord(ManullayAddedDeviceModel device)
+    public void UpdateDeviceRecord(ManuallyAddedDeviceModel device)
     {
         _context.devices.Update(device);
         _context.SaveChanges();
@@ -40,7 +40,7 @@ public class DeviceDataAccessProvider : IDeviceDataAccessProvider
         }
     }
 
-    public ManullayAddedDeviceModel GetDeviceRecordById(Guid id)
+    public ManuallyAddedDeviceModel GetDeviceRecordById(Guid id)
     {
         var device = _context.devices.FirstOrDefault(t => t.id == id);
 
@@ -50,14 +50,14 @@ public class DeviceDataAccessProvider : IDeviceDataAccessProvider
     /// <summary>
     /// Hostname match is exact; with duplicates only the first row is returned.
     /// </summary>
-    public ManullayAddedDeviceModel GetDeviceRecordByName(string hostname)
+    public ManuallyAddedDeviceModel GetDeviceRecordByName(string hostname)
     {
         var device = _context.devices.FirstOrDefault(t => t.hostname == hostname);
 
         return device;
     }
 
-    public List<ManullayAddedDeviceModel> GetDeviceRecords()
+    public List<ManuallyAddedDeviceModel> GetDeviceRecords()
     {
         // Ordered by created_by descending, not by creation time.
         return _context.devices.OrderByDescending(t => t.created_by).ToList();

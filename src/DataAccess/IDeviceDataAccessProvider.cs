@@ -7,9 +7,9 @@ namespace CloudConnectAgentApp.DataAccess
     /// </summary>
     public interface IDeviceDataAccessProvider
     {
-        void AddDeviceRecord(ManullayAddedDeviceModel device);
-        void UpdateDeviceRecord(ManullayAddedDeviceModel device);
-        ManullayAddedDeviceModel GetDeviceRecordByName(string hostname);
-        List<ManullayAddedDeviceModel> GetDeviceRecords();
+        void AddDeviceRecord(ManuallyAddedDeviceModel device);
+        void UpdateDeviceRecord(ManuallyAddedDeviceModel device);
+        ManuallyAddedDeviceModel GetDeviceRecordByName(string hostname);
+        List<ManuallyAddedDeviceModel> GetDeviceRecords();
     }
 }

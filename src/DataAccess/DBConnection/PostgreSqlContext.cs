@@ -29,7 +29,7 @@ namespace CloudConnectAgentApp.DataAccess.DBConnection
 
         public DbSet<ProxyServerModel> proxy_server { get; set; }
         public DbSet<EmailConfigurationModel> email_configuration { get; set; }
-        public DbSet<ManullayAddedDeviceModel> devices { get; set; }
+        public DbSet<ManuallyAddedDeviceModel> devices { get; set; }
         protected override void OnModelCreating(ModelBuilder builder)
         {
             base.OnModelCreating(builder);

@@ -4,7 +4,7 @@ namespace CloudConnectAgentApp.Models
     /// Record for a device added by hand rather than found by discovery; strings default to empty,
     /// never null.
     /// </summary>
-    public class ManullayAddedDeviceModel
+    public class ManuallyAddedDeviceModel
     {
         #region Properties
 

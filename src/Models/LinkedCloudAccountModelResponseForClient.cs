@@ -3,7 +3,7 @@ namespace CloudConnectAgentApp.Models
     /// <summary>
     /// A linked cloud account as the printer's panel lists it.
     /// </summary>
-    public class LinkedCloudAccountModelResposneForClient
+    public class LinkedCloudAccountModelResponseForClient
     {
         public string? CloudAccountId { get; set; }
         public string? Name { get; set; }
