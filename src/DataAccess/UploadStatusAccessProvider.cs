@@ -29,11 +29,11 @@ namespace CloudConnectAgentApp.DataAccess
         public void DeleteUploadStatusRecord(Guid id)
         {
             // Deleting a missing id is a no-op.
-            var user = _context.upload_status.FirstOrDefault(user => user.id == id);
+            var uploadStatus = _context.upload_status.FirstOrDefault(item => item.id == id);
 
-            if (user != null)
+            if (uploadStatus != null)
             {
-                _context.upload_status.Remove(user);
+                _context.upload_status.Remove(uploadStatus);
                 _context.SaveChanges();
             }
         }
