@@ -1,6 +1,4 @@
-using System;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using CloudConnectAgentApp.Models;
 
 namespace CloudConnectAgentApp.DataAccess.DBConnection
@@ -30,10 +28,6 @@ namespace CloudConnectAgentApp.DataAccess.DBConnection
         public DbSet<ProxyServerModel> proxy_server { get; set; }
         public DbSet<EmailConfigurationModel> email_configuration { get; set; }
         public DbSet<ManuallyAddedDeviceModel> devices { get; set; }
-        protected override void OnModelCreating(ModelBuilder builder)
-        {
-            base.OnModelCreating(builder);
-        }
         /// <summary>
         /// DetectChanges runs first so edits to tracked entities are picked up before saving.
         /// </summary>
