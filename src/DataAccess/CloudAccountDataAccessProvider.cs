@@ -33,9 +33,9 @@ public class CloudAccountDataAccessProvider : ICloudAccountDataAccessProvider
     /// Only the first account matching each address is removed; the returned count is the number of
     /// rows deleted in one save.
     /// </summary>
-    public int DeleteCloudAccountsRecord(List<string> email_address_pg)
+    public int DeleteCloudAccountsRecord(List<string> email_addresses)
     {
-        foreach (var email_address in email_address_pg)
+        foreach (var email_address in email_addresses)
         {
             var account = _context.cloud_accounts.FirstOrDefault(t => t.email_address == email_address);
 
@@ -51,18 +51,18 @@ public class CloudAccountDataAccessProvider : ICloudAccountDataAccessProvider
     public List<CloudAccountModel> GetCloudAccountRecords(Guid user_id, Guid cloud_provider_id)
     {
         // Results include only active accounts, newest modification first.
-        return _context.cloud_accounts.Where(account => account.user_id == user_id && account.cloud_provider_id == cloud_provider_id && account.is_active == true).OrderByDescending(account => account.modified_on).ToList<CloudAccountModel>();
+        return _context.cloud_accounts.Where(account => account.user_id == user_id && account.cloud_provider_id == cloud_provider_id && account.is_active == true).OrderByDescending(account => account.modified_on).ToList();
     }
     public List<CloudAccountModel> GetCloudAccountRecords(Guid user_id)
     {
-        return _context.cloud_accounts.Where(account => account.user_id == user_id && account.is_active == true).OrderByDescending(account => account.modified_on).ToList<CloudAccountModel>();
+        return _context.cloud_accounts.Where(account => account.user_id == user_id && account.is_active == true).OrderByDescending(account => account.modified_on).ToList();
     }
     /// <summary>
     /// Active accounts across all users, newest modification first.
     /// </summary>
     public List<CloudAccountModel> GetCloudAccountRecords()
     {
-        return _context.cloud_accounts.Where(account => account.is_active == true).OrderByDescending(account => account.modified_on).ToList<CloudAccountModel>();
+        return _context.cloud_accounts.Where(account => account.is_active == true).OrderByDescending(account => account.modified_on).ToList();
     }
 
     /// <summary>
@@ -76,16 +76,12 @@ public class CloudAccountDataAccessProvider : ICloudAccountDataAccessProvider
 
     public CloudAccountModel GetCloudAccountSingleRecordByEmailAddress(string email_address)
     {
-        var record = _context.cloud_accounts.FirstOrDefault(t => t.email_address == email_address);
-
-        return record;
+        return _context.cloud_accounts.FirstOrDefault(t => t.email_address == email_address);
     }
 
     public CloudAccountModel GetCloudAccountSingleRecordById(Guid id)
     {
-        var record = _context.cloud_accounts.FirstOrDefault(t => t.id == id);
-
-        return record;
+        return _context.cloud_accounts.FirstOrDefault(t => t.id == id);
     }
 
     public void UpdateCloudAccountRecord(CloudAccountModel account)

@@ -17,17 +17,14 @@ public class CloudServiceDataAccessProvider : ICloudServiceDataAccessProvider
     }
 
     /// <summary>
-    /// Any exception, wrapped in an AggregateException by Result, is swallowed and returned as
-    /// null, so null means either not found or a failed query.
+    /// Any exception is swallowed and returned as null, so null means either not found or a failed
+    /// query.
     /// </summary>
     public CloudServiceProviderModel GetCloudServiceSingleRecordById(Guid id)
     {
         try
         {
-            return Task.Run(() =>
-            {
-                return _context.cloud_service_providers.FirstOrDefault(credential => credential.id == id);
-            }).Result;
+            return _context.cloud_service_providers.FirstOrDefault(credential => credential.id == id);
         }
         catch
         {

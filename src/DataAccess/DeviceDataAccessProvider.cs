@@ -42,9 +42,7 @@ public class DeviceDataAccessProvider : IDeviceDataAccessProvider
 
     public ManuallyAddedDeviceModel GetDeviceRecordById(Guid id)
     {
-        var device = _context.devices.FirstOrDefault(t => t.id == id);
-
-        return device;
+        return _context.devices.FirstOrDefault(t => t.id == id);
     }
 
     /// <summary>
@@ -52,9 +50,7 @@ public class DeviceDataAccessProvider : IDeviceDataAccessProvider
     /// </summary>
     public ManuallyAddedDeviceModel GetDeviceRecordByName(string hostname)
     {
-        var device = _context.devices.FirstOrDefault(t => t.hostname == hostname);
-
-        return device;
+        return _context.devices.FirstOrDefault(t => t.hostname == hostname);
     }
 
     public List<ManuallyAddedDeviceModel> GetDeviceRecords()

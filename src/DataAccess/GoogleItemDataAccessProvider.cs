@@ -56,7 +56,7 @@ namespace CloudConnectAgentApp.DataAccess
         /// </summary>
         public List<GoogleItem> GetGoogleFileRecordsByCloudAccount(Guid id, GetFolderDataRequestModel requestInfo)
         {
-            var googleItems = new List<GoogleItem>();
+            List<GoogleItem> googleItems;
 
             // The filtered rows are loaded into memory before search and paging, so the whole
             // match set is read each call.
@@ -82,7 +82,7 @@ namespace CloudConnectAgentApp.DataAccess
 
         public List<GoogleItem> GetGoogleFolderRecordsByCloudAccount(Guid id, GetFolderDataRequestModel requestInfo)
         {
-            var googleItems = new List<GoogleItem>();
+            List<GoogleItem> googleItems;
 
             if(requestInfo.Prop1.ToLower().Equals("Shared".ToLower()))
                 googleItems = _context.google_items
@@ -103,7 +103,6 @@ namespace CloudConnectAgentApp.DataAccess
         {
             var googleItems = _context.google_items
                 .Where(item => item.is_active == true && item.cloud_account_id.Equals(id))
-                .OrderBy(item => item.last_modified_on)
                 .OrderByDescending(item => item.last_modified_on)
                 .ToList();
 
@@ -114,7 +113,6 @@ namespace CloudConnectAgentApp.DataAccess
         {
             var googleItems = _context.google_items
                 .Where(item => item.is_active == true && item.cloud_account_id.Equals(id) && item.type.Equals(GooglPickerType.TYPE_SCAN))
-                .OrderBy(item => item.last_modified_on)
                 .OrderByDescending(item => item.last_modified_on)
                 .ToList();
 
@@ -128,7 +126,6 @@ namespace CloudConnectAgentApp.DataAccess
         {
             return _context.google_items
                 .Where(item => item.cloud_account_id.Equals(id))
-                .OrderBy(item => item.last_modified_on)
                 .OrderByDescending(item => item.last_modified_on)
                 .ToList();
         }
@@ -136,7 +133,7 @@ namespace CloudConnectAgentApp.DataAccess
 
         public List<GoogleItem> GetGoogleItemRecordsByCloudAccount(Guid id, GetFolderDataRequestModel requestInfo)
         {
-            var googleItems = new List<GoogleItem>();
+            List<GoogleItem> googleItems;
 
             if (requestInfo.Prop1.ToLower().Equals("Shared".ToLower()))
                 googleItems = _context.google_items
@@ -152,9 +149,7 @@ namespace CloudConnectAgentApp.DataAccess
 
         public GoogleItem? GetGoogleItemSingleRecordById(Guid id)
         {
-            var res = _context.google_items.FirstOrDefault(t => t.id == id);
-
-            return res ?? null;
+            return _context.google_items.FirstOrDefault(t => t.id == id);
         }
 
         /// <summary>
@@ -163,16 +158,12 @@ namespace CloudConnectAgentApp.DataAccess
         /// </summary>
         public GoogleItem? GetGoogleFileRecordByCloudAccount(Guid id)
         {
-            var res = _context.google_items.FirstOrDefault(item => item.type.Equals(GooglPickerType.TYPE_PRINT) && item.cloud_account_id == id && item.is_active == true);
-
-            return res ?? null;
+            return _context.google_items.FirstOrDefault(item => item.type.Equals(GooglPickerType.TYPE_PRINT) && item.cloud_account_id == id && item.is_active == true);
         }
 
         public GoogleItem? GetGoogleFolderRecordByCloudAccount(Guid id)
         {
-            var res = _context.google_items.FirstOrDefault(item => item.type.Equals(GooglPickerType.TYPE_SCAN) && item.cloud_account_id == id && item.is_active == true);
-
-            return res ?? null;
+            return _context.google_items.FirstOrDefault(item => item.type.Equals(GooglPickerType.TYPE_SCAN) && item.cloud_account_id == id && item.is_active == true);
         }
 
         /// <summary>
@@ -180,9 +171,7 @@ namespace CloudConnectAgentApp.DataAccess
         /// </summary>
         public GoogleItem? GetGoogleItemByItemId(string itemId, Guid cloudAccountId)
         {
-            var res = _context.google_items.FirstOrDefault(item => item.type.Equals(GooglPickerType.TYPE_PRINT) && item.cloud_account_id == cloudAccountId && item.is_active == true && item.item_id == itemId);
-
-            return res ?? null;
+            return _context.google_items.FirstOrDefault(item => item.type.Equals(GooglPickerType.TYPE_PRINT) && item.cloud_account_id == cloudAccountId && item.is_active == true && item.item_id == itemId);
         }
 
         public void UpdateGoogleItemRecord(GoogleItem file)

@@ -23,9 +23,7 @@ namespace CloudConnectAgentApp.DataAccess
         public SetupPropertyModel? GetSetupPropertySingleRecord()
         {
             // Returns null when the table is empty.
-            var res = _context.setup_property.FirstOrDefault(s => s != null);
-
-            return res ?? null;
+            return _context.setup_property.FirstOrDefault();
         }
     }
 }

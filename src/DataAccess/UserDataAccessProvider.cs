@@ -1,13 +1,5 @@
 using CloudConnectAgentApp.DataAccess.DBConnection;
 using CloudConnectAgentApp.Models;
-using Microsoft.AspNetCore.Mvc;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.ChangeTracking;
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Security.Principal;
-using MimeKit;
 
 namespace CloudConnectAgentApp.DataAccess
 {
@@ -43,23 +35,14 @@ namespace CloudConnectAgentApp.DataAccess
         }
         public UserModel GetUserSingleRecordById(Guid id)
         {
-            try
-            {
-                // A query failure is passed on to the caller; only no match yields null.
-                var user = _context.users.Where(user => user.id == id).FirstOrDefault();
-                return user;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            // A query failure is passed on to the caller; only no match yields null.
+            return _context.users.Where(user => user.id == id).FirstOrDefault();
         }
         public UserModel GetUserSingleRecordByEmailAddressUsername(string emailAddressUsername)
         {
             // Only the argument is lowercased, so a stored username or e-mail containing capitals
             // never matches; inactive accounts are also skipped.
-            var user = _context.users.Where(user => (user.username.Equals(emailAddressUsername.ToLower()) || user.email_address.Equals(emailAddressUsername.ToLower())) && user.is_active).FirstOrDefault();
-            return user;
+            return _context.users.Where(user => (user.username.Equals(emailAddressUsername.ToLower()) || user.email_address.Equals(emailAddressUsername.ToLower())) && user.is_active).FirstOrDefault();
         }
         public List<UserModel> GetUserRecords()
         {
@@ -72,8 +55,7 @@ namespace CloudConnectAgentApp.DataAccess
             {
                 // Locked accounts that are inactive are left out; any query failure yields null
                 // rather than an empty list.
-                var users = _context.users.Where(user => user.is_active && user.is_lock).ToList();
-                return users;
+                return _context.users.Where(user => user.is_active && user.is_lock).ToList();
             }
             catch
             {
@@ -92,20 +74,17 @@ namespace CloudConnectAgentApp.DataAccess
         }
         UserModel IUserDataAccessProvider.GetUserByUsername(string username)
         {
-            var user = _context.users.Where(user => user.username == username).FirstOrDefault();
-            return user;
+            return _context.users.Where(user => user.username == username).FirstOrDefault();
         }
 
         UserModel IUserDataAccessProvider.GetUserByEmailAddress(string emailAddress)
         {
-            var user = _context.users.Where(user => user.email_address == emailAddress).FirstOrDefault();
-            return user;
+            return _context.users.Where(user => user.email_address == emailAddress).FirstOrDefault();
         }
         public UserModel GetUserSingleRecordByPasswordResetLink(string link)
         {
             // A null link matches accounts whose password_reset_link is null.
-            var user = _context.users.Where(user => user.password_reset_link == link).FirstOrDefault();
-            return user;
+            return _context.users.Where(user => user.password_reset_link == link).FirstOrDefault();
         }
     }
 }
