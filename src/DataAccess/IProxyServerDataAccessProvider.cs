@@ -3,7 +3,7 @@ using CloudConnectAgentApp.Models;
 namespace CloudConnectAgentApp.DataAccess
 {
     /// <summary>
-    /// Contract of ProxyServerDataAccessProvider.
+    /// Contract of ProxyServerAccessProvider.
     /// </summary>
     public interface IProxyServerDataAccessProvider
     {

@@ -3,7 +3,7 @@ using CloudConnectAgentApp.Models;
 namespace CloudConnectAgentApp.DataAccess
 {
     /// <summary>
-    /// Contract of UploadStatusDataAccessProvider.
+    /// Contract of UploadStatusAccessProvider.
     /// </summary>
     public interface IUploadStatusDataAccessProvider
     {
