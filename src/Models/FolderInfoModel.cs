@@ -1,5 +1,3 @@
-using CloudConnectAgentApp.Common;
-
 namespace CloudConnectAgentApp.Models
 {
     /// <summary>
