@@ -525,7 +525,7 @@ namespace CloudConnectAgentApp.Controllers
             string url;
             switch (_supportedCloudProviderDetailsResponseModel.Provider)
             {
-                case "GoogleDrive":
+                case CloudProviders.GoogleDrive:
                     url = new GoogleAuthenticator(_supportedCloudProviderDetailsResponseModel, _serviceProvider, _logger).GetAuthorizationUrl();
                     break;
                 default:
@@ -728,7 +728,7 @@ namespace CloudConnectAgentApp.Controllers
             LinkCloudAccountResponseModel linkCloudAccountResponseModel;
             switch (_supportedCloudProviderDetailsResponseModel.Provider)
             {
-                case "GoogleDrive":
+                case CloudProviders.GoogleDrive:
                     linkCloudAccountResponseModel = await new GoogleAuthenticator(_supportedCloudProviderDetailsResponseModel, _serviceProvider, _logger).RequestAccessToken(code);
                     break;
                 
@@ -1295,7 +1295,7 @@ namespace CloudConnectAgentApp.Controllers
             string[] parts = folderPath.Split(Path.DirectorySeparatorChar);
             int directoryCount = parts.Length;
 
-            if (directoryCount <= 5)
+            if (directoryCount <= SubFolderLevelAccess.limit_five)
             {
                 return true;
             }

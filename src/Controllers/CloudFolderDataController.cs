@@ -614,7 +614,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             FolderDataModel _localFolderData = new FolderDataModel();
             _localFolderData.Id = fileEntry.code;
-            _localFolderData.Kind = Path.HasExtension(fileEntry.filename) ? "file" : "folder";
+            _localFolderData.Kind = Path.HasExtension(fileEntry.filename) ? FolderDataType.File : FolderDataType.Folder;
 
             List<string> localAccountFileList = _localNavigator.GetFilesWithFullPath(cloudAccount.email_address);
             foreach (var file in localAccountFileList)
@@ -670,7 +670,7 @@ namespace CloudConnectAgentApp.Controllers
             SetCloudOperationRequestModel(cloudAccount, requestInfo.Id);
             string cloudProvider = _dataAccessUtil.GetCloudProviderName(cloudAccount);
 
-            if (cloudProvider == "GoogleDrive")
+            if (cloudProvider == CloudProviders.GoogleDrive)
             {
                 response = ProcessGetFolderDataResponse(new GoogleDriveOperationUtil(_serviceProvider, _logger).GetDriveFolderData(requestInfo, cloudAccount, _googleItemDataAccessProvider));
             }
@@ -961,7 +961,7 @@ namespace CloudConnectAgentApp.Controllers
             GetFileThumbnailResponseModel dataResponse = new GetFileThumbnailResponseModel();
             string cloudProvider = _dataAccessUtil.GetCloudProviderName(cloudAccount);
 
-            if (cloudProvider == "GoogleDrive")
+            if (cloudProvider == CloudProviders.GoogleDrive)
             {
                 dataResponse = await new GoogleDriveOperation(cloudOperationRequestModel, _serviceProvider,
                     _logger).GetFilePreviewThumbnail(cloudAccount, requestInfo.thumbnailLink);
@@ -1389,7 +1389,7 @@ namespace CloudConnectAgentApp.Controllers
         private bool IsUserNotAllowed(string accountId)
         {
             UserModel userProfile = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
-            return userProfile.role == 0;
+            return userProfile.role == (int)UserRoles.user;
         }
 
         private bool IsActionNotAllowed(string accountId)

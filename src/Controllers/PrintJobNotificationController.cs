@@ -473,7 +473,7 @@ namespace CloudConnectAgentApp.Controllers
             // Prepare for List of Files to adhere to the interface
             DownloadFileResponseModel downloadFileResponseModel = new DownloadFileResponseModel();
 
-            if (cloudProvider.Equals("GoogleDrive"))
+            if (cloudProvider.Equals(CloudProviders.GoogleDrive))
             {
                 downloadFileResponseModel = await new GoogleDriveOperation(requestModel, _serviceProvider, _logger).DownloadFile(fileDetails.ID); 
             }
