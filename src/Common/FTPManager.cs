@@ -1,4 +1,3 @@
-using CloudConnectAgentApp.Common;
 using System;
 using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
@@ -167,7 +166,7 @@ namespace CloudConnectAgentApp.Common
             ftpGroup = Directory.Children.Find(FTPTags.FTPGroup, FTPTags.Group);
             if (ftpGroup != null)
             {
-                ftpGroup.Invoke(FTPTags.Add, new object[] { FTPUser.Path.ToString() });
+                ftpGroup.Invoke(FTPTags.Add, new object[] { FTPUser.Path });
                 isAdded = true;
             }
             return isAdded;

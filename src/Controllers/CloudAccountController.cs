@@ -543,8 +543,7 @@ namespace CloudConnectAgentApp.Controllers
 
             if (IsResponseOk())
             {
-                var responseRequestToken = await StoreLinkedCloudAccountAsync(accountId, defaultScanFoldername);
-                response = responseRequestToken;
+                response = await StoreLinkedCloudAccountAsync(accountId, defaultScanFoldername);
             }
             else
             {
@@ -747,8 +746,7 @@ namespace CloudConnectAgentApp.Controllers
 
             if (loggedInUser != null)
             {
-                var linkedCloudAccounts = await GetAllLinkedCloudAccounts(loggedInUser, cloudProvider, type);
-                response = linkedCloudAccounts;
+                response = await GetAllLinkedCloudAccounts(loggedInUser, cloudProvider, type);
             }
             else
             {
@@ -762,13 +760,11 @@ namespace CloudConnectAgentApp.Controllers
             ObjectResult response = Problem();
             if (cloudProvider.Equals(CloudProviders.All))
             {
-                var linkedCloudAccounts = await GetAllLinkedCloudAccounts(loggedInUser, requestSource);
-                response = linkedCloudAccounts;
+                response = await GetAllLinkedCloudAccounts(loggedInUser, requestSource);
             }
             else
             {
-                var linkedCloudAccountsByCloudService = await GetAllLinkedCloudAccountsByServiceProvider(loggedInUser, cloudProvider, requestSource);
-                response = linkedCloudAccountsByCloudService;
+                response = await GetAllLinkedCloudAccountsByServiceProvider(loggedInUser, cloudProvider, requestSource);
             }
             return response;
         }

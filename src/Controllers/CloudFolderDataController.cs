@@ -379,7 +379,7 @@ namespace CloudConnectAgentApp.Controllers
 
             string dir = $"{localPath}{Path.DirectorySeparatorChar}{folderName}";
 
-            response = ProcessLocalDirectoryCreation(dir, localPath); ;
+            response = ProcessLocalDirectoryCreation(dir, localPath);
             return response;
         }
 
@@ -969,9 +969,8 @@ namespace CloudConnectAgentApp.Controllers
                 if(dataResponse.CloudHttpResponse.Message == CloudProviders.Local)
                 {
                     CreateFolderForThumbnail(GetThumbnailPath(cloudAccount.id));
-                    string result = null;
                     string absolutePath = cloudAccount.email_address + "\\" + requestInfo.fileId;
-                    result = ProcessGetLocalImageFileThumbnail(cloudAccount, absolutePath, requestInfo.fileId, dataResponse.Thumbnail);
+                    string result = ProcessGetLocalImageFileThumbnail(cloudAccount, absolutePath, requestInfo.fileId, dataResponse.Thumbnail);
                     response = LocalThumnailResponseFormatter(result, absolutePath);
                 }
                 else

@@ -439,7 +439,7 @@ namespace CloudConnectAgentApp.Controllers
         private ObjectResult UpdateCloudServiceProvider(SetupCloudServiceProviderRequestModel cloudProviderInfo, Guid cloudProviderId, Guid accountId)
         {
             _logger.LogInformation("stepped in UpdateCloudServiceProvider method.");
-            ObjectResult apiResult = Problem(); ;
+            ObjectResult apiResult = Problem();
 
             CloudServiceProviderModel cloudProviderDetails = _cloudServiceDataAccessProvider.GetCloudServiceSingleRecordById(cloudProviderId);
 

@@ -102,7 +102,7 @@ namespace CloudConnectAgentApp.Controllers
                                 var result = localDriveOperation.GetFileByCode(fileDetails.ID, cloudAccountDetails.id.ToString());
                                 if (result.entry != null)
                                 {
-                                    var mimeType = localDriveOperation.GetFileInfo(result.sourcepath + Path.DirectorySeparatorChar + result.entry.filename).MimeType; ;
+                                    var mimeType = localDriveOperation.GetFileInfo(result.sourcepath + Path.DirectorySeparatorChar + result.entry.filename).MimeType;
                                     response = Ok(new OkPrintSelectedFileResponseModel(ResponseType.Ok, result.entry.code, mimeType));
                                 }
                                 else

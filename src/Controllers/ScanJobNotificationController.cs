@@ -239,8 +239,7 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     if (cloudAccount.is_token_active)
                     {
-                        var upStatus = await GetUploadStatusResult(cloudAccount, uploadJobId);
-                        response = upStatus;
+                        response = await GetUploadStatusResult(cloudAccount, uploadJobId);
 
                         this.CheckUserDataCollectionPermission(response, user);
                     }
@@ -349,10 +348,8 @@ namespace CloudConnectAgentApp.Controllers
                     try
                     {
                         (CloudHttpResponseModel? cloudHttpResponse, SendJobResponseModel? sendJobResponse) result = ProceedLocalFileRetrieval(requestInfo, user, cloudAccount, sendJobResponse, sendJobStatus, cloudHttpResponse);
-                        CloudHttpResponseModel? cloudHttpResponse1 = result.cloudHttpResponse;
-                        SendJobResponseModel? sendJobStatus1 = result.sendJobResponse;
 
-                        if (cloudHttpResponse1.StatusCode == StatusCodes.Status404NotFound.ToString())
+                        if (result.cloudHttpResponse.StatusCode == StatusCodes.Status404NotFound.ToString())
                         {
                             response = this._errorResponse!.NotFoundResponse(ResponseType.NotFound, ResponseMessage.NotFound);
                         }
@@ -361,8 +358,8 @@ namespace CloudConnectAgentApp.Controllers
                             response = this.Ok(new
                             {
                                 response_type = ResponseType.Ok,
-                                upload_job_id = sendJobStatus1.UploadJobId,
-                                response_message = sendJobStatus1.Message
+                                upload_job_id = result.sendJobResponse.UploadJobId,
+                                response_message = result.sendJobResponse.Message
                             });
                         }
 
@@ -536,8 +533,7 @@ namespace CloudConnectAgentApp.Controllers
                 if (cloudAccount.id.Equals(upStatus.cloud_account_id))
                 {
                     var provider = _cloudServiceDataAccessProvider.GetCloudServiceSingleRecordById(cloudAccount.cloud_provider_id);
-                    var o = await this.ProcessUploadStatus(response, upStatus, provider);
-                    response = o;
+                    response = await this.ProcessUploadStatus(response, upStatus, provider);
                 }
                 else
                 {
@@ -563,8 +559,7 @@ namespace CloudConnectAgentApp.Controllers
                 var newTagCloudHttpResponse = new CloudHttpResponseModel();
                 newTagCloudHttpResponse.StatusCode = uploadStatus.response_code;
                 newTagCloudHttpResponse.Message = uploadStatus.response_message;
-                var r = await this.ProcessGoogleUploadResponse(response, newTagCloudHttpResponse, provider);
-                response = (ObjectResult)r;
+                response = (ObjectResult)await this.ProcessGoogleUploadResponse(response, newTagCloudHttpResponse, provider);
 
                 this._uploadStatusAccessProvider.DeleteUploadStatusRecord(uploadStatus.id);
             }
@@ -611,7 +606,7 @@ namespace CloudConnectAgentApp.Controllers
                 // Try to get a list of files and subdirectories in the folder
                 try
                 {
-                    string[] entries = Directory.GetDirectories(folderPath);
+                    Directory.GetDirectories(folderPath);
                     return true; // The folder is in a public location
                 }
                 catch {
