@@ -877,7 +877,7 @@ namespace CloudConnectAgentApp.Controllers
                 await UpdateCloudTokenBasedOnRefreshTokenStatus(loggedInUser, cloudServiceProvider);
 
                 var linkedCloudObjects = new List<LinkedCloudAccountModelResposneForClient>();
-                var linkedCloudObjects2 = new List<LinkedCloudAccountModel>();
+                var userAccounts = new List<LinkedCloudAccountModel>();
                 List<CloudAccountModel> cloudAccounts = _cloudAccountDataAccessProvider.GetCloudAccountRecords(loggedInUser.id, cloudServiceProvider.id);
 
                 var isAdminMode = _dataAccessUtil.IsAppAdminMode();
@@ -902,12 +902,12 @@ namespace CloudConnectAgentApp.Controllers
                             {
                                 if (IsInPublicFolder(cloudAccount.email_address) && IsAccessibleFolderByPermission(cloudAccount.email_address))
                                 {
-                                    linkedCloudObjects2.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
+                                    userAccounts.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
                                 }
                             }
                             else
                             {
-                                linkedCloudObjects2.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
+                                userAccounts.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
                             }
                         }
                     }
@@ -926,8 +926,8 @@ namespace CloudConnectAgentApp.Controllers
                         response = Ok(new
                         {
                             status = ResponseType.Ok,
-                            linkedServices = linkedCloudObjects2.Where(p => p.IsActive).ToList(),
-                            linkedServiceCount = linkedCloudObjects2.Count(p => p.IsActive)
+                            linkedServices = userAccounts.Where(p => p.IsActive).ToList(),
+                            linkedServiceCount = userAccounts.Count(p => p.IsActive)
                         });
                     }
                 }

@@ -556,10 +556,10 @@ namespace CloudConnectAgentApp.Controllers
             }
             else if (uploadStatus.status.Equals("completed"))
             {
-                var newTagCloudHttpResponse = new CloudHttpResponseModel();
-                newTagCloudHttpResponse.StatusCode = uploadStatus.response_code;
-                newTagCloudHttpResponse.Message = uploadStatus.response_message;
-                response = (ObjectResult)await this.ProcessGoogleUploadResponse(response, newTagCloudHttpResponse, provider);
+                var uploadResponse = new CloudHttpResponseModel();
+                uploadResponse.StatusCode = uploadStatus.response_code;
+                uploadResponse.Message = uploadStatus.response_message;
+                response = (ObjectResult)await this.ProcessGoogleUploadResponse(response, uploadResponse, provider);
 
                 this._uploadStatusAccessProvider.DeleteUploadStatusRecord(uploadStatus.id);
             }

@@ -855,13 +855,13 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
 
             switch (kind)
             {
-                case (int)GoogleResourcekind.Folder:
+                case (int)GoogleResourceKind.Folder:
                     resourceKindQuery = resourceKindQuery + CloudStringConstants.GoogleGetAllFilesQuery.MimeTypeQuery +
                                         CloudStringConstants.GoogleGetAllFilesQuery.SeparatorApostrophe +
                                         MimeType.Folder + CloudStringConstants.GoogleGetAllFilesQuery.SeparatorApostrophe;
                     break;
 
-                case (int)GoogleResourcekind.File:
+                case (int)GoogleResourceKind.File:
                     resourceKindQuery = resourceKindQuery + CloudStringConstants.GoogleGetAllFilesQuery.MimeTypeQuery +
                                         CloudStringConstants.GoogleGetAllFilesQuery.SeparatorApostrophe +
                                         MimeType.Folder + CloudStringConstants.GoogleGetAllFilesQuery.SeparatorApostrophe +

@@ -3,7 +3,7 @@ namespace CloudConnectAgentApp.Common
     /// <summary>
     /// Kinds of Drive resources a folder listing asks for.
     /// </summary>
-    public enum GoogleResourcekind
+    public enum GoogleResourceKind
     {
         All = 0,
         Folder = 1,
