@@ -68,17 +68,16 @@ namespace CloudConnectAgentApp.Controllers
         [ProducesResponseType(500, Type = typeof(GenericApiResponseModel))]
         public async Task<IActionResult> DownloadSelectedFileFromCloud([Required] string accountId, [Required] string cloudAccountId, [FromBody] FileDetailsRequestModel fileDetails)
         {
-            // Step In
             string requestInfo = JsonSerializer.Serialize(fileDetails);
             _logger.LogInformation("stepped in DownloadSelectedFileFromCloud method.");
             _logger.LogInformation("accountId: " + accountId);
             _logger.LogInformation("cloudAccountId: " + cloudAccountId);
             _logger.LogInformation("fileDetails: " + requestInfo);
 
-            // Step 1: Define the variable
+            // Define the variable
             ObjectResult response = Problem();
 
-            // Step 2: Prepare Payload
+            // Prepare Payload
             if (string.IsNullOrEmpty(accountId) || string.IsNullOrEmpty(cloudAccountId) || string.IsNullOrEmpty(fileDetails.ID))
             {
                 _logger.LogError("required parameters are missing.");
@@ -91,7 +90,7 @@ namespace CloudConnectAgentApp.Controllers
                 {
                     // Clean useless directory for CLEAN_UP method 
                     CleanDeleteCreatedFolderPerUser(userDetails.id);
-                    // Step 5 : Validate the Existence of Cloud Token
+                    // Validate the Existence of Cloud Token
                     if (cloudAccountDetails.is_token_active)
                     {
                         var cloudProvider = _cloudServiceDataAccessProvider.GetCloudServiceSingleRecordById(cloudAccountDetails.cloud_provider_id);
@@ -166,18 +165,17 @@ namespace CloudConnectAgentApp.Controllers
         [ProducesResponseType(500, Type = typeof(GenericApiResponseModel))]
         public ActionResult GetFile([Required] string accountId, [Required] string cloudAccountId, [Required] string fileName)
         {
-            //Step In
             _logger.LogInformation("stepped in GetDownloadedFileFromCloud method.");
             _logger.LogInformation("accountId: " + accountId);
             _logger.LogInformation("cloudAccountId: " + cloudAccountId);
             _logger.LogInformation("Requested filename : " + fileName);
 
-            // Step 1: Define a variable
+            // Define a variable
             ActionResult response = Problem();
 
             try
             {
-                // Step 2: Prepare Payload
+                // Prepare Payload
                 if (string.IsNullOrEmpty(accountId) || string.IsNullOrEmpty(cloudAccountId) || string.IsNullOrEmpty(fileName))
                 {
                     _logger.LogError("required parameters are missing.");
@@ -185,7 +183,7 @@ namespace CloudConnectAgentApp.Controllers
                 }
                 else
                 {
-                    // Step 3 : Validate the Request Parameters
+                    // Validate the Request Parameters
                     response = ProcessGetfile(accountId, cloudAccountId, fileName);
                 }
             }
@@ -201,7 +199,7 @@ namespace CloudConnectAgentApp.Controllers
 
 
             _logger.LogInformation("Stepped out GetDownloadedFileFromCloud method.");
-            // Step X: Log the Response
+            // Log the Response
             string responseJson = JsonSerializer.Serialize(response);
             _logger.LogInformation(responseJson);
             return response;
@@ -210,10 +208,10 @@ namespace CloudConnectAgentApp.Controllers
         #region private methods
         private ActionResult ProcessGetfile(string accountId, string cloudAccountId, string fileName)
         {
-            // Step 1: Define the variable
+            // Define the variable
             ActionResult response = Problem();
 
-            // Step 2: Prepare Payload
+            // Prepare Payload
             var (userDetails, cloudAccountDetails, httpResponse) = ValidateAccounts(accountId, cloudAccountId);
             if (userDetails != null && cloudAccountDetails != null && httpResponse.StatusCode.Equals(Ok().StatusCode))
             {
@@ -229,7 +227,7 @@ namespace CloudConnectAgentApp.Controllers
         }
         private ActionResult HandleGetFilePerService(CloudAccountModel cloudAccount, string fileName, Guid accountId)
         {
-            // Step 1: Define the variable
+            // Define the variable
             ActionResult response = Problem();
             // Validate the Existence of Cloud Token
             if (cloudAccount.is_token_active)
@@ -466,7 +464,7 @@ namespace CloudConnectAgentApp.Controllers
             _logger.LogInformation("stepped in ProcessDownloadSelectedFileRequest method.");
             // Setup the response object
             ObjectResult response = Problem();
-            // Step 4 : Prepare the Cloud Token and Information
+            // Prepare the Cloud Token and Information
             // Instantiate and fill the Cloud Request Model class
             CloudOperationCommonRequestModel requestModel = SetCloudOperatonRequestModel(fileDetails, cloudAccount);
 
@@ -477,7 +475,7 @@ namespace CloudConnectAgentApp.Controllers
             {
                 downloadFileResponseModel = await new GoogleDriveOperation(requestModel, _serviceProvider, _logger).DownloadFile(fileDetails.ID); 
             }
-            // Step X: Cloud Response Handling
+            // Cloud Response Handling
             response = (ObjectResult)await HandleCloudResponseFromDownloadRequest(cloudAccount, downloadFileResponseModel);
 
             return response;
