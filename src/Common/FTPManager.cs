@@ -159,11 +159,11 @@ namespace CloudConnectAgentApp.Common
             return isUserDisabled;
         }
 
-        private static bool AddFTPUserToGroup(DirectoryEntry FTPUser, DirectoryEntry Directory)
+        private static bool AddFTPUserToGroup(DirectoryEntry FTPUser, DirectoryEntry computerDirectory)
         {
             DirectoryEntry ftpGroup;
             bool isAdded = false;
-            ftpGroup = Directory.Children.Find(FTPTags.FTPGroup, FTPTags.Group);
+            ftpGroup = computerDirectory.Children.Find(FTPTags.FTPGroup, FTPTags.Group);
             if (ftpGroup != null)
             {
                 ftpGroup.Invoke(FTPTags.Add, new object[] { FTPUser.Path });
