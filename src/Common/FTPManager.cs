@@ -1,4 +1,3 @@
-using CloudConnectAgentApp.Common;
 using System;
 using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
@@ -160,14 +159,14 @@ namespace CloudConnectAgentApp.Common
             return isUserDisabled;
         }
 
-        private static bool AddFTPUserToGroup(DirectoryEntry FTPUser, DirectoryEntry Directory)
+        private static bool AddFTPUserToGroup(DirectoryEntry FTPUser, DirectoryEntry computerDirectory)
         {
             DirectoryEntry ftpGroup;
             bool isAdded = false;
-            ftpGroup = Directory.Children.Find(FTPTags.FTPGroup, FTPTags.Group);
+            ftpGroup = computerDirectory.Children.Find(FTPTags.FTPGroup, FTPTags.Group);
             if (ftpGroup != null)
             {
-                ftpGroup.Invoke(FTPTags.Add, new object[] { FTPUser.Path.ToString() });
+                ftpGroup.Invoke(FTPTags.Add, new object[] { FTPUser.Path });
                 isAdded = true;
             }
             return isAdded;

@@ -525,7 +525,7 @@ namespace CloudConnectAgentApp.Controllers
             string url;
             switch (_supportedCloudProviderDetailsResponseModel.Provider)
             {
-                case "GoogleDrive":
+                case CloudProviders.GoogleDrive:
                     url = new GoogleAuthenticator(_supportedCloudProviderDetailsResponseModel, _serviceProvider, _logger).GetAuthorizationUrl();
                     break;
                 default:
@@ -543,8 +543,7 @@ namespace CloudConnectAgentApp.Controllers
 
             if (IsResponseOk())
             {
-                var responseRequestToken = await StoreLinkedCloudAccountAsync(accountId, defaultScanFoldername);
-                response = responseRequestToken;
+                response = await StoreLinkedCloudAccountAsync(accountId, defaultScanFoldername);
             }
             else
             {
@@ -728,7 +727,7 @@ namespace CloudConnectAgentApp.Controllers
             LinkCloudAccountResponseModel linkCloudAccountResponseModel;
             switch (_supportedCloudProviderDetailsResponseModel.Provider)
             {
-                case "GoogleDrive":
+                case CloudProviders.GoogleDrive:
                     linkCloudAccountResponseModel = await new GoogleAuthenticator(_supportedCloudProviderDetailsResponseModel, _serviceProvider, _logger).RequestAccessToken(code);
                     break;
                 
@@ -747,8 +746,7 @@ namespace CloudConnectAgentApp.Controllers
 
             if (loggedInUser != null)
             {
-                var linkedCloudAccounts = await GetAllLinkedCloudAccounts(loggedInUser, cloudProvider, type);
-                response = linkedCloudAccounts;
+                response = await GetAllLinkedCloudAccounts(loggedInUser, cloudProvider, type);
             }
             else
             {
@@ -762,13 +760,11 @@ namespace CloudConnectAgentApp.Controllers
             ObjectResult response = Problem();
             if (cloudProvider.Equals(CloudProviders.All))
             {
-                var linkedCloudAccounts = await GetAllLinkedCloudAccounts(loggedInUser, requestSource);
-                response = linkedCloudAccounts;
+                response = await GetAllLinkedCloudAccounts(loggedInUser, requestSource);
             }
             else
             {
-                var linkedCloudAccountsByCloudService = await GetAllLinkedCloudAccountsByServiceProvider(loggedInUser, cloudProvider, requestSource);
-                response = linkedCloudAccountsByCloudService;
+                response = await GetAllLinkedCloudAccountsByServiceProvider(loggedInUser, cloudProvider, requestSource);
             }
             return response;
         }
@@ -881,7 +877,7 @@ namespace CloudConnectAgentApp.Controllers
                 await UpdateCloudTokenBasedOnRefreshTokenStatus(loggedInUser, cloudServiceProvider);
 
                 var linkedCloudObjects = new List<LinkedCloudAccountModelResponseForClient>();
-                var linkedCloudObjects2 = new List<LinkedCloudAccountModel>();
+                var userAccounts = new List<LinkedCloudAccountModel>();
                 List<CloudAccountModel> cloudAccounts = _cloudAccountDataAccessProvider.GetCloudAccountRecords(loggedInUser.id, cloudServiceProvider.id);
 
                 var isAdminMode = _dataAccessUtil.IsAppAdminMode();
@@ -906,12 +902,12 @@ namespace CloudConnectAgentApp.Controllers
                             {
                                 if (IsInPublicFolder(cloudAccount.email_address) && IsAccessibleFolderByPermission(cloudAccount.email_address))
                                 {
-                                    linkedCloudObjects2.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
+                                    userAccounts.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
                                 }
                             }
                             else
                             {
-                                linkedCloudObjects2.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
+                                userAccounts.Add(SetupLinkedCloudAccountResponseForMFP(cloudAccount, cloudServiceProvider.provider));
                             }
                         }
                     }
@@ -930,8 +926,8 @@ namespace CloudConnectAgentApp.Controllers
                         response = Ok(new
                         {
                             status = ResponseType.Ok,
-                            linkedServices = linkedCloudObjects2.Where(p => p.IsActive).ToList(),
-                            linkedServiceCount = linkedCloudObjects2.Count(p => p.IsActive)
+                            linkedServices = userAccounts.Where(p => p.IsActive).ToList(),
+                            linkedServiceCount = userAccounts.Count(p => p.IsActive)
                         });
                     }
                 }
@@ -1295,7 +1291,7 @@ namespace CloudConnectAgentApp.Controllers
             string[] parts = folderPath.Split(Path.DirectorySeparatorChar);
             int directoryCount = parts.Length;
 
-            if (directoryCount <= 5)
+            if (directoryCount <= SubFolderLevelAccess.limit_five)
             {
                 return true;
             }

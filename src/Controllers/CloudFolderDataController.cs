@@ -379,7 +379,7 @@ namespace CloudConnectAgentApp.Controllers
 
             string dir = $"{localPath}{Path.DirectorySeparatorChar}{folderName}";
 
-            response = ProcessLocalDirectoryCreation(dir, localPath); ;
+            response = ProcessLocalDirectoryCreation(dir, localPath);
             return response;
         }
 
@@ -614,7 +614,7 @@ namespace CloudConnectAgentApp.Controllers
         {
             FolderDataModel _localFolderData = new FolderDataModel();
             _localFolderData.Id = fileEntry.code;
-            _localFolderData.Kind = Path.HasExtension(fileEntry.filename) ? "file" : "folder";
+            _localFolderData.Kind = Path.HasExtension(fileEntry.filename) ? FolderDataType.File : FolderDataType.Folder;
 
             List<string> localAccountFileList = _localNavigator.GetFilesWithFullPath(cloudAccount.email_address);
             foreach (var file in localAccountFileList)
@@ -670,7 +670,7 @@ namespace CloudConnectAgentApp.Controllers
             SetCloudOperationRequestModel(cloudAccount, requestInfo.Id);
             string cloudProvider = _dataAccessUtil.GetCloudProviderName(cloudAccount);
 
-            if (cloudProvider == "GoogleDrive")
+            if (cloudProvider == CloudProviders.GoogleDrive)
             {
                 response = ProcessGetFolderDataResponse(new GoogleDriveOperationUtil(_serviceProvider, _logger).GetDriveFolderData(requestInfo, cloudAccount, _googleItemDataAccessProvider));
             }
@@ -961,7 +961,7 @@ namespace CloudConnectAgentApp.Controllers
             GetFileThumbnailResponseModel dataResponse = new GetFileThumbnailResponseModel();
             string cloudProvider = _dataAccessUtil.GetCloudProviderName(cloudAccount);
 
-            if (cloudProvider == "GoogleDrive")
+            if (cloudProvider == CloudProviders.GoogleDrive)
             {
                 dataResponse = await new GoogleDriveOperation(cloudOperationRequestModel, _serviceProvider,
                     _logger).GetFilePreviewThumbnail(cloudAccount, requestInfo.thumbnailLink);
@@ -969,9 +969,8 @@ namespace CloudConnectAgentApp.Controllers
                 if(dataResponse.CloudHttpResponse.Message == CloudProviders.Local)
                 {
                     CreateFolderForThumbnail(GetThumbnailPath(cloudAccount.id));
-                    string result = null;
                     string absolutePath = cloudAccount.email_address + "\\" + requestInfo.fileId;
-                    result = ProcessGetLocalImageFileThumbnail(cloudAccount, absolutePath, requestInfo.fileId, dataResponse.Thumbnail);
+                    string result = ProcessGetLocalImageFileThumbnail(cloudAccount, absolutePath, requestInfo.fileId, dataResponse.Thumbnail);
                     response = LocalThumnailResponseFormatter(result, absolutePath);
                 }
                 else
@@ -1389,7 +1388,7 @@ namespace CloudConnectAgentApp.Controllers
         private bool IsUserNotAllowed(string accountId)
         {
             UserModel userProfile = _userDataAccessProvider.GetUserSingleRecordById(new Guid(accountId));
-            return userProfile.role == 0;
+            return userProfile.role == (int)UserRoles.user;
         }
 
         private bool IsActionNotAllowed(string accountId)
