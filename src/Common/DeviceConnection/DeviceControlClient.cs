@@ -453,22 +453,22 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
         {
             _logger.LogInformation("stepped in SetupEndpoint method");
 
-            if (_hostname.StartsWith(CommontString.Https))
+            if (_hostname.StartsWith(CommonString.Https))
             {
                 //https
-                _endPoint = _hostname + CommontString.HttpsPort + Links.EndpointAction;
+                _endPoint = _hostname + CommonString.HttpsPort + Links.EndpointAction;
                 _binding = CreateHttpsCustomBinding();
             }
-            else if (_hostname.StartsWith(CommontString.Http))
+            else if (_hostname.StartsWith(CommonString.Http))
             {
                 //http
-                _endPoint = _hostname + CommontString.HttpPort + Links.EndpointAction;
+                _endPoint = _hostname + CommonString.HttpPort + Links.EndpointAction;
                 _binding = CreateHttpCustomBinding();
             }
             else
             {
                 //start by create https end point
-                _endPoint = CommontString.Https + _hostname + CommontString.HttpsPort + Links.EndpointAction;
+                _endPoint = CommonString.Https + _hostname + CommonString.HttpsPort + Links.EndpointAction;
                 _binding = CreateHttpsCustomBinding();
             }
         }

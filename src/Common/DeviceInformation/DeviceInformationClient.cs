@@ -73,16 +73,16 @@ namespace CloudConnectAgentApp.Common.DeviceInformation
         /// <returns></returns>
         private ChannelFactory<IDeviceInformation> InitializeFactory()
         {
-            string endPoint = CommontString.Https + _hostname + CommontString.HttpsPort + EndpointAction;
+            string endPoint = CommonString.Https + _hostname + CommonString.HttpsPort + EndpointAction;
             HttpTransportBindingElement transportElement = new HttpsTransportBindingElement();
 
-            if (_hostname.StartsWith(CommontString.Https))
+            if (_hostname.StartsWith(CommonString.Https))
             {
-                endPoint = _hostname + CommontString.HttpsPort + EndpointAction;
+                endPoint = _hostname + CommonString.HttpsPort + EndpointAction;
             }
-            else if (_hostname.StartsWith(CommontString.Http))
+            else if (_hostname.StartsWith(CommonString.Http))
             {
-                endPoint = _hostname + CommontString.HttpPort + EndpointAction;
+                endPoint = _hostname + CommonString.HttpPort + EndpointAction;
                 transportElement = new HttpTransportBindingElement();
             }
 

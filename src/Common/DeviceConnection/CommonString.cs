@@ -3,7 +3,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
     /// <summary>
     /// CommonString
     /// </summary>
-    internal class CommontString
+    internal class CommonString
     {
         public const string Https = "https://";
         public const string Http = "http://";
