@@ -135,17 +135,17 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
         /// Set Encrypted Data For Encryption
         /// </summary>
         /// <param name="key"></param>
-        /// <param name="vectorBytes"></param>
+        /// <param name="bodyData"></param>
         /// <param name="iv"></param>
         /// <returns></returns>
-        private EncryptedData SetEncryptedDataForEncryption(byte[] key, byte[] vectorBytes, byte[] iv)
+        private EncryptedData SetEncryptedDataForEncryption(byte[] key, byte[] bodyData, byte[] iv)
         {
             var encryptedData = new EncryptedData();
             encryptedData.Type = "http://www.w3.org/2001/04/xmlenc#Element";
             encryptedData.Id = "Body";
 
             // encrypt: message by using Bounty castle library, prefixed with the IV
-            encryptedData.CipherData.CipherValue = iv.Concat(Encrypt(key, vectorBytes, iv)).ToArray();
+            encryptedData.CipherData.CipherValue = iv.Concat(Encrypt(key, bodyData, iv)).ToArray();
 
             return encryptedData;
         }
@@ -184,10 +184,10 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
         /// Encrypt the message with key
         /// </summary>
         /// <param name="key"></param>
-        /// <param name="vectorBytes"></param>
+        /// <param name="bodyData"></param>
         /// <param name="iv"></param>
         /// <returns></returns>
-        private byte[] Encrypt(byte[] key, byte[] vectorBytes, byte[] iv)
+        private byte[] Encrypt(byte[] key, byte[] bodyData, byte[] iv)
         {
             var engine = new AesEngine();
             var blockCipher = new CbcBlockCipher(engine);
@@ -197,8 +197,8 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
 
             cipher.Init(true, keyParamWithIV);
 
-            var outputBytes = new byte[cipher.GetOutputSize(vectorBytes.Length)];
-            var length = cipher.ProcessBytes(vectorBytes, outputBytes);
+            var outputBytes = new byte[cipher.GetOutputSize(bodyData.Length)];
+            var length = cipher.ProcessBytes(bodyData, outputBytes);
 
             cipher.DoFinal(outputBytes, length);
 
