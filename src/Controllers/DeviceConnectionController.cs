@@ -415,7 +415,7 @@ namespace CloudConnectAgentApp.Controllers
             try
             {
                 IPHostEntry hostEntry = Dns.GetHostEntry(ipAddress);
-                string[] parts = hostEntry.HostName.ToString().Split('.');
+                string[] parts = hostEntry.HostName.Split('.');
                 string hostname = parts[0];
                 hostname = hostname.ToUpper();
                 return hostname;

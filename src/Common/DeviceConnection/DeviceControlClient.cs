@@ -84,7 +84,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
                     
                     if (cloudAccessCompleteResponse.result != null)
                     {
-                        setCloudInterfaceInfomationResult = cloudAccessCompleteResponse.result.ToString();
+                        setCloudInterfaceInfomationResult = cloudAccessCompleteResponse.result;
                     }
                    
                 }

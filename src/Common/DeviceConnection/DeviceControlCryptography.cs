@@ -106,7 +106,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
                         XmlReaderSettings settings = new XmlReaderSettings();
                         settings.NameTable = xmlDictReader.NameTable;
                         XmlNamespaceManager ns = new XmlNamespaceManager(settings.NameTable);
-                        ns.AddNamespace(match.Value.ToString(), Links.Action);
+                        ns.AddNamespace(match.Value, Links.Action);
                         XmlParserContext context = new XmlParserContext(null, ns, "", XmlSpace.Default);
                         XmlReader reader = XmlReader.Create(new StringReader(decryptedResult), settings, context);
 
