@@ -492,7 +492,7 @@ namespace CloudConnectAgentApp.Controllers
             if (deviceModelName.Trim().Contains(' '))
             {
                 string modelSuffix = deviceModelName.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
-                deviceType = modelSuffix[0] == 'P' ? Printer : MFP;
+                deviceType = modelSuffix[0] == PrinterPrefix ? Printer : MFP;
             }
             return deviceType;
         }
@@ -507,7 +507,7 @@ namespace CloudConnectAgentApp.Controllers
             else if (deviceModelName.Trim().Contains(' '))
             {
                 string modelSuffix = deviceModelName.Split(' ', StringSplitOptions.RemoveEmptyEntries)[1];
-                deviceType = modelSuffix[0] == 'P' ? Printer : MFP;
+                deviceType = modelSuffix[0] == PrinterPrefix ? Printer : MFP;
             }
             return deviceType;
         }
