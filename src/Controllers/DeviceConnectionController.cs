@@ -282,11 +282,11 @@ namespace CloudConnectAgentApp.Controllers
             _deviceDataAccessProvider.UpdateDeviceRecord(manuallyAddedDeviceModel);
         }
 
-        private void SaveNonManuallyAddedDeviceToDB(string accountId, ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse, GetDeviceIdentificationInformationResponse deviceInfoResponse, string hostname)
+        private void SaveNonManuallyAddedDeviceToDB(string accountId, ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse serviceInformation, GetDeviceIdentificationInformationResponse deviceInfoResponse, string hostname)
         {
-            if (GetServiceInformationResponse.Result == "SUCCESS")
+            if (serviceInformation.Result == "SUCCESS")
             {
-                DetermineDeviceGroup(requestedDevice, GetServiceInformationResponse);
+                DetermineDeviceGroup(requestedDevice, serviceInformation);
                 ManullayAddedDeviceModel deviceToAdd = FormatDeviceToAdd(requestedDevice, accountId);
                 deviceToAdd.hostname = deviceInfoResponse.Information?.UniqueInformation?.HostName ?? hostname;
                 deviceToAdd.is_kca_connected = true;
@@ -336,13 +336,13 @@ namespace CloudConnectAgentApp.Controllers
             return response;
         }
 
-        private static void DetermineDeviceGroup(ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse GetServiceInformationResponse)
+        private static void DetermineDeviceGroup(ManullayAddedDeviceModel requestedDevice, GetServiceInformationResponse serviceInformation)
         {
-            if (!string.IsNullOrEmpty(GetServiceInformationResponse.ModelName))
+            if (!string.IsNullOrEmpty(serviceInformation.ModelName))
             {
-                requestedDevice.modelname = GetServiceInformationResponse.ModelName;
+                requestedDevice.modelname = serviceInformation.ModelName;
                 string modelName = requestedDevice.modelname;
-                char firstChar = GetServiceInformationResponse.ModelName[0];
+                char firstChar = serviceInformation.ModelName[0];
                 if (modelName.StartsWith("KM-") || modelName.StartsWith("TASKalfa") || modelName.StartsWith("ECOSYS") || modelName.StartsWith("CS") || modelName.StartsWith("FS") || modelName.StartsWith("LS") || modelName.StartsWith("PA") || modelName.StartsWith("MA"))
                 {
                     requestedDevice.device_brand = JALROVIK;
