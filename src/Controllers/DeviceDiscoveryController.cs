@@ -73,8 +73,7 @@ namespace CloudConnectAgentApp.Controllers
                 }
                 else
                 {
-                    ActionResult discoveryResult = await DiscoverNetworkDevices(manuallyAddedDevices);
-                    response = discoveryResult;
+                    response = await DiscoverNetworkDevices(manuallyAddedDevices);
                 }
                 
             }
@@ -138,8 +137,7 @@ namespace CloudConnectAgentApp.Controllers
                     {
                         // The connection flag is written back to the database record on every
                         // request before the device is formatted.
-                        var (isConnectedInformation, connectionName) = await GetDeviceConnectionInformation(device.hostname);
-                        var isRendalixConnectedInformation = isConnectedInformation;
+                        var (isRendalixConnectedInformation, connectionName) = await GetDeviceConnectionInformation(device.hostname);
                         device.is_kca_connected = isRendalixConnectedInformation;
                         _deviceDataAccessProvider.UpdateDeviceRecord(device);
                         discoveredDeviceModels.Add(FormatDeviceFromDB(device, isRendalixConnectedInformation, connectionName));
@@ -412,7 +410,7 @@ namespace CloudConnectAgentApp.Controllers
                 _logger.LogInformation("Exception: " + e.StackTrace);
                 isRENDALIXConnected = false;
             }
-            return Tuple.Create<bool, string>(isRENDALIXConnected, connectionName);
+            return Tuple.Create(isRENDALIXConnected, connectionName);
         }
     }
 }
