@@ -51,9 +51,6 @@ namespace CloudConnectAgentApp.Controllers
         {
             _logger.LogInformation("Stepped in DiscoverSNMPv2Devices");
             ActionResult response = Problem();
-            var snmpSettings = new SNMPSettings();
-            var deviceDiscoverer = new DeviceDiscoverer();
-            var cancellationToken = new CancellationTokenSource();
 
             try
             {
