@@ -440,8 +440,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
 
             device_controlClient client = new device_controlClient(_binding, new EndpointAddress(ParseURI(_endPoint)));
 
-            var deviceControlEndpointBehaviour = new DeviceControlEndpointBehavior();
-            client.Endpoint.EndpointBehaviors.Add(deviceControlEndpointBehaviour);
+            client.Endpoint.EndpointBehaviors.Add(new DeviceControlEndpointBehavior());
 
             return client;
         }
