@@ -383,7 +383,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
         /// <returns></returns>
         private CLOUD_ACCESS_ACCOUNT_ENTRY[] SetupAddCloudInterfaceRequest(string accountId, DeviceConnectionRequestModel inputData)
         {
-            CLOUD_ACCESS_ACCOUNT_ENTRY[] cLOUD_ACCESS_ACCOUNT_ENTRies = new CLOUD_ACCESS_ACCOUNT_ENTRY[1];
+            CLOUD_ACCESS_ACCOUNT_ENTRY[] entries = new CLOUD_ACCESS_ACCOUNT_ENTRY[1];
             CLOUD_ACCESS_ACCOUNT_ENTRY entryItem = new CLOUD_ACCESS_ACCOUNT_ENTRY();
 
             string? hostName = Dns.GetHostName() ?? Dns.GetHostEntryAsync(Dns.GetHostName()).Result.AddressList[0].ToString();
@@ -393,9 +393,9 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
             entryItem.cloud_agent_port_numberSpecified = true;            
             entryItem.cloud_agent_name = inputData.connectionName;
             entryItem.cloud_agent_furigana = inputData.connectionNameFurigana;
-            cLOUD_ACCESS_ACCOUNT_ENTRies[0] = entryItem;
+            entries[0] = entryItem;
 
-            return cLOUD_ACCESS_ACCOUNT_ENTRies;
+            return entries;
         }
 
         /// <summary>
