@@ -103,7 +103,7 @@ namespace Columbus
 
         private static int ToInteger(byte[] value)
         {
-            return value.Aggregate((int)(sbyte)value[0] < 0 ? -1 : 0, (result, part) => (result << 8) | part);
+            return value.Aggregate((sbyte)value[0] < 0 ? -1 : 0, (result, part) => (result << 8) | part);
         }
 
         private static byte[] VarBind(int[] oid)
