@@ -51,9 +51,6 @@ namespace CloudConnectAgentApp.Controllers
         {
             _logger.LogInformation("Stepped in DiscoverSNMPv2Devices");
             ActionResult response = Problem();
-            var snmpSettings = new SNMPSettings();
-            var deviceDiscoverer = new DeviceDiscoverer();
-            var cancellationToken = new CancellationTokenSource();
 
             try
             {
@@ -73,8 +70,7 @@ namespace CloudConnectAgentApp.Controllers
                 }
                 else
                 {
-                    ActionResult discoveryResult = await DiscoverNetworkDevices(manuallyAddedDevices);
-                    response = discoveryResult;
+                    response = await DiscoverNetworkDevices(manuallyAddedDevices);
                 }
                 
             }
@@ -138,8 +134,7 @@ namespace CloudConnectAgentApp.Controllers
                     {
                         // The connection flag is written back to the database record on every
                         // request before the device is formatted.
-                        var (isConnectedInformation, connectionName) = await GetDeviceConnectionInformation(device.hostname);
-                        var isRendalixConnectedInformation = isConnectedInformation;
+                        var (isRendalixConnectedInformation, connectionName) = await GetDeviceConnectionInformation(device.hostname);
                         device.is_kca_connected = isRendalixConnectedInformation;
                         _deviceDataAccessProvider.UpdateDeviceRecord(device);
                         discoveredDeviceModels.Add(FormatDeviceFromDB(device, isRendalixConnectedInformation, connectionName));
@@ -412,7 +407,7 @@ namespace CloudConnectAgentApp.Controllers
                 _logger.LogInformation("Exception: " + e.StackTrace);
                 isRENDALIXConnected = false;
             }
-            return Tuple.Create<bool, string>(isRENDALIXConnected, connectionName);
+            return Tuple.Create(isRENDALIXConnected, connectionName);
         }
     }
 }

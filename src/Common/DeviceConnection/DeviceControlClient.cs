@@ -84,7 +84,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
                     
                     if (cloudAccessCompleteResponse.result != null)
                     {
-                        setCloudInterfaceInfomationResult = cloudAccessCompleteResponse.result.ToString();
+                        setCloudInterfaceInfomationResult = cloudAccessCompleteResponse.result;
                     }
                    
                 }
@@ -383,7 +383,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
         /// <returns></returns>
         private CLOUD_ACCESS_ACCOUNT_ENTRY[] SetupAddCloudInterfaceRequest(string accountId, DeviceConnectionRequestModel inputData)
         {
-            CLOUD_ACCESS_ACCOUNT_ENTRY[] cLOUD_ACCESS_ACCOUNT_ENTRies = new CLOUD_ACCESS_ACCOUNT_ENTRY[1];
+            CLOUD_ACCESS_ACCOUNT_ENTRY[] entries = new CLOUD_ACCESS_ACCOUNT_ENTRY[1];
             CLOUD_ACCESS_ACCOUNT_ENTRY entryItem = new CLOUD_ACCESS_ACCOUNT_ENTRY();
 
             string? hostName = Dns.GetHostName() ?? Dns.GetHostEntryAsync(Dns.GetHostName()).Result.AddressList[0].ToString();
@@ -393,9 +393,9 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
             entryItem.cloud_agent_port_numberSpecified = true;            
             entryItem.cloud_agent_name = inputData.connectionName;
             entryItem.cloud_agent_furigana = inputData.connectionNameFurigana;
-            cLOUD_ACCESS_ACCOUNT_ENTRies[0] = entryItem;
+            entries[0] = entryItem;
 
-            return cLOUD_ACCESS_ACCOUNT_ENTRies;
+            return entries;
         }
 
         /// <summary>
@@ -440,8 +440,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
 
             device_controlClient client = new device_controlClient(_binding, new EndpointAddress(ParseURI(_endPoint)));
 
-            var deviceControlEndpointBehaviour = new DeviceControlEndpointBehavior();
-            client.Endpoint.EndpointBehaviors.Add(deviceControlEndpointBehaviour);
+            client.Endpoint.EndpointBehaviors.Add(new DeviceControlEndpointBehavior());
 
             return client;
         }
@@ -453,22 +452,22 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
         {
             _logger.LogInformation("stepped in SetupEndpoint method");
 
-            if (_hostname.StartsWith(CommontString.Https))
+            if (_hostname.StartsWith(CommonString.Https))
             {
                 //https
-                _endPoint = _hostname + CommontString.HttpsPort + Links.EndpointAction;
+                _endPoint = _hostname + CommonString.HttpsPort + Links.EndpointAction;
                 _binding = CreateHttpsCustomBinding();
             }
-            else if (_hostname.StartsWith(CommontString.Http))
+            else if (_hostname.StartsWith(CommonString.Http))
             {
                 //http
-                _endPoint = _hostname + CommontString.HttpPort + Links.EndpointAction;
+                _endPoint = _hostname + CommonString.HttpPort + Links.EndpointAction;
                 _binding = CreateHttpCustomBinding();
             }
             else
             {
                 //start by create https end point
-                _endPoint = CommontString.Https + _hostname + CommontString.HttpsPort + Links.EndpointAction;
+                _endPoint = CommonString.Https + _hostname + CommonString.HttpsPort + Links.EndpointAction;
                 _binding = CreateHttpsCustomBinding();
             }
         }
