@@ -23,7 +23,7 @@ public class TokenExpirationTracker : IHostedService
     private CloudAccountModel _expiringCloudAccount;
     private LinkCloudAccountResponseModel _cloudResponse;
     private IServiceProvider _serviceProvider;
-    private ICloudAccountDataAccessProvider _cloudServiceDataAccessProvider;
+    private ICloudAccountDataAccessProvider _cloudAccountDataAccessProvider;
     private IDataAccessUtil _dataAccessUtil;
     /// <summary>
     /// Held while a tick runs, so a tick that comes before the previous one has finished is skipped.
@@ -39,7 +39,7 @@ public class TokenExpirationTracker : IHostedService
         // The scope is created once and kept for the service's lifetime, so the data-access
         // providers resolved here live as long as this hosted service does.
         var scope = _serviceProvider.CreateScope();
-        _cloudServiceDataAccessProvider = scope.ServiceProvider.GetRequiredService<ICloudAccountDataAccessProvider>();
+        _cloudAccountDataAccessProvider = scope.ServiceProvider.GetRequiredService<ICloudAccountDataAccessProvider>();
         _dataAccessUtil = scope.ServiceProvider.GetRequiredService<IDataAccessUtil>();
     }
 
@@ -65,7 +65,7 @@ public class TokenExpirationTracker : IHostedService
         _timer.AutoReset = true;
         // The async lambda makes this an async void handler, so exceptions thrown during a refresh
         // are caught and logged here; the timer would not observe them.
-        _timer.Elapsed += async (a, b) =>
+        _timer.Elapsed += async (sender, e) =>
         {
             if (!_tickRunning.Wait(0))
             {
@@ -113,15 +113,15 @@ public class TokenExpirationTracker : IHostedService
         {
             if (IsCloudCredentialValid(cloudCredential))
             {
-                var x = await UpdateCloudToken(cloudCredential);
+                var updateStatus = await UpdateCloudToken(cloudCredential);
 
-                if (x == TaskStatus.RanToCompletion)
+                if (updateStatus == TaskStatus.RanToCompletion)
                 {
                     _logger.LogInformation("Cloud token successfully updated.");
                 }
                 else
                 {
-                    _logger.LogInformation("Unable to update cloud token. Service returns " + x.ToString());
+                    _logger.LogInformation("Unable to update cloud token. Service returns " + updateStatus.ToString());
                 }
             }
             else
@@ -164,23 +164,23 @@ public class TokenExpirationTracker : IHostedService
 
         // The update is awaited, so the status is its outcome; a failed update is logged and
         // reported as Faulted.
-        var x = Task.Run(() => _cloudServiceDataAccessProvider.UpdateCloudAccountRecord(accountToUpdate));
+        var updateTask = Task.Run(() => _cloudAccountDataAccessProvider.UpdateCloudAccountRecord(accountToUpdate));
         try
         {
-            await x;
+            await updateTask;
         }
         catch (Exception ex)
         {
             _logger.LogError("Updating the cloud account failed: " + ex.Message);
         }
-        return x.Status;
+        return updateTask.Status;
     }
 
     private List<CloudAccountModel> CheckForExpiringToken()
     {
         var expiringAccounts = new List<CloudAccountModel>();
         // Only accounts that are both active and have an active token are considered.
-        var cloudAccounts = _cloudServiceDataAccessProvider.GetCloudAccountRecords().ToList().FindAll(linkAccounts => linkAccounts.is_token_active == true);
+        var cloudAccounts = _cloudAccountDataAccessProvider.GetCloudAccountRecords().ToList().FindAll(linkedAccount => linkedAccount.is_token_active);
         if (cloudAccounts.Count > 0)
         {
             foreach (CloudAccountModel account in cloudAccounts)
