@@ -107,12 +107,10 @@ namespace CloudConnectAgentApp.Middleware.Common
         /// <returns>byte <array></returns>
         public async Task<byte[]> SendGetFileThumbnailRequest(string accessToken, string uri)
         {
-            HttpResponseMessage httpClient;
             // Calls the private bearer-token GET overload, not the public method-and-uri one.
             var response = await SendRequest(accessToken, uri);
-            httpClient = response;
             // Yields null unless the status is exactly 200.
-            return await ReadByteResponse(httpClient);
+            return await ReadByteResponse(response);
         }
 
         /// <summary>
@@ -179,10 +177,7 @@ namespace CloudConnectAgentApp.Middleware.Common
         /// <returns>HttpResponseMessage</returns>
         public async Task<HttpResponseMessage> SendGetFileDataRequest(string accessToken, string uri)
         {
-            HttpResponseMessage httpClient;
-            var response = await SendRequest(accessToken, uri);
-            httpClient = response;
-            return httpClient;
+            return await SendRequest(accessToken, uri);
         }
 
         /// <summary>
@@ -212,8 +207,8 @@ namespace CloudConnectAgentApp.Middleware.Common
                 };
                 // These headers declare the type and size of the file body before any chunk is
                 // sent; the response carries the upload session location.
-                request.Headers.Add("X-Upload-Content-Type", fileType);
-                request.Headers.Add("X-Upload-Content-Length", file.Length.ToString());
+                request.Headers.Add(CloudStringConstants.GoogleUploadHeaders.ContentType, fileType);
+                request.Headers.Add(CloudStringConstants.GoogleUploadHeaders.UploadContentLength, file.Length.ToString());
                 request.Content.Headers.ContentType = new MediaTypeHeaderValue(
                     CloudStringConstants.GoogleUploadHeaders.MediaType);
 
@@ -252,9 +247,9 @@ namespace CloudConnectAgentApp.Middleware.Common
                 request.Content = new ByteArrayContent(chunkData);
                 // Length is taken from chunkSize, not chunkData, so both arrays must be the same
                 // length.
-                request.Content.Headers.Add("Content-Length", chunkSize.Length.ToString());
+                request.Content.Headers.Add(CloudStringConstants.GoogleUploadHeaders.ContentLength, chunkSize.Length.ToString());
                 //Setting offset before continuing
-                request.Content.Headers.Add("Content-Range",
+                request.Content.Headers.Add(CloudStringConstants.GoogleUploadHeaders.ContentRange,
                     "bytes " + offset + "-" + (offset + chunkSize.Length - 1) + "/" + totalSize);
 
                 response = await httpClient.SendAsync(request);
