@@ -189,18 +189,15 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
                 //Handle folder thumbnail
                 try
                 {
-                    CloudHttpResponseModel cloudHttpResponse = new CloudHttpResponseModel();
-                    DownloadFileResponseModel downloadedData = new DownloadFileResponseModel();
-
-                    downloadedData = await this.DownloadFile(fileId);
+                    DownloadFileResponseModel downloadedData = await this.DownloadFile(fileId);
                     // The status is forced to 200 here whatever DownloadFile reported. The message
                     // marks the data as coming from the local fallback path.
-                    responseModel.CloudHttpResponse = this.ProcessHttpResponse(200.ToString(), CloudProviders.Local);
+                    responseModel.CloudHttpResponse = this.ProcessHttpResponse(((int)System.Net.HttpStatusCode.OK).ToString(), CloudProviders.Local);
                     responseModel.Thumbnail = downloadedData.PrintData;
                 }
                 catch 
                 {
-                    responseModel.CloudHttpResponse = this.ProcessHttpResponse(404.ToString(), ResponseType.ThumbnailNotFound);
+                    responseModel.CloudHttpResponse = this.ProcessHttpResponse(((int)System.Net.HttpStatusCode.NotFound).ToString(), ResponseType.ThumbnailNotFound);
                     responseModel.Thumbnail = null;
                 }
             }
@@ -315,19 +312,12 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
             //Upload starts here
             long currentFileSize = 0;
             CloudHttpResponseModel response = new CloudHttpResponseModel();
-            string uploadDetails = string.Empty;
-            List<string> uploadedFiles = new List<string>();
 
             currentFileSize = this.GetFileSize(scannedFilePath);
 
             if (currentFileSize < GoogleDriveOperation.UploadMaxSize && currentFileSize > 0)
             {
                 response = await this.PerformUploadToCloud(scannedFilePath, currentFileSize);
-                
-                if (!string.IsNullOrEmpty(uploadDetails))
-                {
-                    uploadedFiles.Add(uploadDetails);
-                }
             }
             else
             {
@@ -397,7 +387,6 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
         private async Task<CloudHttpResponseModel> PerformUploadToCloud(string path, long totalFileSize)
         {
             CloudHttpResponseModel response = new CloudHttpResponseModel();
-            string locationResponse = string.Empty;
 
             HttpResponseMessage retrieveUploadUrlResponse = await this.RetrieveUploadUrl(path);
 
@@ -505,15 +494,15 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
         /// </summary>
         private byte[] ReadFileByChunk(string path, long position, int chunkSize)
         {
-            using (FileStream FS = System.IO.File.OpenRead(path))
+            using (FileStream fileStream = System.IO.File.OpenRead(path))
             {
-                FS.Position = position;
+                fileStream.Position = position;
                 int offset = 0;
 
                 byte[] chunk = new byte[chunkSize];
                 int numBytesRead = 0;
 
-                while (chunkSize > 0 && (numBytesRead = FS.Read(chunk, offset, chunkSize)) > 0)
+                while (chunkSize > 0 && (numBytesRead = fileStream.Read(chunk, offset, chunkSize)) > 0)
                 {
                     offset += numBytesRead;
                     chunkSize -= numBytesRead;
@@ -526,7 +515,7 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
 
                 if (numBytesRead == 0)
                 {
-                    FS.Close();
+                    fileStream.Close();
                 }
 
                 return chunk;
@@ -834,11 +823,11 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
             return filterQuery;
         }
 
-        private string CreateGetTotalItemsQuery(int ResourceKind, string queryType, string searchKey)
+        private string CreateGetTotalItemsQuery(int resourceKind, string queryType, string searchKey)
         {
             string queryLink = CloudStringConstants.GoogleUrl.FilesRetrievalUrl;
 
-            queryLink = queryLink + CloudStringConstants.GoogleGetAllFilesQuery.QueryParam + this.CreateGetAllFoldersQuery(ResourceKind, queryType, searchKey);
+            queryLink = queryLink + CloudStringConstants.GoogleGetAllFilesQuery.QueryParam + this.CreateGetAllFoldersQuery(resourceKind, queryType, searchKey);
 
             return queryLink;
         }
