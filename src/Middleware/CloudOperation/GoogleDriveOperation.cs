@@ -647,16 +647,16 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
             return fileType;
         }
 
-        private async Task<byte[]> GetFileThumbnailForDownload()
+        private async Task<byte[]> GetFileMediaForDownload()
         {
-            byte[] content = await new CloudRequestUtil(_proxyServerSettings, _logger).SendGetFileThumbnailRequest(_cloudOperationRequest.AccessToken, this.CreateGetThumbnailQuery());
+            byte[] content = await new CloudRequestUtil(_proxyServerSettings, _logger).SendGetFileMediaRequest(_cloudOperationRequest.AccessToken, this.CreateGetFileMediaQuery());
 
             return content;
         }
 
         /// <summary>
         /// PrintData comes from a second request, the media download built by
-        /// CreateGetThumbnailQuery, not from this metadata response.
+        /// CreateGetFileMediaQuery, not from this metadata response.
         /// </summary>
         private async Task<DownloadFileResponseModel> BuildSuccessResponseModel(HttpResponseMessage httpResponse, string cloudFileId)
         {
@@ -670,7 +670,7 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
             response.Name = jsonContent.name;
             response.Id = cloudFileId;
             response.MimeType = jsonContent.mimeType;
-            response.PrintData = await GetFileThumbnailForDownload();
+            response.PrintData = await GetFileMediaForDownload();
 
             return response;
         }
@@ -872,7 +872,7 @@ namespace CloudConnectAgentApp.Middleware.CloudOperation
             return resourceKindQuery;
         }
 
-        private string CreateGetThumbnailQuery()
+        private string CreateGetFileMediaQuery()
         {
             string requestUri = CloudStringConstants.GoogleUrl.GetFileUrl + _cloudOperationRequest.Id +
                                 CloudStringConstants.GetFileFromGoogleDriveQuery.AltMedia;

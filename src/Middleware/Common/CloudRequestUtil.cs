@@ -100,12 +100,12 @@ namespace CloudConnectAgentApp.Middleware.Common
         }
 
         /// <summary>
-        /// SendGetFileThumbnailRequest
+        /// SendGetFileMediaRequest
         /// </summary>
         /// <param name="accessToken">string</param>
         /// <param name="uri">string</param>
         /// <returns>byte <array></returns>
-        public async Task<byte[]> SendGetFileThumbnailRequest(string accessToken, string uri)
+        public async Task<byte[]> SendGetFileMediaRequest(string accessToken, string uri)
         {
             // Calls the private bearer-token GET overload, not the public method-and-uri one.
             var response = await SendRequest(accessToken, uri);
@@ -400,14 +400,14 @@ namespace CloudConnectAgentApp.Middleware.Common
         /// <returns>Task</returns>
         private async Task<byte[]> ReadByteResponse(HttpResponseMessage response)
         {
-            byte[]? getFileThumbnailResponse = null;
+            byte[]? fileContent = null;
             // Any status but 200 gives null, so callers must check for null before using the
             // bytes.
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                getFileThumbnailResponse = await response.Content.ReadAsByteArrayAsync();
+                fileContent = await response.Content.ReadAsByteArrayAsync();
             }
-            return getFileThumbnailResponse;
+            return fileContent;
         }
     }
 }
