@@ -218,7 +218,6 @@ namespace CloudConnectAgentApp.Middleware.CloudAuthenticator
 
             if (IsResponseOk(httpResponse))
             {
-                httpResponseModel.CloudAccount = new LinkAccountSuccessResponseModel();
                 // Created and modified dates are both set to the current local time. Each success
                 // builds a fresh model, so a refresh also gets a new created date.
                 httpResponseModel.CloudAccount = await BuildSuccessResponseModel(httpResponse, DateTime.Now, DateTime.Now, emailAddress, refreshToken);
@@ -274,7 +273,7 @@ namespace CloudConnectAgentApp.Middleware.CloudAuthenticator
 
         private string CreateGetUserEmailQuery(string accessToken)
         {
-            string url = CloudStringConstants.GoogleUrl.EmaiRetrievallUrl +
+            string url = CloudStringConstants.GoogleUrl.EmailRetrievalUrl +
                 CloudStringConstants.GoogleGetUserEmailQuery.AccessToken + accessToken +
                 CloudStringConstants.GoogleGetUserEmailQuery.Field +
                 CloudStringConstants.GoogleAuthCommonQuery.Scope + CloudStringConstants.GoogleUrl.DriveScope;

@@ -11,7 +11,7 @@ namespace CloudConnectAgentApp.Middleware.Common
         public static class GoogleUrl
         {
             public static readonly string DriveScope = "https://www.googleapis.com/auth/drive.file";
-            public static readonly string EmaiRetrievallUrl = GoogleAddress.Rebase("https://www.googleapis.com/drive/v3/about?");
+            public static readonly string EmailRetrievalUrl = GoogleAddress.Rebase("https://www.googleapis.com/drive/v3/about?");
             public static readonly string FilesRetrievalUrl = GoogleAddress.Rebase("https://www.googleapis.com/drive/v3/files?");
             public static readonly string AuthCodeRetrievalUrl =
                 GoogleAddress.Rebase("https://accounts.google.com/o/oauth2/v2/auth?");
@@ -75,7 +75,7 @@ namespace CloudConnectAgentApp.Middleware.Common
         {
             /// <summary>
             /// No leading "&amp;", so this must be the first parameter after the "?" of
-            /// EmaiRetrievallUrl.
+            /// EmailRetrievalUrl.
             /// </summary>
             public static readonly string AccessToken = "access_token=";
             public static readonly string Field = "&fields=user";
