@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using System.Web;
 using CloudConnectAgentApp.Common;
+using CloudConnectAgentApp.Middleware.Common;
 
 namespace CloudConnectAgentApp.Tests
 {
@@ -16,7 +17,7 @@ namespace CloudConnectAgentApp.Tests
         public const string ClientId = "client-1.apps.example.com";
         public const string RedirectUrl = "http://localhost:4200/google/callback";
 
-        public static string Url => Environment.GetEnvironmentVariable("CCA_GOOGLE_URL")
+        public static string Url => Environment.GetEnvironmentVariable(GoogleAddress.Setting)
             ?? throw new InvalidOperationException("CCA_GOOGLE_URL is not set: start the services first (see README).");
 
         public static string Accounts => "api/v1/Accounts/" + ServiceFactory.AdminId + "/CloudAccounts";
