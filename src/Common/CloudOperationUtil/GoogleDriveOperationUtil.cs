@@ -30,7 +30,7 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
         /// constant) has stored content. Any other folder Id returns Ok with an empty list and a
         /// total of 0.
         /// </summary>
-        public FolderContentResponseModel GetDriveFolderData(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider _googleItemDataAccessProvider)
+        public FolderContentResponseModel GetDriveFolderData(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider googleItemDataAccessProvider)
         {
             _logger.LogInformation("stepped in GetDriveFolderData");
             FolderContentResponseModel formattedResponse = new FolderContentResponseModel();
@@ -43,12 +43,12 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
             }
             else
             {       
-                formattedResponse = GetItems(requestInfo, cloudAccount, _googleItemDataAccessProvider, formattedResponse);
+                formattedResponse = GetItems(requestInfo, cloudAccount, googleItemDataAccessProvider, formattedResponse);
             }
             return formattedResponse;
         }
 
-        private FolderContentResponseModel GetItems(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider _googleItemDataAccessProvider, FolderContentResponseModel formattedResponse)
+        private FolderContentResponseModel GetItems(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider googleItemDataAccessProvider, FolderContentResponseModel formattedResponse)
         {
             // Kind 2 reads stored folder records and kind 4 reads stored file and folder records.
             // Any other kind returns BadRequest and keeps the response passed in.
@@ -57,13 +57,13 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
                 if (requestInfo.Kind == 2)
                 {
                     _logger.LogInformation("stepped in GetFolders");
-                    formattedResponse = GetFolders(requestInfo, cloudAccount, _googleItemDataAccessProvider);
+                    formattedResponse = GetFolders(requestInfo, cloudAccount, googleItemDataAccessProvider);
                     _logger.LogInformation(string.Join(", ", formattedResponse.Files));
                 }
                 else if (requestInfo.Kind == 4)
                 {
                     _logger.LogInformation("stepped in GetFilesAndFolders");
-                    formattedResponse = GetFilesAndFolders(requestInfo, cloudAccount, _googleItemDataAccessProvider);
+                    formattedResponse = GetFilesAndFolders(requestInfo, cloudAccount, googleItemDataAccessProvider);
                     _logger.LogInformation(string.Join(", ", formattedResponse.Files));
                 }
             }
@@ -245,12 +245,12 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
             return googleFolder;
         }
 
-        private static FolderContentResponseModel GetFolders(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider _googleItemDataAccessProvider)
+        private static FolderContentResponseModel GetFolders(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider googleItemDataAccessProvider)
         {
             FolderContentResponseModel folderContentResponse = new FolderContentResponseModel();
             // The page query uses the whole request. The total on the next use is counted with the
             // search key alone, so it covers every matching record rather than only this page.
-            List<GoogleItem> googleItemRecords = _googleItemDataAccessProvider.GetGoogleFolderRecordsByCloudAccount(cloudAccount.id, requestInfo);
+            List<GoogleItem> googleItemRecords = googleItemDataAccessProvider.GetGoogleFolderRecordsByCloudAccount(cloudAccount.id, requestInfo);
             List<FolderDataModel> folerContentList = new List<FolderDataModel>();
             foreach (GoogleItem googleItemRecord in googleItemRecords)
             {
@@ -268,14 +268,14 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
 
             folderContentResponse.Status = ResponseType.Ok;
             folderContentResponse.Files = folerContentList;
-            folderContentResponse.TotalAvailableFiles = _googleItemDataAccessProvider.GetGoogleFolderRecordsByCloudAccount(cloudAccount.id, requestInfo.SearchKey).Count;
+            folderContentResponse.TotalAvailableFiles = googleItemDataAccessProvider.GetGoogleFolderRecordsByCloudAccount(cloudAccount.id, requestInfo.SearchKey).Count;
             return folderContentResponse;
         }
 
-        private static FolderContentResponseModel GetFilesAndFolders(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider _googleItemDataAccessProvider)
+        private static FolderContentResponseModel GetFilesAndFolders(GetFolderDataRequestModel requestInfo, CloudAccountModel cloudAccount, IGoogleItemDataAccessProvider googleItemDataAccessProvider)
         {
             FolderContentResponseModel folderContentResponse = new FolderContentResponseModel();
-            List<GoogleItem> googleItemRecords = _googleItemDataAccessProvider.GetGoogleItemRecordsByCloudAccount(cloudAccount.id, requestInfo);
+            List<GoogleItem> googleItemRecords = googleItemDataAccessProvider.GetGoogleItemRecordsByCloudAccount(cloudAccount.id, requestInfo);
             List<FolderDataModel> folerContentList = new List<FolderDataModel>();
             foreach (GoogleItem googleItemRecord in googleItemRecords)
             {
@@ -303,7 +303,7 @@ namespace CloudConnectAgentApp.Common.CloudOperationUtil
 
             folderContentResponse.Status = ResponseType.Ok;
             folderContentResponse.Files = folerContentList;
-            folderContentResponse.TotalAvailableFiles = _googleItemDataAccessProvider.GetGoogleItemRecordsByCloudAccount(cloudAccount.id, requestInfo.SearchKey).Count;
+            folderContentResponse.TotalAvailableFiles = googleItemDataAccessProvider.GetGoogleItemRecordsByCloudAccount(cloudAccount.id, requestInfo.SearchKey).Count;
             return folderContentResponse;
 
         }
