@@ -99,7 +99,7 @@ namespace CloudConnectAgentApp.Tests
 
         public static Models.TokenModel Tokens(this ServiceFactory factory, string cloudAccountId)
         {
-            var id = ("id", (object)Guid.Parse(cloudAccountId));
+            var id = ("id", Guid.Parse(cloudAccountId));
             return new Cryptography().DecryptToken((string)factory.Sql("SELECT token FROM cloud_accounts WHERE id = @id", id)!,
                                                    (string)factory.Sql("SELECT vector FROM cloud_accounts WHERE id = @id", id)!);
         }
