@@ -105,16 +105,16 @@ namespace CloudConnectAgentApp.Common
         public string GenerateFTPPassword(UserModel user)
         {
             string ftpHashedPassword = string.Empty;
-            TimeSpan timeElasped = DateTime.Now - user.ftp_modified_on;
-            bool isLapsedNinetyDays = timeElasped.Days >= 30;
-            if (isLapsedNinetyDays)
+            TimeSpan timeElapsed = DateTime.Now - user.ftp_modified_on;
+            bool isLapsedThirtyDays = timeElapsed.Days >= 30;
+            if (isLapsedThirtyDays)
             {
                 user.ftp_modified_on = DateTime.Now;
                 _userDataAccessProvider.UpdateUserRecord(user);
             }
             string date = user.ftp_modified_on.ToString("MMddyyyy");
             ftpHashedPassword = FTPTags.PasswordPrefix + HashGenerator.HashAccountId(user.id.ToString()+date, user.salt);
-            if (isLapsedNinetyDays)
+            if (isLapsedThirtyDays)
             {
                 FTPManager.UpdateFTPUserPassword(UserFTPOperation.GetTransformedAccountId(user), ftpHashedPassword);
             }
