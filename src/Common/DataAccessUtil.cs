@@ -38,11 +38,11 @@ namespace CloudConnectAgentApp.Common
 
             if(!string.IsNullOrEmpty(vilPortalAdminMode))
             {
-                isAppAdminMode = vilPortalAdminMode.Equals("true") ? true : false;
+                isAppAdminMode = vilPortalAdminMode.Equals("true");
             }
             else
             {
-                isAppAdminMode = universalDrivePortalAdminMode.Equals("true") ? true : false;
+                isAppAdminMode = universalDrivePortalAdminMode.Equals("true");
             }
 
             return isAppAdminMode;
