@@ -2,8 +2,8 @@
 # Starts the servers the service talks to, on loopback, with their data in a folder of their own.
 # Source it, then call start_services <folder>; stop_services stops what it started.
 # The servers beside PostgreSQL are in services.d/, a file each.
-# Exports CCA_PG_ADMIN (a connection string of the PostgreSQL superuser), used by the tests and
-# by scripts/start.sh.
+# Exports CCA_PG_ADMIN (a connection string of the PostgreSQL superuser), used by the tests;
+# create_database <name> makes the service's database, used by scripts/start.sh.
 
 CCA_PG_PORT=${CCA_PG_PORT:-5433}
 CCA_PG_PASSWORD=${CCA_PG_PASSWORD:-postgres}
