@@ -144,7 +144,7 @@ namespace CloudConnectAgentApp.Common.DeviceConnection
             encryptedData.Type = "http://www.w3.org/2001/04/xmlenc#Element";
             encryptedData.Id = "Body";
 
-            // encrypt: message by using Bounty castle library, prefixed with the IV
+            // encrypt: message by using Bouncy Castle library, prefixed with the IV
             encryptedData.CipherData.CipherValue = iv.Concat(Encrypt(key, bodyData, iv)).ToArray();
 
             return encryptedData;
