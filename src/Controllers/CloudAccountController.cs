@@ -1225,8 +1225,9 @@ namespace CloudConnectAgentApp.Controllers
         {
             ObjectResult response;
             List<CloudAccountModel> allCloudAccountModel = _cloudAccountDataAccessProvider.GetAllCloudAccountRecords();
+            string folderPath = NormalizeToBackslashes(localRequestInfo.folderPath);
 
-            if (allCloudAccountModel.Any(finder => string.Equals(finder.email_address, NormalizeToBackslashes(localRequestInfo.folderPath), StringComparison.OrdinalIgnoreCase) && finder.is_token_active))
+            if (allCloudAccountModel.Any(finder => string.Equals(finder.email_address, folderPath, StringComparison.OrdinalIgnoreCase) && finder.is_token_active))
             {
                 response = _errorResponse.DuplicateDirectoryEntryResponse();
             }
@@ -1234,7 +1235,7 @@ namespace CloudConnectAgentApp.Controllers
             {
                 response = _errorResponse.DuplicateCustomDirectoryEntryResponse();
             }
-            else if (allCloudAccountModel.Any(found => string.Equals(found.email_address, NormalizeToBackslashes(localRequestInfo.folderPath), StringComparison.OrdinalIgnoreCase) && found.is_token_active == false && found.is_active))
+            else if (allCloudAccountModel.Any(found => string.Equals(found.email_address, folderPath, StringComparison.OrdinalIgnoreCase) && found.is_token_active == false && found.is_active))
             {
                 response = _errorResponse.DuplicateDirectoryEntryResponse();
             }
